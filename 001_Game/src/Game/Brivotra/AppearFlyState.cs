@@ -1,0 +1,37 @@
+using UnityEngine;
+using Game.Brivotra;
+
+namespace Game.Brivotra
+{
+    public class AppearFlyState : BasicAppearState
+    {
+        public override bool BreakCondition(float curTime, IState toState)
+        {
+            return false;
+        }
+
+        public override StateChange onStart(float curTime)
+        {
+            return StateChange.Success;
+        }
+
+        public override StateProc OnProcess(float curTime, float deltaTime, float tick)
+        {
+            return StateProc.End;
+        }
+
+        public override StateChange onEnd(float curTime)
+        {
+            return StateChange.Success;
+        }
+
+        public override void OnRender(float curTime, float tick)
+        {
+            // Fly is restarted only when not already playing, to avoid resetting it every frame.
+            if (!objSprite.logic<SpriteViewLogic>(3).IsActiving("fly"))
+            {
+                objSprite.logic<SpriteViewLogic>(3).StartActive("fly", 1.0f, -1);
+            }
+        }
+    }
+}

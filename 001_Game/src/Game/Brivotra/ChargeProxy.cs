@@ -1,0 +1,11 @@
+using PureMVC.Interfaces;
+namespace Game.Brivotra
+{
+    public class ChargeProxy : SerializeProxy
+    {
+        public ChargeProxy()
+            : base("Charge")
+        {
+        }
+    }
+}

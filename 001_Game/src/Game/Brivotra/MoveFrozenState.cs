@@ -1,0 +1,67 @@
+namespace Game.Brivotra
+{
+    /// <summary>
+    /// 角色强制冻结状态，冻结所欲行为，停止于当前位置
+    /// </summary>
+    public class MoveFrozenState : BasicMoveState
+    {
+        public MoveFrozenState ()
+        {
+        }
+
+        /// <summary>
+        /// Entered whenever either frozen flag is set. If leaving the Active state, its arrive
+        /// callback is dropped so it never fires, and its trigger is raised again so the move can
+        /// restart once the freeze ends.
+        /// </summary>
+        override public bool BreakCondition (float curTime, IState fromState)
+        {
+            FrozenMVo mvo = activeLogic.m_Frozen;
+            if (mvo.bFrozen || mvo.bForceFrozen) {
+                if (SpiritMoveId.Active == fromState.strState) {
+                    activeLogic.m_Active.cbOnArrive = null;
+                    activeLogic.m_Active.bTrigger = true;
+                }
+                return true;
+            }
+            return false;
+        }
+
+        override public StateChange onStart (float curTime)
+        {
+            // Only sprites whose group tag is 1 take the skill arm and appearance logics; other
+            // sprites never read them in OnProcess.
+            isRole = 1 == objSprite.strGroupTag;
+            if (isRole) {
+                armLogic = objSprite.driver<SpritePlayerSkillArmDriver> (DriverNameCfg.SkillArm);
+                appearLogic = objSprite.logic<SpriteAppearLogic> (AppearLogicCfg.SpriteAppearLogic);
+            }
+            return StateChange.Success;
+        }
+
+        /// <summary>
+        /// Stays suspended until both frozen flags clear. A role with a pending move request and a
+        /// skill that can continue has its performance broken each tick.
+        /// </summary>
+        override public StateProc OnProcess (float curTime, float deltaTime, float tick)
+        {
+            FrozenMVo mvo = activeLogic.m_Frozen;
+            if (!mvo.bFrozen && !mvo.bForceFrozen) {
+                return StateProc.End;
+            }
+            if (isRole && armLogic.canContinueSkill && activeLogic.m_Active.bTrigger) {
+                appearLogic.m_Perf.bBreak = true;
+            }
+            return StateProc.Suspend;
+        }
+
+        override public StateChange onEnd (float curTime)
+        {
+            return StateChange.Success;
+        }
+
+        private SpritePlayerSkillArmDriver armLogic;
+        private SpriteAppearLogic appearLogic;
+        private bool isRole;
+    }
+}

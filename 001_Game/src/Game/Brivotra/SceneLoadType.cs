@@ -1,0 +1,7 @@
+namespace Game.Brivotra
+{
+    public class SceneLoadType
+    {
+        public const int LoadNone = 1;
+    }
+}

@@ -1,0 +1,32 @@
+using UnityEngine;
+
+namespace Game.Brivotra
+{
+    /// <summary>
+    /// Follows a UI figure's position plus a fixed offset; rotation is left to the base class.
+    /// </summary>
+    public class UIModelBAnchor : BasicModelAnchor
+    {
+        NxUIFigureObj m_objSprite;
+        Vector3 m_offSet = Vector3.zero;
+
+        public UIModelBAnchor(NxUIFigureObj objSprite, Vector3 offSet)
+        {
+            m_objSprite = objSprite;
+            m_offSet = offSet;
+        }
+
+        public override AnchorMoment frameType
+        {
+            get { return AnchorMoment.CurFrame; }
+        }
+
+        public override Vector3 position
+        {
+            get
+            {
+                return (m_objSprite.position + m_offSet);
+            }
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Game.Brivotra
+{
+	/// <summary>
+	/// Has no members.
+	/// </summary>
+	public class ViewOperateManager
+	{
+		
+	}
+}

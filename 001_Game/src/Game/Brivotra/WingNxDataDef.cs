@@ -1,0 +1,15 @@
+using Game.Brivotra;
+
+namespace Game.Brivotra
+{
+	/// <summary>
+	/// Static and not constant, so the key can be reassigned at run time.
+	/// </summary>
+	public class WingNxDataDef
+	{
+		public WingNxDataDef()
+		{
+		}
+		public static string strWingRes = "strWingRes";
+	}
+}

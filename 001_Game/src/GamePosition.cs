@@ -1,0 +1,20 @@
+using UnityEngine;
+using Game.Brivotra;
+using Holoville.HOTween;
+using SceneEditor;
+using GameCore;
+using GameCore.RodomUtils;
+
+/// <summary>
+/// Holds a 2D position for an object.
+/// </summary>
+public class GamePosition : MonoBehaviour
+{
+    public Vector2 gamePos;
+
+    public GamePosition()
+    {
+
+    }
+
+}

@@ -1,0 +1,18 @@
+namespace SceneEditor
+{
+    /// <summary>
+    /// 角色的阵营
+    /// </summary>
+    public enum SpriteGroupType
+    {
+        /// <summary>
+        /// 玩家阵营
+        /// </summary>
+        Player = 0,
+
+        /// <summary>
+        /// 怪物阵营
+        /// </summary>
+        Monster = 1
+    }
+}
