@@ -12,19 +12,19 @@ namespace UnityEngine
 		Transform trans;
 
 		public GameObject() : this("New Game Object") { }
-		public GameObject(string name) : this(name, true) { }
-		public GameObject(string name, params Type[] types) : this(name, true)
+		public GameObject(string name) : this(name, true, false) { }
+		public GameObject(string name, params Type[] types) : this(name, true, false)
 		{
 			foreach (Type t in types) AddComponent(t);
 		}
-		internal GameObject(string name, bool active)
+		internal GameObject(string name, bool active, bool asset)
 		{
 			this.name = name;
 			selfActive = active;
 			trans = new Transform();
 			trans.go = this;
 			components.Add(trans);
-			Engine.objects.Add(this);
+			if (!asset) Engine.objects.Add(this);
 		}
 
 		public Transform transform { get { return trans; } }
@@ -131,6 +131,16 @@ namespace UnityEngine
 				if (c is MonoBehaviour b && !b.destroyed && b.CallMessage(methodName, value)) received = true;
 			if (!received && options == SendMessageOptions.RequireReceiver)
 				Debug.LogError("SendMessage " + methodName + " has no receiver!");
+		}
+
+		public static GameObject CreatePrimitive(PrimitiveType type)
+		{
+			var go = new GameObject(type.ToString());
+			go.AddComponent<MeshFilter>().sharedMesh = new Mesh { name = type.ToString() };
+			go.AddComponent<MeshRenderer>();
+			if (type == PrimitiveType.Cube) go.AddComponent<BoxCollider>();
+			else go.AddComponent<CapsuleCollider>();
+			return go;
 		}
 
 		public static GameObject Find(string name)

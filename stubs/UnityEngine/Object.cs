@@ -117,7 +117,7 @@ namespace UnityEngine
 
 		static GameObject CopyTree(GameObject src, Transform parent, Dictionary<Object, Object> map)
 		{
-			var dst = new GameObject(src.name, false);
+			var dst = new GameObject(src.name, false, false);
 			map[src] = dst;
 			map[src.transform] = dst.transform;
 			dst.layer = src.layer;

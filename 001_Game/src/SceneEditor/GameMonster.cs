@@ -4,7 +4,6 @@ using Game.Brivotra;
 using System.Xml.Serialization;
 using Holoville.HOTween;
 using UnityEngine;
-using UnityEditor;
 using SceneEditor;
 using GameCore;
 using HighlightingSystem;

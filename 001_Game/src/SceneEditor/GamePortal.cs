@@ -2,7 +2,6 @@ using System.Xml;
 using System.Xml.Serialization;
 using Holoville.HOTween;
 using UnityEngine;
-using UnityEditor;
 using SceneEditor;
 using GameCore;
 

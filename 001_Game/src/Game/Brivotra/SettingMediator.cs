@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using PureMVC.Interfaces;
 using PureMVC.Patterns;
-using UnityEngine.UI;
 
 namespace Game.Brivotra
 {

@@ -1,6 +1,5 @@
 using PureMVC.Patterns;
 using UnityEngine;
-using UnityEngine.UI;
 using Framework;
 using LuaInterface;
 using System.Text;// 导入系统常用的引用包
