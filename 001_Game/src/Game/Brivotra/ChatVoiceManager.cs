@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using ComponentAce.Compression.Libs.zlib;
 using UnityEngine;
 
 namespace Game.Brivotra

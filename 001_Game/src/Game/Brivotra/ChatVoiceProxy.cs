@@ -4,7 +4,6 @@ using PureMVC.Interfaces;
 using PureMVC.Patterns;
 using Mogo.RPC;
 using UnityEngine;
-using ComponentAce.Compression.Libs.zlib;
 
 namespace Game.Brivotra
 {

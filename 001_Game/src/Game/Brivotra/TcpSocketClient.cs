@@ -2,7 +2,6 @@ using System;
 using System.Net.Sockets;
 using UnityEngine;
 using System.Collections;
-using ComponentAce.Compression.Libs.zlib;
 using LuaInterface;
 using System.Collections.Generic;
 

@@ -3,7 +3,6 @@ using System;
 using System.Collections;
 using System.Text;
 using UnityEngine;
-using ComponentAce.Compression.Libs.zlib;
 using PureMVC.Patterns;
 
 namespace Game.Brivotra

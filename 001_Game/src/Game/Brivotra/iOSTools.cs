@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using ComponentAce.Compression.Libs.zlib;
 using Game.Brivotra;
 using PureMVC.Patterns;
 using UnityEngine;
