@@ -2,8 +2,6 @@ using UnityEngine;
 using Game.Brivotra;
 using Holoville.HOTween;
 using SceneEditor;
-using GameCore;
-using GameCore.RodomUtils;
 
 /// <summary>
 /// Holds a 2D position for an object.

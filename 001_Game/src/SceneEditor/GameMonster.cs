@@ -6,7 +6,6 @@ using Holoville.HOTween;
 using UnityEngine;
 using UnityEditor;
 using SceneEditor;
-using GameCore;
 using HighlightingSystem;
 
 namespace SceneEditor

@@ -4,7 +4,6 @@ using Holoville.HOTween;
 using UnityEngine;
 using UnityEditor;
 using SceneEditor;
-using GameCore;
 using Game.Brivotra;
 
 namespace SceneEditor

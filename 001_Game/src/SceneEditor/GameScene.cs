@@ -4,7 +4,6 @@ using System.Xml;
 using System.Xml.Serialization;
 using UnityEngine;
 using SceneEditor;
-using GameCore;
 using Game.Brivotra;
 
 

@@ -1,4 +1,3 @@
-using FNNet;
 using UnityEngine;
 
 namespace Game.Brivotra

@@ -1,4 +1,3 @@
-using Game.Lua;
 using LitJson;
 using PureMVC.Patterns;
 using Resource;

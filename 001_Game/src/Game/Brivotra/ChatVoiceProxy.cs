@@ -1,8 +1,6 @@
 using System;
-using Mogo.Util;
 using PureMVC.Interfaces;
 using PureMVC.Patterns;
-using Mogo.RPC;
 using UnityEngine;
 using ComponentAce.Compression.Libs.zlib;
 

@@ -6,7 +6,6 @@ using UnityEngine;
 using SDK;
 using Resource;
 
-using Game.Lua;
 
 namespace Game.Brivotra
 {

@@ -1,7 +1,4 @@
-using FastBuf;
 using LitJson;
-using RennoliaLib;
-using NetEngine;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,4 +1,3 @@
-using Game.Lua;
 using System.Collections.Generic;
 
 namespace Game.Brivotra

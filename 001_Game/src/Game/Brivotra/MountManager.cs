@@ -1,6 +1,5 @@
 using LuaInterface;
 using PureMVC.Patterns;
-using SPELL;
 
 namespace Game.Brivotra
 {

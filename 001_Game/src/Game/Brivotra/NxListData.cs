@@ -1,4 +1,3 @@
-using Core;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,4 +1,3 @@
-using UIExtension;
 using UnityEngine;
 
 namespace Game.Brivotra

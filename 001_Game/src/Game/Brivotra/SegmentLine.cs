@@ -1,5 +1,4 @@
 using UnityEngine;
-using FNNet;
 
 namespace Game.Brivotra
 {

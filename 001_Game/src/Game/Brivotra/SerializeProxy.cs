@@ -4,8 +4,6 @@ using UnityEngine.UI;
 using Debugger;
 using Resource;
 using LitJson;
-using NNet.Data;
-using NNet.Resource;
 
 namespace Game.Brivotra
 {

@@ -1,7 +1,6 @@
 using PureMVC.Patterns;
 using UnityEngine;
 using UnityEngine.UI;
-using Framework;
 using LuaInterface;
 using System.Text;// 导入系统常用的引用包
 

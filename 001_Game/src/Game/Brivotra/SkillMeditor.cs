@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using PureMVC.Patterns;
 using PureMVC.Interfaces;
 
-using Proto;
 
 namespace Game.Brivotra
 {

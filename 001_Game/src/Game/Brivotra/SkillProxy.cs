@@ -3,11 +3,9 @@ using System.Security.Cryptography;
 using PureMVC.Patterns;
 using PureMVC.Interfaces;
 
-using Proto;
 
 
 using Game;
-using Google.ProtocolBuffers;
 
 namespace Game.Brivotra
 {

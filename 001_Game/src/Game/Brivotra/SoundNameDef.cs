@@ -1,4 +1,3 @@
-using Demonix;
 using PureMVC.Patterns;
 using System;
 using System.Collections.Generic;

@@ -2,8 +2,6 @@ using PureMVC.Patterns;
 using PureMVC.Interfaces;
 using UnityEngine;
 
-using Game.Resource;
-using IPhone.Utils;
 
 
 namespace Game.Brivotra

@@ -1,7 +1,3 @@
-using FastBuf;
-using LibCSharp;
-using Rennolia.Game;
-using NetEngine;
 using System.Collections.Generic;
 using UnityEngine;
 

@@ -6,8 +6,6 @@ using System.IO;
 using System.Reflection;
 using System.Security.Cryptography;
 using System.Text;
-using DataMgr;
-using SprotoType;
 using ProtoBuf;
 using LitJson;
 

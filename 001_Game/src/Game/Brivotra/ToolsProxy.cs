@@ -1,8 +1,5 @@
 using System;
-using SprotoType;
-using Sproto;
 using UnityEngine;
-using DataMgr;
 
 namespace Game.Brivotra
 {

@@ -3,7 +3,6 @@ using System.IO;
 using System.Net;
 using System.Security.Cryptography;
 using UnityEngine;
-using Proto;
 
 namespace Game.Brivotra
 {
