@@ -212,21 +212,21 @@ public class Game_Brivotra_ProxyLuaIterfaceWrap
 			LuaInterface.ToLua.CheckArgsCount(L, 3);
 			Game.Brivotra.ProxyLuaIterface obj = (Game.Brivotra.ProxyLuaIterface)LuaInterface.ToLua.CheckObject(L, 1, typeof(Game.Brivotra.ProxyLuaIterface));
 			string arg0 = LuaInterface.ToLua.CheckString(L, 2);
-			Game.Brivotra.ProxyLuaIterface.OnDataRequest arg1 = null;
+			Game.Brivotra.OnDataRequest arg1 = null;
 			LuaInterface.LuaTypes funcType3 = LuaInterface.LuaDLL.lua_type(L, 3);
 
 			// Nil or a non-delegate value in position 3 is rejected by CheckObject with a Lua
 			// error, so a handler is always supplied.
 			if (funcType3 != LuaInterface.LuaTypes.LUA_TFUNCTION)
 			{
-				 arg1 = (Game.Brivotra.ProxyLuaIterface.OnDataRequest)LuaInterface.ToLua.CheckObject(L, 3, typeof(Game.Brivotra.ProxyLuaIterface.OnDataRequest));
+				 arg1 = (Game.Brivotra.OnDataRequest)LuaInterface.ToLua.CheckObject(L, 3, typeof(Game.Brivotra.OnDataRequest));
 			}
 			else
 			{
 				LuaInterface.LuaFunction func = LuaInterface.ToLua.ToLuaFunction(L, 3);
 				// The delegate keeps a reference to the Lua function, so the handler stays
 				// callable after this call returns.
-				arg1 = DelegateFactory.CreateDelegate(typeof(Game.Brivotra.ProxyLuaIterface.OnDataRequest), func) as Game.Brivotra.ProxyLuaIterface.OnDataRequest;
+				arg1 = DelegateFactory.CreateDelegate(typeof(Game.Brivotra.OnDataRequest), func) as Game.Brivotra.OnDataRequest;
 			}
 
 			obj.RegRequest(arg0,arg1);
@@ -306,7 +306,7 @@ public class Game_Brivotra_ProxyLuaIterfaceWrap
 			// Position 1 must be a Lua function; anything else raises a Lua error before a
 			// delegate is built.
 			LuaInterface.LuaFunction func = LuaInterface.ToLua.CheckLuaFunction(L, 1);
-			System.Delegate arg0 = DelegateFactory.CreateDelegate(typeof(Game.Brivotra.ProxyLuaIterface.OnDataRequest), func);
+			System.Delegate arg0 = DelegateFactory.CreateDelegate(typeof(Game.Brivotra.OnDataRequest), func);
 			LuaInterface.ToLua.Push(L, arg0);
 			return 1;
 		}

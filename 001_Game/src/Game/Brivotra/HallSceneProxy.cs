@@ -48,7 +48,7 @@ namespace Game.Brivotra
                                     m_bSameScene = true;
                                     if (scene != null)
                                         scene.ClearSpriteObj();
-                                    SendNotification(AppProxyName.Scene, SceneManager.Instance.enterSceneType, SceneNotify.SCENE_OUT_END);
+                                    SendNotification(AppProxyName.Scene, SceneManager.Instance.enterSceneType, SceneNotifyDef.SCENE_OUT_END);
                                     Send12002();
                                 }
                                 else
@@ -56,7 +56,7 @@ namespace Game.Brivotra
                                     SceneManager.Instance.enterSceneType = SceneEnterType.ENTER_TYPE_NEW;
                                     if (scene != null)
                                         scene.ClearSceneObj();
-                                    SendNotification(AppProxyName.Scene, SceneManager.Instance.enterSceneType, SceneNotify.SCENE_OUT_END);
+                                    SendNotification(AppProxyName.Scene, SceneManager.Instance.enterSceneType, SceneNotifyDef.SCENE_OUT_END);
                                     sceneInfo = sInfo;
                                     ShowTransEffect(sceneInfo.intSceneType);
                                     scene.BuildSceneObj();
@@ -68,7 +68,7 @@ namespace Game.Brivotra
                                 SceneManager.Instance.enterSceneType = SceneEnterType.ENTER_TYPE_NEW;
                                 if (scene != null)
                                     scene.ClearSceneObj();
-                                SendNotification(AppProxyName.Scene, SceneManager.Instance.enterSceneType, SceneNotify.SCENE_OUT_END);
+                                SendNotification(AppProxyName.Scene, SceneManager.Instance.enterSceneType, SceneNotifyDef.SCENE_OUT_END);
                                 sceneInfo = sInfo;
                                 SceneManager.Instance.GetSceneTerrainData(string.Format("sceneData/{0}", sInfo.strMapData), (TerrainData data) =>
                                 {
@@ -148,7 +148,7 @@ namespace Game.Brivotra
         {
             scene.OnActive();
             NxUIDefine.Instance.InitDefine();
-            SendNotification(AppProxyName.Scene, SceneManager.Instance.enterSceneType, SceneNotify.SceneActive);
+            SendNotification(AppProxyName.Scene, SceneManager.Instance.enterSceneType, SceneNotifyDef.SceneActive);
             NxUIDefine.Instance.InitDelayDefine();
             Send12002();
         }

@@ -10,7 +10,7 @@ namespace Game.Brivotra
         public override bool BreakCondition(float curTime, IState toState)
         {
             //是否站在安全区域的单元格内
-            MapCells cell = objSprite.mapObj.GetMapCells(Game.Map.MapCellType.Safe);
+            MapCells cell = objSprite.mapObj.GetMapCells(MapCellType.Safe);
             // A map without safe cells never enters Safe.
             if (null != cell && cell.IsInCells(objSprite.posCell))
             {
@@ -26,7 +26,7 @@ namespace Game.Brivotra
 
         public override StateProc OnProcess(float curTime, float deltaTime, float tick)
         {
-            MapCells cell = objSprite.mapObj.GetMapCells(Game.Map.MapCellType.Safe);
+            MapCells cell = objSprite.mapObj.GetMapCells(MapCellType.Safe);
             // Leaves as soon as the cell layer is gone or the sprite steps outside it.
             if (null == cell || !cell.IsInCells(objSprite.posCell))
             {

@@ -189,7 +189,7 @@ namespace Game.Brivotra
 
             AppFacade.Instance.Remove();
 
-            Dalmedex.NX.GameNetWork.Instance.Disconnect();
+            GameNetWork.Instance.Disconnect();
         }
 
         public void OnApplicationPause(bool pauseStatus)
@@ -213,7 +213,7 @@ namespace Game.Brivotra
             FrameManager.Instance.PreRender(CurTime, fDeltaTime);
 
             //渲染帧 逻辑中
-            Dalmedex.NX.NxObjectManager.Instance.RenderAll(CurTime, fDeltaTime);
+            NxObjectManager.Instance.RenderAll(CurTime, fDeltaTime);
 
             //渲染帧 逻辑后
             FrameManager.Instance.LateRender(CurTime, fDeltaTime);
@@ -238,16 +238,16 @@ namespace Game.Brivotra
             float fDeltaTime = Time.fixedDeltaTime;
 
             //服务器监听响应帧
-            Dalmedex.NX.GameNetWork.Instance.Update(CurTime, fDeltaTime);
+            GameNetWork.Instance.Update(CurTime, fDeltaTime);
 
             //生命周期监控
-            Dalmedex.NX.NxTimer.Instance.Update(CurTime, fDeltaTime);
+            NxTimer.Instance.Update(CurTime, fDeltaTime);
 
             //渲染帧 逻辑前
             FrameManager.Instance.PreProcess(CurTime, fDeltaTime);
 
             //渲染帧 逻辑中
-            Dalmedex.NX.NxObjectManager.Instance.UpdateAll(CurTime, fDeltaTime);
+            NxObjectManager.Instance.UpdateAll(CurTime, fDeltaTime);
 
             //渲染帧 逻辑后
             FrameManager.Instance.LateProcess(CurTime, fDeltaTime);
@@ -279,7 +279,7 @@ namespace Game.Brivotra
 
         private void ReconnectSocket()
         {
-            Dalmedex.NX.GameNetWork.Instance.Disconnect();
+            GameNetWork.Instance.Disconnect();
             Facade.Instance.SendNotification("Login", "game", "SocketExption");
         }
     }

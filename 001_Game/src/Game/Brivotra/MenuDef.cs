@@ -258,7 +258,7 @@ namespace Game.Brivotra
                 delegate(GameObject obj, object data)
                 {
                     gv = obj;
-                    m_panel = gv.CheckComponent<UIPanel>();
+                    m_panel = UtilsGameObj.CheckComponent<UIPanel>(gv);
                     m_func = new EventDelegate(OnTweenEnd);
                     Step(1);
                 }, null, true, "UIPrefabs/{0}");

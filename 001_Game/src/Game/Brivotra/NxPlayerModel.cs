@@ -19,7 +19,7 @@ namespace Game.Brivotra
         /// </summary>
         private static void OnModelLoaded(GameModelItem modelItem,object data = null)
         {
-            PoolType pt = GameModelPool.GetPoolType(modelItem.itemPoolType);
+            GameModelPool.PoolTypeVo pt = GameModelPool.GetPoolType(modelItem.itemPoolType);
             if (pt.bCharacter)
             {
                 var rendererList = modelItem.gameObject.GetComponentsInChildren<Renderer>();
@@ -49,7 +49,7 @@ namespace Game.Brivotra
         {
             if(null != m_gameItem)
             {
-                PoolType pt = GameModelPool.GetPoolType(m_gameItem.itemPoolType);
+                GameModelPool.PoolTypeVo pt = GameModelPool.GetPoolType(m_gameItem.itemPoolType);
                 if (pt.bCharacter)
                 {
                     var rendererList = m_gameItem.gameObject.GetComponentsInChildren<Renderer>();

@@ -214,7 +214,7 @@ namespace Game.Brivotra
 				//first engter no target
 				if(auto.bResetFind)
                 {
-                    MoveActiveM    m = m_moveLogic.m_Active;
+                    MoveAMVo    m = m_moveLogic.m_Active;
                     m_targetLogic.m_Chase.objChase = null;
                     m_targetLogic.m_Depute.objDepute = null;
 

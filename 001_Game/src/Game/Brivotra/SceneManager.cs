@@ -74,7 +74,7 @@ namespace Game.Brivotra
         /// </summary>
         public BaseSceneProxy sceneProxy
         {
-            get { return PureMVC.Patterns.Facade.Instance.RetrieveProxy(GameProxyDefine.Scene) as BaseSceneProxy; }
+            get { return PureMVC.Patterns.Facade.Instance.RetrieveProxy(AppProxyName.Scene) as BaseSceneProxy; }
         }
 
         /// <summary>
@@ -88,7 +88,7 @@ namespace Game.Brivotra
                 // from the facade on every read.
                 if (m_terrainProxy == null)
                 {
-                    m_terrainProxy = PureMVC.Patterns.Facade.Instance.RetrieveProxy(GameProxyDefine.Terrain) as TerrainProxy;
+                    m_terrainProxy = PureMVC.Patterns.Facade.Instance.RetrieveProxy(AppProxyName.Terrain) as TerrainProxy;
                 }
                 return m_terrainProxy;
             }

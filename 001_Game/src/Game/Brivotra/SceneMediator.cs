@@ -20,8 +20,8 @@ namespace Game.Brivotra
         public override IList<string> ListNotificationInterests()
         {
             IList<string> list = new List<string>();
-            list.Add(GameProxyDefine.Scene);
-            list.Add(GameProxyDefine.Loading);
+            list.Add(AppProxyName.Scene);
+            list.Add(AppProxyName.Loading);
             return list;
         }
     
@@ -33,25 +33,25 @@ namespace Game.Brivotra
             string strNotificationName = notification.Name;
             switch (strNotificationName)
             {
-                case GameProxyDefine.Scene:
+                case AppProxyName.Scene:
                     switch (notification.Type)
                     {
                         case SceneNotifyDef.SCENE_ENTER_REQUEST:
                             RequestArgs t_reqArg = (RequestArgs)notification.Body;
-                            ((BaseSceneProxy)Facade.RetrieveProxy(GameProxyDefine.Scene)).Send12005(t_reqArg.GetArg<int>(0), t_reqArg.GetArg<int>(1, 1), t_reqArg.GetArg<int>(2, 1), t_reqArg.GetArg<int>(3, 0));
+                            ((BaseSceneProxy)Facade.RetrieveProxy(AppProxyName.Scene)).Send12005(t_reqArg.GetArg<int>(0), t_reqArg.GetArg<int>(1, 1), t_reqArg.GetArg<int>(2, 1), t_reqArg.GetArg<int>(3, 0));
                             break;
                         case SceneNotifyDef.GotoScene:
                             int intSceneId = Convert.ToInt32(notification.Body);
-                            ((BaseSceneProxy)Facade.RetrieveProxy(GameProxyDefine.Scene)).GotoScene(intSceneId);
+                            ((BaseSceneProxy)Facade.RetrieveProxy(AppProxyName.Scene)).GotoScene(intSceneId);
                             break;
                         case SceneNotifyDef.SceneStartLoading:
-                            FightingProxy fightProxy = Facade.RetrieveProxy(GameProxyDefine.Fight) as FightingProxy;
+                            FightingProxy fightProxy = Facade.RetrieveProxy(AppProxyName.Fight) as FightingProxy;
                             // Fight state is cleared when loading starts and initialised again
                             // once the scene has been entered.
                             fightProxy.Clear();
                             break;
                         case SceneNotifyDef.SCENE_ENTER_END:
-                            FightingProxy t_fightProxy = Facade.RetrieveProxy(GameProxyDefine.Fight) as FightingProxy;
+                            FightingProxy t_fightProxy = Facade.RetrieveProxy(AppProxyName.Fight) as FightingProxy;
                             t_fightProxy.Init();
                             // Needs the scene object to be stored under "strSpriteObj" with a
                             // custom logic attached, as SceneConstructcs does.
@@ -61,18 +61,18 @@ namespace Game.Brivotra
                             break;
                         case SceneNotifyDef.SCENE_ENTER_CLEAR:                  //黑屏前缓冲
                             RequestArgs tryArgs = (RequestArgs)notification.Body;
-                            BaseSceneProxy sceneProxy = Facade.RetrieveProxy(GameProxyDefine.Scene) as BaseSceneProxy;
+                            BaseSceneProxy sceneProxy = Facade.RetrieveProxy(AppProxyName.Scene) as BaseSceneProxy;
                             // Records whether the switch should clear data before the screen goes
                             // black; false by default.
                             sceneProxy.bSwitchSceneClear = tryArgs.GetArg<bool>(0, false);
                             break;
                     }
                     break;
-                case GameProxyDefine.Loading:
+                case AppProxyName.Loading:
                     switch (notification.Type)
                     {
                         case LoadingNotifyDef.LOADINGVIEW_LOADED:
-                            (PureMVC.Patterns.Facade.Instance.RetrieveProxy(GameProxyDefine.Scene) as BaseSceneProxy).StartLoad();
+                            (PureMVC.Patterns.Facade.Instance.RetrieveProxy(AppProxyName.Scene) as BaseSceneProxy).StartLoad();
                             break;
                     }
                     break;

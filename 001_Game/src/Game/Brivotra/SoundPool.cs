@@ -271,7 +271,7 @@ namespace Game.Brivotra
                     retsoundObj.gameObject.transform.parent = LayerManager.Instance.SoundRoot.transform;
                     retsoundObj.gameObject.layer = LayerManager.Instance.SoundRoot.layer;
 
-                    AudioSource audioSource = retsoundObj.gameObject.CheckComponent<AudioSource>();
+                    AudioSource audioSource = UtilsGameObj.CheckComponent<AudioSource>(retsoundObj.gameObject);
                     audioSource.clip = audio;
 
                     retsoundObj.audioSource = audioSource;
