@@ -38,7 +38,7 @@ namespace Game.Brivotra
         {
             SpriteSkillInfo info = null;
 
-            ISpriteSkillArm skillArm = fromSprite.logic<SpriteSkillArmLogic>(SpriteLogicName.SkillArm).curArm;
+            ISpriteSkillArm skillArm = fromSprite.logic<SpriteSkillArmLogic>(LogicGroup.SkillArm).curArm;
 
             List<ISkillFilter> filter = new List<ISkillFilter>();
             filter.Add(new HangUpSkillFilter());
@@ -72,7 +72,7 @@ namespace Game.Brivotra
             {
                 // While the skill driver refuses to continue, the state waits without moving or
                 // attacking.
-                if (fromSprite.driver<SpritePlayerSkillArmDriver>((int)SpriteDriverTypeName.SkillArm).canContinueSkill)
+                if (fromSprite.driver<SpritePlayerSkillArmDriver>((int)DriverGroup.SkillArm).canContinueSkill)
                 {
                     fltMaxDistance = info.fltChaseRange;
                 }
@@ -97,7 +97,7 @@ namespace Game.Brivotra
                     return StateProc.Suspend;
                 }
 
-                SpriteMoveLogic moveLogic = fromSprite.logic<SpriteMoveLogic>(SpriteLogicName.Move);
+                SpriteMoveLogic moveLogic = fromSprite.logic<SpriteMoveLogic>(LogicGroup.Move);
 
                 // Stand-off point on the line from the target toward the sprite. For example, with
                 // the target at (0,0), the sprite at (4,0) and a range of 2, the point is (2,0).
@@ -145,7 +145,7 @@ namespace Game.Brivotra
                 // request a new one.
                 bFindPath = false;
 
-                if (SpiritAppearId.Dead != fromSprite.logic<SpriteAppearLogic>(SpriteLogicName.Appear).curStateId)
+                if (SpiritAppearId.Dead != fromSprite.logic<SpriteAppearLogic>(LogicGroup.Appear).curStateId)
                 {
                     //目标靠近，选择关闭，直接攻击
 
@@ -153,7 +153,7 @@ namespace Game.Brivotra
 
                     if (null != info)
                     {
-                        SpritePlayerSkillArmDriver skillDriver = fromSprite.driver<SpritePlayerSkillArmDriver>((int)SpriteDriverTypeName.SkillArm);
+                        SpritePlayerSkillArmDriver skillDriver = fromSprite.driver<SpritePlayerSkillArmDriver>((int)DriverGroup.SkillArm);
                         // When the skill cannot be released yet, for example during cooldown, the
                         // state keeps waiting in place.
                         if (!skillDriver.CanRealseSkill(info))
@@ -163,7 +163,7 @@ namespace Game.Brivotra
 
                         // The lock target is set before release so the skill resolves against this
                         // target.
-                        fromSprite.driver<SpritePlayerTargetDriver>((int)SpriteDriverTypeName.TargetLock).objTarget = toSprite;
+                        fromSprite.driver<SpritePlayerTargetDriver>((int)DriverGroup.PlayerTarget).objTarget = toSprite;
                         skillDriver.ReleaseSkill(info);
                     }
 

@@ -21,14 +21,14 @@ namespace Game.Brivotra
         {
             SpriteSkillInfo info = null;
 
-            SpriteSkillArmLogic skillArmLogic = fromSprite.logic<SpriteSkillArmLogic>(SpriteLogicName.SkillArm);
+            SpriteSkillArmLogic skillArmLogic = fromSprite.logic<SpriteSkillArmLogic>(LogicGroup.SkillArm);
 
             // A standby skill from the driver takes priority over any skill picked from the list.
-            SpriteSkillInfo skillInfo = fromSprite.driver<SpritePlayerSkillArmDriver>((int)SpriteDriverTypeName.SkillArm).standbySkill;
+            SpriteSkillInfo skillInfo = fromSprite.driver<SpritePlayerSkillArmDriver>((int)DriverGroup.SkillArm).standbySkill;
 
             if (null == skillInfo)
             {
-                ISpriteSkillArm skillArm = fromSprite.logic<SpriteSkillArmLogic>(SpriteLogicName.SkillArm).curArm;
+                ISpriteSkillArm skillArm = fromSprite.logic<SpriteSkillArmLogic>(LogicGroup.SkillArm).curArm;
 
                 List<ISkillFilter> filter = new List<ISkillFilter>();
                 filter.Add(new HangUpSkillFilter());
@@ -58,10 +58,10 @@ namespace Game.Brivotra
             fromSprite.header = (toSprite.position - fromSprite.position).normalized;
             if (null != info)
             {
-                SpritePlayerSkillArmDriver skillDriver = fromSprite.driver<SpritePlayerSkillArmDriver>((int)SpriteDriverTypeName.SkillArm);
+                SpritePlayerSkillArmDriver skillDriver = fromSprite.driver<SpritePlayerSkillArmDriver>((int)DriverGroup.SkillArm);
                 if (skillDriver.CanRealseSkill(info))
                 {
-                    fromSprite.driver<SpritePlayerTargetDriver>((int)SpriteDriverTypeName.TargetLock).objTarget = toSprite;
+                    fromSprite.driver<SpritePlayerTargetDriver>((int)DriverGroup.PlayerTarget).objTarget = toSprite;
                     skillDriver.ReleaseSkill(info);
                 }
             }

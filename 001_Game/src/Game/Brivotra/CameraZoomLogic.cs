@@ -21,7 +21,7 @@ namespace Game.Brivotra
 
         public CameraZoomLogic()
         {
-            intLogicName = (int)BrivotraConstLogicName.CONST_LOGIC_CAMERA_ZOOM;
+            intLogicName = (int)LogicGroup.CameraZoom;
         }
 
         public override void OnStart()

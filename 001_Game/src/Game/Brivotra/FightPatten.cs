@@ -56,7 +56,7 @@ namespace Game.Brivotra
                          case SpriteTypeEum.MINE_PLAYER:
                              // Living targets need an appear logic and must not be dead.
                              // Collectables are accepted without that check.
-                             return toSprite.logic<SpriteAppearLogic>(LogicName.kAppear) != null && SpiritAppearId.Dead != toSprite.logic<SpriteAppearLogic>(LogicName.kAppear).curStateId;
+                             return toSprite.logic<SpriteAppearLogic>(LogicGroup.Appear) != null && SpiritAppearId.Dead != toSprite.logic<SpriteAppearLogic>(LogicGroup.Appear).curStateId;
                          case SpriteTypeEum.COLLECTION:
                              return m_checkCollect;
                      }

@@ -22,9 +22,9 @@ namespace Game.Brivotra
         /// </summary>
         override public StateChange onStart(float curTime)
         {
-            taken = objSprite.logic<SpriteForceLogic>(DriverNameCfg.ForceLogic).m_Taken;
-            hover = objSprite.logic<SpriteGravtiyLogic>(SpiritLogicName.SpriteGravityLogic).m_Hover;
-            slide = objSprite.logic<SpriteInertiaLogic>(DriverNameCfg.FrictionLogic).m_Slide;
+            taken = objSprite.logic<SpriteForceLogic>(LogicGroup.Force).m_Taken;
+            hover = objSprite.logic<SpriteGravtiyLogic>(LogicGroup.Gravtiy).m_Hover;
+            slide = objSprite.logic<SpriteInertiaLogic>(LogicGroup.Inertia).m_Slide;
             return StateChange.Success;
         }
 

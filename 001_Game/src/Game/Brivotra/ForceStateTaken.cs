@@ -28,7 +28,7 @@ namespace Game.Brivotra
         public override StateChange onStart(float curTime)
         {
 			taken = objSprite.logic<SpriteForceLogic>(2).m_Taken;
-			hover = objSprite.logic<SpriteGravtiyLogic>(SpiritObjLogicDef.Gravity).m_Hover;
+			hover = objSprite.logic<SpriteGravtiyLogic>(LogicGroup.Gravtiy).m_Hover;
 			slide = objSprite.logic<SpriteInertiaLogic>(5).m_Slide;
 
 			hover.fltHoverSpeed = taken.fltVerForce * 1f;
@@ -47,7 +47,7 @@ namespace Game.Brivotra
 		{
 			// While not hovering, vertical speed is kept only when falling faster than 1 and a
 			// vertical rate is set; otherwise it drops to zero.
-			if(GravtiyStateId.Hover != objSprite.logic<SpriteGravtiyLogic>(SpiritObjLogicDef.Gravity).curStateId)
+			if(GravtiyStateId.Hover != objSprite.logic<SpriteGravtiyLogic>(LogicGroup.Gravtiy).curStateId)
 			{
 				if(-taken.fltVerSpeed > 1 && taken.fltVerRate != 0)
 				{

@@ -57,7 +57,7 @@ namespace Game.Brivotra
         private void DoStake(NxSpriteObj objSpirit)
         {            
             objSprite = objSpirit;
-            SpriteViewLogic spriteView = objSpirit.logic<SpriteViewLogic>(SpriteLogicType.View);
+            SpriteViewLogic spriteView = objSpirit.logic<SpriteViewLogic>(LogicGroup.View);
             if (spriteView == null)
             {
                 return;
@@ -96,8 +96,8 @@ namespace Game.Brivotra
             {
                 return;
             }
-            SpriteViewLogic myView = objSprite.logic<SpriteViewLogic>(SpriteLogicType.View);
-            SpriteAppearLogic appear = objSprite.logic<SpriteAppearLogic>(SpriteLogicType.Appear);
+            SpriteViewLogic myView = objSprite.logic<SpriteViewLogic>(LogicGroup.View);
+            SpriteAppearLogic appear = objSprite.logic<SpriteAppearLogic>(LogicGroup.Appear);
             if (myView == null || appear == null)
             {
                 return;
@@ -117,7 +117,7 @@ namespace Game.Brivotra
                 {
                     continue;
                 }
-                SpriteAppearLogic targetAppear = obj.logic<SpriteAppearLogic>(SpriteLogicType.Appear);
+                SpriteAppearLogic targetAppear = obj.logic<SpriteAppearLogic>(LogicGroup.Appear);
                 if (targetAppear == null)
                 {
                     continue;
@@ -152,7 +152,7 @@ namespace Game.Brivotra
             {
                 NxSpriteObj target = listDead[i];
 
-                SpriteAppearLogic appearLogic = target.logic<SpriteAppearLogic>(SpriteLogicType.Appear);
+                SpriteAppearLogic appearLogic = target.logic<SpriteAppearLogic>(LogicGroup.Appear);
                 // Dead targets get knockback direction and forces, but only m_Dead is triggered;
                 // m_Suff.bTrigger is left as it was.
                 appearLogic.m_Suff.header = (objSprite.position - target.position).normalized;
@@ -167,11 +167,11 @@ namespace Game.Brivotra
             for (int i = 0; i < listClient.Count; i++)
             {
                 NxSpriteObj target = listClient[i];
-                SpriteViewLogic targetView = target.logic<SpriteViewLogic>(SpriteLogicType.View);                
+                SpriteViewLogic targetView = target.logic<SpriteViewLogic>(LogicGroup.View);                
                 // Hit reactions play only when the caster's view property has bIsPerformType set.
                 if (myView != null && myView.property.bIsPerformType)
                 {                    
-                    SpriteAppearLogic appearLogic = target.logic<SpriteAppearLogic>(SpriteLogicType.Appear);
+                    SpriteAppearLogic appearLogic = target.logic<SpriteAppearLogic>(LogicGroup.Appear);
                     appearLogic.m_Suff.header = (objSprite.position - target.position).normalized;
                     appearLogic.m_Suff.fltHorForce = info.m_fltSufHorFroce;
                     appearLogic.m_Suff.fltVerForce = info.m_fltSufVerFroce;
@@ -182,10 +182,10 @@ namespace Game.Brivotra
             for (int i = 0; i < listHit.Count; i++)
             {
                 NxSpriteObj target = listHit[i];
-                SpriteViewLogic targetView = target.logic<SpriteViewLogic>(SpriteLogicType.View);
+                SpriteViewLogic targetView = target.logic<SpriteViewLogic>(LogicGroup.View);
                 if (myView != null && myView.property.bIsPerformType)
                 {
-                    SpriteAppearLogic appearLogic = target.logic<SpriteAppearLogic>(SpriteLogicType.Appear);
+                    SpriteAppearLogic appearLogic = target.logic<SpriteAppearLogic>(LogicGroup.Appear);
                     appearLogic.m_Suff.header = (objSprite.position - target.position).normalized;
                     appearLogic.m_Suff.fltHorForce = info.m_fltSufHorFroce;
                     appearLogic.m_Suff.fltVerForce = info.m_fltSufVerFroce;
@@ -199,7 +199,7 @@ namespace Game.Brivotra
         {
             if (objSprite != null && objSprite.valid)
             {
-                SpriteViewLogic spriteView = objSprite.logic<SpriteViewLogic>(SpriteLogicType.View);
+                SpriteViewLogic spriteView = objSprite.logic<SpriteViewLogic>(LogicGroup.View);
                 if (spriteView != null)
                 {
                     // The effect sits on the target's edge facing the attacker: target position

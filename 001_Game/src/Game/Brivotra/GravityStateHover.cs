@@ -68,7 +68,7 @@ namespace Game.Brivotra{
 			{
 				if(null == m_gravityLogic)
 				{
-					m_gravityLogic = objSprite.logic<SpriteGravtiyLogic>(SpiritObjLogicDef.Gravity);
+					m_gravityLogic = objSprite.logic<SpriteGravtiyLogic>(LogicGroup.Gravtiy);
 				}
 
 				return m_gravityLogic;

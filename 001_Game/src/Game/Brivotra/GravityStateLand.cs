@@ -31,9 +31,9 @@ namespace Game.Brivotra{
 		public override StateChange onEnd (float curTime)
 		{
 			// Leaving the ground clears any floor object this object was standing on.
-			if(null != objSprite.logic<SpriteGravtiyLogic>(SpiritObjLogicDef.Gravity))
+			if(null != objSprite.logic<SpriteGravtiyLogic>(LogicGroup.Gravtiy))
 			{
-				RoofMVo roof = objSprite.logic<SpriteGravtiyLogic>(SpiritObjLogicDef.Gravity).m_Roof;
+				RoofMVo roof = objSprite.logic<SpriteGravtiyLogic>(LogicGroup.Gravtiy).m_Roof;
 				roof.floorSprite = null;
 			}
 			return StateChange.Success;

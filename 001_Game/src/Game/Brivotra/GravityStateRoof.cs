@@ -27,7 +27,7 @@ namespace Game.Brivotra{
 				//process other sprite
 				if( objSprite != roofList[i] )
 				{
-					gravty = roofList[i].logic<SpriteGravtiyLogic>(SpiritObjLogicDef.Gravity).m_Roof;
+					gravty = roofList[i].logic<SpriteGravtiyLogic>(LogicGroup.Gravtiy).m_Roof;
                     
                     // The height test is strict at the base and inclusive at the top: for a base
                     // of 2 and a roof of 3, heights in (2, 5] match.
@@ -67,7 +67,7 @@ namespace Game.Brivotra{
 			RoofMVo roof = gravityLogic.m_Roof;
 			if(null != roof.floorSprite)
 			{
-				SpriteGravtiyLogic   ceil = roof.floorSprite.logic<SpriteGravtiyLogic>(SpiritObjLogicDef.Gravity);
+				SpriteGravtiyLogic   ceil = roof.floorSprite.logic<SpriteGravtiyLogic>(LogicGroup.Gravtiy);
 
 				if(!ceil.m_Roof.region.IsInRegion(roof.floorSprite.position, roof.floorSprite.header, objSprite.position))
 				{
@@ -86,10 +86,10 @@ namespace Game.Brivotra{
 		public override StateChange onEnd (float curTime)
 		{
 		    RoofMVo roof = gravityLogic.m_Roof;
-			if (null != roof.floorSprite && null != roof.floorSprite.logic<SpriteGravtiyLogic>(SpiritObjLogicDef.Gravity))
+			if (null != roof.floorSprite && null != roof.floorSprite.logic<SpriteGravtiyLogic>(LogicGroup.Gravtiy))
 			{
 				//解除对自己的依赖
-				RoofMVo ceil = roof.floorSprite.logic<SpriteGravtiyLogic>(SpiritObjLogicDef.Gravity).m_Roof;
+				RoofMVo ceil = roof.floorSprite.logic<SpriteGravtiyLogic>(LogicGroup.Gravtiy).m_Roof;
 				roof.floorSprite = null;
 
 				if (ceil.listLiftSprite.Contains(objSprite))
@@ -107,7 +107,7 @@ namespace Game.Brivotra{
 			{
 				if(null == m_gravityLogic)
 				{
-					m_gravityLogic = objSprite.logic<SpriteGravtiyLogic>(SpiritObjLogicDef.Gravity);
+					m_gravityLogic = objSprite.logic<SpriteGravtiyLogic>(LogicGroup.Gravtiy);
 				}
 
 				return m_gravityLogic;

@@ -26,7 +26,7 @@ namespace Game.Brivotra
 
 		public SpriteGravtiyLogic(bool bAirMode, IRegion region)
 		{
-			intLogicName = SpiritObjLogicDef.Gravity;
+			intLogicName = LogicGroup.Gravtiy;
 
 			// Air mode means zero gravity; otherwise gravity is 48 per second squared, applied in
 			// hover.

@@ -105,7 +105,7 @@ namespace Game.Brivotra
                  return false;
              }
 
-             SpriteViewLogic viewLogic = objSprite.logic<SpriteViewLogic>(LogicName.kView);
+             SpriteViewLogic viewLogic = objSprite.logic<SpriteViewLogic>(LogicGroup.View);
              if (viewLogic == null)
                  return false;     
 
@@ -113,7 +113,7 @@ namespace Game.Brivotra
              return objSprite.intBlock == fromSprite.intBlock && objSprite.strGroupTag == m_intSpriteTag 
                  && m_intConfigId == intConfigId 
                  && ((objSprite.strGroupTag != SpriteTypeEum.MONSTER && objSprite.strGroupTag != SpriteTypeEum.NPC)
-                        || (objSprite.logic<SpriteAppearLogic>(LogicName.kAppear) != null && SpiritAppearId.Dead != objSprite.logic<SpriteAppearLogic>(LogicName.kAppear).curStateId));
+                        || (objSprite.logic<SpriteAppearLogic>(LogicGroup.Appear) != null && SpiritAppearId.Dead != objSprite.logic<SpriteAppearLogic>(LogicGroup.Appear).curStateId));
          }
     }
 }

@@ -11,7 +11,7 @@ namespace Game.Brivotra
 
         public override bool BreakCondition(float curTime, IState toState)
         {
-            int curAppearState = objSprite.logic<SpriteAppearLogic>(SpriteLogicName.Appear).curStateId;
+            int curAppearState = objSprite.logic<SpriteAppearLogic>(LogicGroup.Appear).curStateId;
             //受击或者表演时切换进战斗状态
             if (SpiritAppearId.Suffer == curAppearState || SpiritAppearId.Perfrom == curAppearState)
             {
@@ -19,9 +19,9 @@ namespace Game.Brivotra
             }
 
             //浪子特例：每次普通攻击后，都需要切换至状态，以销毁战斗状态
-            if (objOwner.logic<SpriteInvolveLogic>(SpriteLogicName.StateLogic_Involve).m_Involve.bHurt)
+            if (objOwner.logic<SpriteInvolveLogic>(LogicGroup.Involve).m_Involve.bHurt)
             {
-                objOwner.logic<SpriteInvolveLogic>(SpriteLogicName.StateLogic_Involve).m_Involve.bHurt = false;
+                objOwner.logic<SpriteInvolveLogic>(LogicGroup.Involve).m_Involve.bHurt = false;
                 return true;
             }
             return false;
@@ -36,7 +36,7 @@ namespace Game.Brivotra
 
         public override StateProc OnProcess(float curTime, float deltaTime, float tick)
         {
-            int curAppearState = objSprite.logic<SpriteAppearLogic>(SpriteLogicName.Appear).curStateId;
+            int curAppearState = objSprite.logic<SpriteAppearLogic>(LogicGroup.Appear).curStateId;
 
             //检查是否有表演或者受击，设置持续时间
             if (SpiritAppearId.Suffer == curAppearState || SpiritAppearId.Perfrom == curAppearState)

@@ -40,7 +40,7 @@ namespace Game.Brivotra
             {
                 tickCount += tick;
                 joyCount += tick;
-                SpriteMoveLogic move = objSpirit.logic<SpriteMoveLogic>(SpriteLogicType.Move);
+                SpriteMoveLogic move = objSpirit.logic<SpriteMoveLogic>(LogicGroup.Move);
                 // Any change of joystick direction restarts joyCount, so chasing waits until the
                 // stick has been steady for 0.2 s.
                 if (move != null && lastJoyVec != move.m_Active.vecJoyHeader)
@@ -61,11 +61,11 @@ namespace Game.Brivotra
         {
             Vector2 posSelfCenterPoint = Vector2.zero;
             float radius = 0;
-            PlayerTargetLogic targetLogic = objSprite.logic<PlayerTargetLogic>(SpriteLogicType.Target);
+            PlayerTargetLogic targetLogic = objSprite.logic<PlayerTargetLogic>(LogicGroup.PlayerTarget);
             if (targetLogic != null && targetLogic.m_Chase.objChase != null)
             {
                 NxSpriteObj obj = targetLogic.m_Chase.objChase;
-                SpriteAppearLogic appearLogic = obj.logic<SpriteAppearLogic>(SpriteLogicType.Appear);
+                SpriteAppearLogic appearLogic = obj.logic<SpriteAppearLogic>(LogicGroup.Appear);
                 if (obj.valid && appearLogic != null && appearLogic.curStateId != SpiritAppearId.Dead)
                 {
                     posSelfCenterPoint = targetLogic.m_Chase.objChase.position;
@@ -83,7 +83,7 @@ namespace Game.Brivotra
                 return;
             }
             Vector2 selfPos = objSprite.position;
-            SpriteMoveLogic moveLogic = objSprite.logic<SpriteMoveLogic>(SpriteLogicType.Move);
+            SpriteMoveLogic moveLogic = objSprite.logic<SpriteMoveLogic>(LogicGroup.Move);
             // Distance is measured to the target's edge, not its centre.
             float dis = (posSelfCenterPoint - selfPos).magnitude - radius;
 
@@ -115,7 +115,7 @@ namespace Game.Brivotra
         }
         public override void OnEnd(NxSpriteObj objSpirit)
         {
-            SpriteMoveLogic moveLogic = objSprite.logic<SpriteMoveLogic>(SpriteLogicType.Move);
+            SpriteMoveLogic moveLogic = objSprite.logic<SpriteMoveLogic>(LogicGroup.Move);
             if (moveLogic != null)
             {
                 // Stops active movement in place and has the robot logic pick a new target on the
@@ -123,7 +123,7 @@ namespace Game.Brivotra
                 moveLogic.m_Active.posTarget = objSprite.position;
                 moveLogic.m_Active.bTrigger = false;
             }
-            PlayerRobotLogic playerLogic = objSprite.logic<PlayerRobotLogic>(SpriteLogicType.Robot);
+            PlayerRobotLogic playerLogic = objSprite.logic<PlayerRobotLogic>(LogicGroup.Robot);
             if (playerLogic != null)
             {
                 playerLogic.m_auto.bResetFindNextFrame = true;

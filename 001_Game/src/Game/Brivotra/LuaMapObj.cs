@@ -183,7 +183,7 @@ namespace Game.Brivotra
         public void OnClickObjEvent(SelectCallback call, bool enable)
         {
             // If the map has no click logic, enabling or disabling does nothing.
-            SpriteMapClickLogic logic = m_mapObj.logic<SpriteMapClickLogic>(NxMapObj.LogicType.SpriteClick);
+            SpriteMapClickLogic logic = m_mapObj.logic<SpriteMapClickLogic>(LogicGroup.MapClick);
 
             if (logic != null)
             {

@@ -177,7 +177,7 @@ namespace Game.Brivotra
             int id = args.GetArg<int>(0);
             string name = args.GetArg<string>(1);
 
-            SpriteViewLogic logic = objSprite.logic<SpriteViewLogic>(SpriteLogicList.View);
+            SpriteViewLogic logic = objSprite.logic<SpriteViewLogic>(LogicGroup.View);
             if (logic == null)
                 return null;
             // When a model with this id and name is already present, nothing is added, so calling
@@ -271,9 +271,9 @@ namespace Game.Brivotra
 
         private object OnRemoveView(NxSpriteObj objSprite, LuaElements args)
         {
-            if (objSprite.logic<SpriteViewLogic>(SpriteLogicList.View) != null)
+            if (objSprite.logic<SpriteViewLogic>(LogicGroup.View) != null)
             {
-                return objSprite.logic<SpriteViewLogic>(SpriteLogicList.View).RemoveView(args.GetArg<int>(0));
+                return objSprite.logic<SpriteViewLogic>(LogicGroup.View).RemoveView(args.GetArg<int>(0));
             }
             return null;
         }
@@ -281,9 +281,9 @@ namespace Game.Brivotra
 
         private object OnCheckView(NxSpriteObj objSprite, LuaElements args)
         {
-            if (objSprite.logic<SpriteViewLogic>(SpriteLogicList.View) != null)
+            if (objSprite.logic<SpriteViewLogic>(LogicGroup.View) != null)
             {
-                NxObjModel model = objSprite.logic<SpriteViewLogic>(SpriteLogicList.View).GetView(args.GetArg<int>(0));
+                NxObjModel model = objSprite.logic<SpriteViewLogic>(LogicGroup.View).GetView(args.GetArg<int>(0));
                 // Returns true when a view with this id exists. EmptyView returns the opposite.
                 return !(null == model);
             }
@@ -292,9 +292,9 @@ namespace Game.Brivotra
 
         private object OnRemoveAllView(NxSpriteObj objSprite, LuaElements args)
         {
-            if (objSprite.logic<SpriteViewLogic>(SpriteLogicList.View) != null)
+            if (objSprite.logic<SpriteViewLogic>(LogicGroup.View) != null)
             {
-                objSprite.logic<SpriteViewLogic>(SpriteLogicList.View).RemoveAllView(); 
+                objSprite.logic<SpriteViewLogic>(LogicGroup.View).RemoveAllView(); 
             }
             return null;
         }
@@ -307,7 +307,7 @@ namespace Game.Brivotra
         private object OnReAttachAnchor(NxSpriteObj objSprite, LuaElements args)
         {
             IModelAnchor anchor = null;
-            SpriteViewLogic logic = objSprite.logic<SpriteViewLogic>(SpriteLogicList.View);
+            SpriteViewLogic logic = objSprite.logic<SpriteViewLogic>(LogicGroup.View);
             if (logic == null)
                 return null;
             int intAnchorType = args.GetArg<int>(1);
@@ -369,63 +369,63 @@ namespace Game.Brivotra
 
         private object OnStartActive(NxSpriteObj objSprite, LuaElements args)
         {
-            if (objSprite.logic<SpriteViewLogic>(SpriteLogicList.View) != null)
+            if (objSprite.logic<SpriteViewLogic>(LogicGroup.View) != null)
             {
                 // The action name comes from arg 0. Speed 1 and count -1 are fixed here.
-                objSprite.logic<SpriteViewLogic>(SpriteLogicList.View).StartActive(args.GetArg<string>(0), 1f, -1);
+                objSprite.logic<SpriteViewLogic>(LogicGroup.View).StartActive(args.GetArg<string>(0), 1f, -1);
             }
             return null;
         }
 
         private object OnStopActive(NxSpriteObj objSprite, LuaElements args)
         {
-            if (objSprite.logic<SpriteViewLogic>(SpriteLogicList.View) != null)
+            if (objSprite.logic<SpriteViewLogic>(LogicGroup.View) != null)
             {
-                objSprite.logic<SpriteViewLogic>(SpriteLogicList.View).StopActive();
+                objSprite.logic<SpriteViewLogic>(LogicGroup.View).StopActive();
             }
             return null;
         }
         private object OnIsActiving(NxSpriteObj objSprite, LuaElements args)
         {
-            if (objSprite.logic<SpriteViewLogic>(SpriteLogicList.View) != null)
+            if (objSprite.logic<SpriteViewLogic>(LogicGroup.View) != null)
             {
-                return objSprite.logic<SpriteViewLogic>(SpriteLogicList.View).IsActiving(args.GetArg<string>(0)); 
+                return objSprite.logic<SpriteViewLogic>(LogicGroup.View).IsActiving(args.GetArg<string>(0)); 
             }
             return null;
         }
 
         private object OnAddUIView(NxSpriteObj objSprite, LuaElements args)
         {
-            if (objSprite.logic<SpriteViewLogic>(SpriteLogicList.View) != null)
+            if (objSprite.logic<SpriteViewLogic>(LogicGroup.View) != null)
             {
-                return objSprite.logic<SpriteViewLogic>(SpriteLogicList.View).AddUIView(args.GetArg<int>(0), args.GetArg<NxLuaWidget>(1)); 
+                return objSprite.logic<SpriteViewLogic>(LogicGroup.View).AddUIView(args.GetArg<int>(0), args.GetArg<NxLuaWidget>(1)); 
             }
             return null;
         }
 
         private object OnRemoveUIView(NxSpriteObj objSprite, LuaElements args)
         {
-            if (objSprite.logic<SpriteViewLogic>(SpriteLogicList.View) != null)
+            if (objSprite.logic<SpriteViewLogic>(LogicGroup.View) != null)
             {
-                return objSprite.logic<SpriteViewLogic>(SpriteLogicList.View).RemoveUIView(args.GetArg<int>(0)); 
+                return objSprite.logic<SpriteViewLogic>(LogicGroup.View).RemoveUIView(args.GetArg<int>(0)); 
             }
             return null;
         }
 
         private object OnGetUIView(NxSpriteObj objSprite, LuaElements args)
         {
-            if (objSprite.logic<SpriteViewLogic>(SpriteLogicList.View) != null)
+            if (objSprite.logic<SpriteViewLogic>(LogicGroup.View) != null)
             {
-                return objSprite.logic<SpriteViewLogic>(SpriteLogicList.View).GetUIView(args.GetArg<int>(0)); 
+                return objSprite.logic<SpriteViewLogic>(LogicGroup.View).GetUIView(args.GetArg<int>(0)); 
             }
             return null;
         }
 
         private object OnRemoveAllUIView(NxSpriteObj objSprite, LuaElements args)
         {
-            if (objSprite.logic<SpriteViewLogic>(SpriteLogicList.View) != null)
+            if (objSprite.logic<SpriteViewLogic>(LogicGroup.View) != null)
             {
-                objSprite.logic<SpriteViewLogic>(SpriteLogicList.View).RemoveAllUIView(); 
+                objSprite.logic<SpriteViewLogic>(LogicGroup.View).RemoveAllUIView(); 
             }
             return null;
         }
@@ -438,7 +438,7 @@ namespace Game.Brivotra
             int id = args.GetArg<int>(0);
             string name = args.GetArg<string>(1);
 
-            SpriteViewLogic logic = objSprite.logic<SpriteViewLogic>(SpriteLogicList.View);
+            SpriteViewLogic logic = objSprite.logic<SpriteViewLogic>(LogicGroup.View);
             if (logic == null)
                 return null;
 
@@ -488,7 +488,7 @@ namespace Game.Brivotra
 
         private object OnRemoveBuffView(NxSpriteObj objSprite, LuaElements args)
         {
-            SpriteViewLogic logic = objSprite.logic<SpriteViewLogic>(SpriteLogicList.View);
+            SpriteViewLogic logic = objSprite.logic<SpriteViewLogic>(LogicGroup.View);
             if (logic != null)
                 return logic.RemoveBuffView(args.GetArg<int>(0));
             else
@@ -496,7 +496,7 @@ namespace Game.Brivotra
         }
         private object OnGetBuffView(NxSpriteObj objSprite, LuaElements args)
         {
-            SpriteViewLogic logic = objSprite.logic<SpriteViewLogic>(SpriteLogicList.View);
+            SpriteViewLogic logic = objSprite.logic<SpriteViewLogic>(LogicGroup.View);
             if (logic != null)
                 return logic.GetBuffView(args.GetArg<int>(0)); 
             else
@@ -505,9 +505,9 @@ namespace Game.Brivotra
 
         private object OnRemoveAllBuffView(NxSpriteObj objSprite, LuaElements args)
         {
-            if (objSprite.logic<SpriteViewLogic>(SpriteLogicList.View) != null)
+            if (objSprite.logic<SpriteViewLogic>(LogicGroup.View) != null)
             {
-                objSprite.logic<SpriteViewLogic>(SpriteLogicList.View).RemoveAllBuffView(); 
+                objSprite.logic<SpriteViewLogic>(LogicGroup.View).RemoveAllBuffView(); 
             }
             return null;
         }
@@ -519,46 +519,46 @@ namespace Game.Brivotra
         /// </summary>
         private object OnEmptyView(NxSpriteObj objSprite, LuaElements args)
         {
-            if (objSprite.logic<SpriteViewLogic>(SpriteLogicList.View) != null)
+            if (objSprite.logic<SpriteViewLogic>(LogicGroup.View) != null)
             {
-                return (null == objSprite.logic<SpriteViewLogic>(SpriteLogicList.View).GetView(args.GetArg<int>(0)));
+                return (null == objSprite.logic<SpriteViewLogic>(LogicGroup.View).GetView(args.GetArg<int>(0)));
             }
             return null;
         }
 
         private object OnIsModel(NxSpriteObj objSprite, LuaElements args)
         {
-            if (objSprite.logic<SpriteViewLogic>(SpriteLogicList.View) != null)
+            if (objSprite.logic<SpriteViewLogic>(LogicGroup.View) != null)
             {
-                return objSprite.logic<SpriteViewLogic>(SpriteLogicList.View).IsModel(args.GetArg<int>(0), args.GetArg<string>(1));
+                return objSprite.logic<SpriteViewLogic>(LogicGroup.View).IsModel(args.GetArg<int>(0), args.GetArg<string>(1));
             }
             return null;
         }
 
         private object OnAddDecoSprite(NxSpriteObj objSprite, LuaElements args)
         {
-            if (objSprite.logic<SpriteViewLogic>(SpriteLogicList.View) != null)
+            if (objSprite.logic<SpriteViewLogic>(LogicGroup.View) != null)
             {
                 // Arg 0 is a tag name that a config table maps to a path; arg 1 is a float passed
                 // through unchanged.
-                return objSprite.logic<SpriteViewLogic>(SpriteLogicList.View).AddLuaDecoSprite(args.GetArg<string>(0), args.GetArg<float>(1)); //传入 标记名字，配表关联到一个表内有configname path 
+                return objSprite.logic<SpriteViewLogic>(LogicGroup.View).AddLuaDecoSprite(args.GetArg<string>(0), args.GetArg<float>(1)); //传入 标记名字，配表关联到一个表内有configname path 
             }
             return null;
         }
 
         private object OnRemoveDecoSprite(NxSpriteObj objSprite, LuaElements args)
         {
-            if (objSprite.logic<SpriteViewLogic>(SpriteLogicList.View) != null)
+            if (objSprite.logic<SpriteViewLogic>(LogicGroup.View) != null)
             {
-                objSprite.logic<SpriteViewLogic>(SpriteLogicList.View).RemoveLuaDecoSprite(args.GetArg<string>(0));
+                objSprite.logic<SpriteViewLogic>(LogicGroup.View).RemoveLuaDecoSprite(args.GetArg<string>(0));
             }
             return null;
         }
         private object OnGetDecoSprite(NxSpriteObj objSprite, LuaElements args)
         {
-            if (objSprite.logic<SpriteViewLogic>(SpriteLogicList.View) != null)
+            if (objSprite.logic<SpriteViewLogic>(LogicGroup.View) != null)
             {
-                return objSprite.logic<SpriteViewLogic>(SpriteLogicList.View).GetLuaDecoSprite(args.GetArg<string>(0));
+                return objSprite.logic<SpriteViewLogic>(LogicGroup.View).GetLuaDecoSprite(args.GetArg<string>(0));
             }
             return null;
         }
@@ -570,7 +570,7 @@ namespace Game.Brivotra
         private object OnSitDown(NxSpriteObj objSprite, LuaElements args)
         {
             bool value = args.GetArg<bool>(0);
-            SpriteAppearLogic logic = objSprite.logic<SpriteAppearLogic>(SpriteLogicList.Appear);
+            SpriteAppearLogic logic = objSprite.logic<SpriteAppearLogic>(LogicGroup.Appear);
             bool sited = logic.m_sit.bSitdown;
             if (value)
             {
@@ -598,8 +598,8 @@ namespace Game.Brivotra
         private object OnNaviPos(NxSpriteObj objSprite, LuaElements args)
         {
             DoAction(objSprite, SitDown, false);
-            objSprite.Request(SpriteDriverList.Driver, SpriteDriverCommand.Stop);
-            SpriteMoveLogic moveLogic = objSprite.logic<SpriteMoveLogic>(SpriteLogicList.Move);
+            objSprite.Request(DriverGroup.PlayerTarget, SpriteDriverCommand.Stop);
+            SpriteMoveLogic moveLogic = objSprite.logic<SpriteMoveLogic>(LogicGroup.Move);
             moveLogic.m_Idle.bTrigger = false;
 
             moveLogic.m_Active.posTarget = args.GetArg<Vector2>(0);
@@ -611,8 +611,8 @@ namespace Game.Brivotra
         private object OnNaviCellPos(NxSpriteObj objSprite, LuaElements args)
         {
             DoAction(objSprite, SitDown, false);
-            objSprite.Request(SpriteDriverList.Driver, SpriteDriverCommand.Stop);
-            SpriteMoveLogic moveLogic = objSprite.logic<SpriteMoveLogic>(SpriteLogicList.Move);
+            objSprite.Request(DriverGroup.PlayerTarget, SpriteDriverCommand.Stop);
+            SpriteMoveLogic moveLogic = objSprite.logic<SpriteMoveLogic>(LogicGroup.Move);
             moveLogic.m_Idle.bTrigger = false;
 
             // Arg 0 is a cell coordinate. Example: cell (3,4) with cellSize 2 gives target (6,8).
@@ -628,7 +628,7 @@ namespace Game.Brivotra
         /// </summary>
         private object OnCancelNavi(NxSpriteObj objSprite, LuaElements args)
         {
-            SpriteMoveLogic moveLogic = objSprite.logic<SpriteMoveLogic>(SpriteLogicList.Move);
+            SpriteMoveLogic moveLogic = objSprite.logic<SpriteMoveLogic>(LogicGroup.Move);
             if (moveLogic != null)
             {
                 moveLogic.m_Active.vecJoyHeader = Vector2.zero;
@@ -645,7 +645,7 @@ namespace Game.Brivotra
         {
             Vector2 value = args.GetArg<Vector2>(0, Vector2.zero);
             bool local = args.GetArg<bool>(1, false);
-            SpriteMoveLogic moveLogic = objSprite.logic<SpriteMoveLogic>(SpriteLogicList.Move);
+            SpriteMoveLogic moveLogic = objSprite.logic<SpriteMoveLogic>(LogicGroup.Move);
             if (!local)
             {
                 if (moveLogic != null)
@@ -670,7 +670,7 @@ namespace Game.Brivotra
             // Sends the target far along the stick direction. Example: position (10,5) with stick
             // (0.6,0.8) gives target (610,805).
             value = objSprite.position + new Vector2(value.x * 1000, value.y * 1000);
-            SpriteMoveLogic activeMove = objSprite.logic<SpriteMoveLogic>(SpriteLogicList.Move);
+            SpriteMoveLogic activeMove = objSprite.logic<SpriteMoveLogic>(LogicGroup.Move);
             if (activeMove != null)
             {
                 //如果位置没有改变， 
@@ -694,7 +694,7 @@ namespace Game.Brivotra
         /// </summary>
         private object OnPassive(NxSpriteObj objSprite, LuaElements args)
         {
-            SpriteMoveLogic moveLogic = objSprite.logic<SpriteMoveLogic>(SpriteLogicList.Move); //方向锁定
+            SpriteMoveLogic moveLogic = objSprite.logic<SpriteMoveLogic>(LogicGroup.Move); //方向锁定
             Vector2 sourcePos = args.GetArg<Vector2>(0);
             Vector2 targetPos = args.GetArg<Vector2>(1);
             float speed = args.GetArg<float>(2);
@@ -713,7 +713,7 @@ namespace Game.Brivotra
         /// </summary>
         private object OnJumpPos(NxSpriteObj objSprite, LuaElements args)
         {
-            SpriteMoveLogic moveLogic = objSprite.logic<SpriteMoveLogic>(SpriteLogicList.Move);
+            SpriteMoveLogic moveLogic = objSprite.logic<SpriteMoveLogic>(LogicGroup.Move);
 
             moveLogic.m_areaJump.posTarget = args.GetArg<Vector2>(1);
             moveLogic.m_areaJump.adjustAltitude = 2f;  //调整高度，先来个常用值
@@ -725,7 +725,7 @@ namespace Game.Brivotra
         }
         private object OnAreaJump(NxSpriteObj objSprite, LuaElements args)
         {
-            SpriteMoveLogic moveLogic = objSprite.logic<SpriteMoveLogic>(SpriteLogicList.Move);
+            SpriteMoveLogic moveLogic = objSprite.logic<SpriteMoveLogic>(LogicGroup.Move);
 
             moveLogic.m_areaJump.posTarget = args.GetArg<Vector2>(0);
             moveLogic.m_areaJump.adjustAltitude = args.GetArg<float>(1);
@@ -737,7 +737,7 @@ namespace Game.Brivotra
         }
         private object OnInvolveBeHurt(NxSpriteObj objSprite, LuaElements args)
         {
-            SpriteInvolveLogic involveLogic = objSprite.logic<SpriteInvolveLogic>(SpriteLogicList.Battle);
+            SpriteInvolveLogic involveLogic = objSprite.logic<SpriteInvolveLogic>(LogicGroup.Involve);
             if (involveLogic != null)
                 involveLogic.m_Involve.bHurt = true; //受击为真 下一个进度执行， 有logicstate值为0的，会判断存在store
             return null;
@@ -745,7 +745,7 @@ namespace Game.Brivotra
 
         private object OnSkillSilence(NxSpriteObj objSprite, LuaElements args)
         {
-            SpriteSkillArmLogic logic = objSprite.logic<SpriteSkillArmLogic>(SpriteLogicList.SkillArm);
+            SpriteSkillArmLogic logic = objSprite.logic<SpriteSkillArmLogic>(LogicGroup.SkillArm);
             if (logic != null)
             {
                 // Arg 0 true silences every skill on the current arm by marking it invalid, and
@@ -762,7 +762,7 @@ namespace Game.Brivotra
 
         private object OnMoveFrozen(NxSpriteObj objSprite, LuaElements args)
         {
-            SpriteMoveLogic logic = objSprite.logic<SpriteMoveLogic>(SpriteLogicList.Move);
+            SpriteMoveLogic logic = objSprite.logic<SpriteMoveLogic>(LogicGroup.Move);
             if (logic != null)
             {
                 logic.m_Frozen.bForceFrozen = args.GetArg<bool>(0);
@@ -780,19 +780,19 @@ namespace Game.Brivotra
             int intSkillid = args.GetArg<int>(0); // 技能ID
             bool extraSkill = args.GetArg<bool>(1, false);
 
-            SpriteSkillArmLogic logic = objSprite.logic<SpriteSkillArmLogic>(SpriteLogicList.SkillArm);
+            SpriteSkillArmLogic logic = objSprite.logic<SpriteSkillArmLogic>(LogicGroup.SkillArm);
             SpriteSkillInfo info = logic.curArm.GetSkillInfo(intSkillid);
 
             if (info == null)
                 return false;
 
-            SpritePlayerSkillArmDriver driver = objSprite.driver<SpritePlayerSkillArmDriver>(SpriteDriverList.SkillArm);
+            SpritePlayerSkillArmDriver driver = objSprite.driver<SpritePlayerSkillArmDriver>(DriverGroup.SkillArm);
             if (extraSkill)
             {
                 //先放到一边，判断第一技能好之后，再等后续再释放。  
                 if (driver.CanRealseExtraSkill(info))
                 {
-                    SpritePlayerTargetDriver driver_tar = objSprite.driver<SpritePlayerTargetDriver>(SpriteDriverList.Target);
+                    SpritePlayerTargetDriver driver_tar = objSprite.driver<SpritePlayerTargetDriver>(DriverGroup.PlayerTarget);
                     //驱动释放行为 
                     driver.ReleaseExtraSkill(info);
                     return true;
@@ -802,7 +802,7 @@ namespace Game.Brivotra
             {
                 if (driver.CanRealseSkill(info))
                 {
-                    SpritePlayerTargetDriver driver_tar = objSprite.driver<SpritePlayerTargetDriver>(SpriteDriverList.Target);
+                    SpritePlayerTargetDriver driver_tar = objSprite.driver<SpritePlayerTargetDriver>(DriverGroup.PlayerTarget);
 
                     NxSpriteObj objTarget = driver_tar.objTarget;
 
@@ -816,9 +816,9 @@ namespace Game.Brivotra
                     }
                     //如果是方向键
                     Vector2 vecJoyHeader = Vector2.zero;
-                    if (objSprite.logic<SpriteMoveLogic>(SpriteLogicList.Move) != null)
+                    if (objSprite.logic<SpriteMoveLogic>(LogicGroup.Move) != null)
                     {
-                        vecJoyHeader = objSprite.logic<SpriteMoveLogic>(SpriteLogicList.Move).m_Active.vecJoyHeader;
+                        vecJoyHeader = objSprite.logic<SpriteMoveLogic>(LogicGroup.Move).m_Active.vecJoyHeader;
                     }
 
                     // When a joystick direction is held, it takes priority: the sprite faces that
@@ -851,7 +851,7 @@ namespace Game.Brivotra
 
         private object OnStartBufferLogic(NxSpriteObj objSprite, LuaElements args)
         {
-            SpriteBufferLogic logic = objSprite.logic(SpriteLogicList.Bufferr);
+            SpriteBufferLogic logic = objSprite.logic(LogicGroup.Buffer);
             logic.bLazy = false; //开始执行 预读缓冲 
             return null;
         }
@@ -863,7 +863,7 @@ namespace Game.Brivotra
         /// </summary>
         private object OnRobotAuto(NxSpriteObj objSprite, LuaElements args)
         {
-            PlayerRobotLogic autoLogic = objSprite.logic<PlayerRobotLogic>(SpriteLogicList.Robot);
+            PlayerRobotLogic autoLogic = objSprite.logic<PlayerRobotLogic>(LogicGroup.Robot);
             if (autoLogic != null)
             {
                 bool value = args.GetArg<bool>(0);
@@ -915,9 +915,9 @@ namespace Game.Brivotra
                     // partternChange is raised both when turning on and when turning off, so the
                     // robot logic picks up the new pattern, or null.
                     autoLogic.m_auto.partternChange = true;
-                    if (objSprite.logic<SpriteAppearLogic>(SpriteLogicList.Appear) != null)
+                    if (objSprite.logic<SpriteAppearLogic>(LogicGroup.Appear) != null)
                     {
-                        SitMVo sitInfo = objSprite.logic<SpriteAppearLogic>(SpriteLogicList.Appear).m_sit;
+                        SitMVo sitInfo = objSprite.logic<SpriteAppearLogic>(LogicGroup.Appear).m_sit;
                         // Turning on makes a sitting sprite stand. It edits the m_sit instance,
                         // which only works if SitMVo is a reference type.
                         if (sitInfo.bSitdown)
@@ -929,14 +929,14 @@ namespace Game.Brivotra
                 }
                 else
                 {
-                    if (objSprite.logic<SpriteMoveLogic>(SpriteLogicList.Move) != null)
+                    if (objSprite.logic<SpriteMoveLogic>(LogicGroup.Move) != null)
                     {
-                        objSprite.logic<SpriteMoveLogic>(SpriteLogicList.Move).m_Active.bTrigger = false;
-                        objSprite.logic<SpriteMoveLogic>(SpriteLogicList.Move).m_Idle.bTrigger = true; //直接站身 驱动胡乱走位
+                        objSprite.logic<SpriteMoveLogic>(LogicGroup.Move).m_Active.bTrigger = false;
+                        objSprite.logic<SpriteMoveLogic>(LogicGroup.Move).m_Idle.bTrigger = true; //直接站身 驱动胡乱走位
                     }
                     // Turning off goes to idle and stops the current driver command before
                     // clearing the pattern.
-                    objSprite.Request(SpriteDriverList.Driver, SpriteDriverCommand.Stop);
+                    objSprite.Request(DriverGroup.PlayerTarget, SpriteDriverCommand.Stop);
                     autoLogic.m_auto.bAutoOpen = false;
                     autoLogic.m_auto.pattern = null;
                     autoLogic.m_auto.partternChange = true;
@@ -950,7 +950,7 @@ namespace Game.Brivotra
         {
             // Sets the lock target; a null LuaSpriteObj in arg 0 throws.
             NxSpriteObj objTarget = args.GetArg<LuaSpriteObj>(0).GetSpriteObj();
-            objSprite.driver<SpritePlayerTargetDriver>(SpriteDriverList.Target).objTarget = objTarget;
+            objSprite.driver<SpritePlayerTargetDriver>(DriverGroup.PlayerTarget).objTarget = objTarget;
             return null;
         }
 
@@ -958,7 +958,7 @@ namespace Game.Brivotra
         private object OnChaseObj(NxSpriteObj objSprite, LuaElements args)
         {
             NxSpriteObj objTarget = args.GetArg<LuaSpriteObj>(0).GetSpriteObj();
-            objSprite.driver<SpritePlayerTargetDriver>(SpriteDriverList.Target).objChase = objTarget;
+            objSprite.driver<SpritePlayerTargetDriver>(DriverGroup.PlayerTarget).objChase = objTarget;
             return null;
         }
 
@@ -972,7 +972,7 @@ namespace Game.Brivotra
             LuaSpriteObj objLuaSprite = args.GetArg<LuaSpriteObj>(1);
             NxSpriteObj objCollect = objLuaSprite.GetSpriteObj();
             float actSpeed = args.GetArg<float>(2);
-            SpriteAppearLogic logic = objSprite.logic<SpriteAppearLogic>(SpriteLogicList.Appear);
+            SpriteAppearLogic logic = objSprite.logic<SpriteAppearLogic>(LogicGroup.Appear);
             switch (intType)
             {
                 case 1:

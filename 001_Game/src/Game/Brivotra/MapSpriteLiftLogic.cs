@@ -35,7 +35,7 @@ namespace Game.Brivotra
 		/// </summary>
 		public void UpdateSpriteByTrigger(NxSpriteObj objSprite, Vector2 fromPostion, Vector2 toStep)
 		{
-			RoofMVo roof = objSprite.logic<SpriteGravtiyLogic>(BasicObjLogic.LogicNames.Gravtiy).m_Roof;
+			RoofMVo roof = objSprite.logic<SpriteGravtiyLogic>(LogicGroup.Gravtiy).m_Roof;
 			if (roof != null)
 			{
 				for (int i = 0; i < roof.listLiftSprite.Count; i++)
@@ -47,7 +47,7 @@ namespace Game.Brivotra
 
 		public void UpdateSpriteByTrigger(NxSpriteObj objSprite, float fromPostion, float toStep)
 		{
-			RoofMVo roof = objSprite.logic<SpriteGravtiyLogic>(BasicObjLogic.LogicNames.Gravtiy).m_Roof;
+			RoofMVo roof = objSprite.logic<SpriteGravtiyLogic>(LogicGroup.Gravtiy).m_Roof;
 			if (roof != null)
 			{
 				for (int i = 0; i < roof.listLiftSprite.Count; i++)

@@ -39,8 +39,8 @@ namespace Game.Brivotra
 				}
 			}
 			
-			if (toSprite.logic<SpriteAppearLogic>(SpriteLogicDef.AppearComponent) != null
-				&& SpiritAppearId.Dead == toSprite.logic<SpriteAppearLogic>(SpriteLogicDef.AppearComponent).curStateId)
+			if (toSprite.logic<SpriteAppearLogic>(LogicGroup.Appear) != null
+				&& SpiritAppearId.Dead == toSprite.logic<SpriteAppearLogic>(LogicGroup.Appear).curStateId)
 			{
 				return false; 
 			}

@@ -33,8 +33,8 @@ namespace Game.Brivotra
             // sprites never read them in OnProcess.
             isRole = 1 == objSprite.strGroupTag;
             if (isRole) {
-                armLogic = objSprite.driver<SpritePlayerSkillArmDriver> (DriverNameCfg.SkillArm);
-                appearLogic = objSprite.logic<SpriteAppearLogic> (AppearLogicCfg.SpriteAppearLogic);
+                armLogic = objSprite.driver<SpritePlayerSkillArmDriver> (DriverGroup.SkillArm);
+                appearLogic = objSprite.logic<SpriteAppearLogic> (LogicGroup.Appear);
             }
             return StateChange.Success;
         }

@@ -58,14 +58,14 @@ namespace Game.Brivotra
             if (Vector2.zero != m_vecHeader) {
                 objSprite.header = m_vecHeader;
             }
-            SpriteGravtiyLogic gravityLogic = objSprite.logic<SpriteGravtiyLogic> (SpiritLogicName.SpriteGravityLogic);
+            SpriteGravtiyLogic gravityLogic = objSprite.logic<SpriteGravtiyLogic> (LogicGroup.Gravtiy);
             // The gravity logic carries on the vertical motion from the remaining vertical speed.
             // Its gravity is swapped for the jump's and restored in onEnd.
             gravityLogic.m_Hover.fltHoverSpeed = resV;
             m_fltOriGravity = gravityLogic.m_Hover.fltGraivty;
             gravityLogic.m_Hover.fltGraivty = this.m_fltGraivty;
 
-            SpriteAppearLogic appearLogic = objSprite.logic<SpriteAppearLogic> (AppearLogicCfg.SpriteAppearLogic);
+            SpriteAppearLogic appearLogic = objSprite.logic<SpriteAppearLogic> (LogicGroup.Appear);
             if (null != appearLogic) {
                 appearLogic.m_jump.active = active;
                 appearLogic.m_jump.bTrigger = true;
@@ -106,7 +106,7 @@ namespace Game.Brivotra
 
         override public StateChange onEnd (float curTime)
         {
-            SpriteGravtiyLogic gravityLogic = objSprite.logic<SpriteGravtiyLogic> (SpiritLogicName.SpriteGravityLogic);
+            SpriteGravtiyLogic gravityLogic = objSprite.logic<SpriteGravtiyLogic> (LogicGroup.Gravtiy);
             if (null != gravityLogic) {
                 gravityLogic.m_Hover.fltGraivty = this.m_fltOriGravity;
             }

@@ -72,7 +72,7 @@ namespace Game.Brivotra
 					cbOnArrive = null;
 				}
 				
-				PlayerRobotLogic logic = objSprite.logic<PlayerRobotLogic>( SpriteLogicDef.PlayerRobot);
+				PlayerRobotLogic logic = objSprite.logic<PlayerRobotLogic>( LogicGroup.Robot);
 				logic.m_auto.bAutoOpen = false;
 				return false;
 			}

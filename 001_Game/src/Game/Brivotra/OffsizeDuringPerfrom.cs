@@ -67,7 +67,7 @@ namespace Game.Brivotra
             // No move is made when the path is blocked before a single step.
             if (delta.magnitude >= vecOff.magnitude)
             {
-                SpriteMoveLogic moveLogic = objSpirit.logic<SpriteMoveLogic>(SpriteLogicType.Move);
+                SpriteMoveLogic moveLogic = objSpirit.logic<SpriteMoveLogic>(LogicGroup.Move);
                 moveLogic.m_Passive.position = startPos;                
                 moveLogic.m_Passive.header = header;                
                 // Speed is recomputed from the reachable distance, so a shortened push still lasts

@@ -81,7 +81,7 @@ namespace Game.Brivotra
 			{
 				NxSpriteObj q = playerSprites[i];
 				
-				SpriteViewLogic viewLogic = q.logic<SpriteViewLogic>( SpriteLogicDef.ViewComponent);
+				SpriteViewLogic viewLogic = q.logic<SpriteViewLogic>( LogicGroup.View);
 				
 				if ( null != viewLogic && viewLogic.property.intSceneId != sceneId)
 				{
@@ -141,7 +141,7 @@ namespace Game.Brivotra
 				case (int)SpriteGroupTag.Monster:
 				case (int)SpriteGroupTag.Porp:
 				{				
-					SpriteAppearLogic logic = chaseObj.logic<SpriteAppearLogic>( SpriteLogicDef.AppearComponent);
+					SpriteAppearLogic logic = chaseObj.logic<SpriteAppearLogic>( LogicGroup.Appear);
 					return null != logic && SpiritAppearId.Dead != logic.curStateId;
 				}
 				
@@ -172,7 +172,7 @@ namespace Game.Brivotra
 				case (int)SpriteGroupTag.Monster:
 				case (int)SpriteGroupTag.Porp:
 				{
-                    SpriteAppearLogic logic = toSprite.logic<SpriteAppearLogic>(SpriteLogicDef.AppearComponent);
+                    SpriteAppearLogic logic = toSprite.logic<SpriteAppearLogic>(LogicGroup.Appear);
 					return ( toSprite.strGroupCamp == CampGroup.GetEnemyGroup( fromSprite.strGroupCamp) 
                     && logic != null
                     && SpiritAppearId.Dead != logic.curStateId);
@@ -210,7 +210,7 @@ namespace Game.Brivotra
 					case (int)SpriteGroupTag.Monster:
 					case (int)SpriteGroupTag.Porp:
 					{
-                        SpriteAppearLogic logic = toSprite.logic<SpriteAppearLogic>(SpriteLogicDef.AppearComponent);
+                        SpriteAppearLogic logic = toSprite.logic<SpriteAppearLogic>(LogicGroup.Appear);
 						return (logic != null && SpiritAppearId.Dead != logic.curStateId);
 					}
 					

@@ -44,7 +44,7 @@ namespace Game.Brivotra
                 // The flag is set before the force lookup, so a sprite without force logic still
                 // uses up its single attempt.
                 m_bTrigger = true;                
-                SpriteForceLogic forceLogic = objSpirit.logic<SpriteForceLogic>(SpriteLogicType.Force);
+                SpriteForceLogic forceLogic = objSpirit.logic<SpriteForceLogic>(LogicGroup.Force);
                 if (forceLogic != null)
                 {
                     TakenMVo mvo = forceLogic.m_Taken;

@@ -25,7 +25,7 @@ namespace Game.Brivotra
         
         public PlayerHangupLogic()
         {
-        	intLogicName = SpiritObjLogicDef.Hangup;
+        	intLogicName = LogicGroup.Hangup;
 
         	hangupVo = new HangupMvo();
         }
@@ -38,9 +38,9 @@ namespace Game.Brivotra
 			Gesture.onMouse1E += MouseDownHandler;
 			Gesture.onTouchE  += TouchDownHandler;
 
-			m_robotLogic  = objSprite.logic<PlayerRobotLogic>(SpiritObjLogicDef.Robot);
-			m_appearLogic = objSprite.logic<SpriteAppearLogic>(SpiritObjLogicDef.Appear);
-			m_moveLogic   = objSprite.logic<SpriteMoveLogic>(SpiritObjLogicDef.Move);
+			m_robotLogic  = objSprite.logic<PlayerRobotLogic>(LogicGroup.Robot);
+			m_appearLogic = objSprite.logic<SpriteAppearLogic>(LogicGroup.Appear);
+			m_moveLogic   = objSprite.logic<SpriteMoveLogic>(LogicGroup.Move);
         }
 
 		public override void OnEnd()
@@ -59,7 +59,7 @@ namespace Game.Brivotra
 			{
 				m_fltDelta = 0;
 
-				bool bOwnSit = objSprite.logic<SpriteAppearLogic>(SpiritObjLogicDef.Appear).m_sit.bSitdown;
+				bool bOwnSit = objSprite.logic<SpriteAppearLogic>(LogicGroup.Appear).m_sit.bSitdown;
 				int  sceneType = (int)SceneManager.Instance.sceneNxData[SceneNxDataDef.intSceneType];
 				// Only in scene type 1, when auto combat is off and the player is not sitting.
 				if ( (1 == sceneType) && ((false == m_robotLogic.m_auto.bAutoOpen) && (false == bOwnSit)) )

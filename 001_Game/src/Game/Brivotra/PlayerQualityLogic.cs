@@ -34,7 +34,7 @@ namespace Game.Brivotra
 
 		public PlayerQualityLogic ()
 		{
-			intLogicName = SpiritObjLogicDef.Quality;
+			intLogicName = LogicGroup.Quality;
 		}
 
 		public override void OnStart ()
@@ -126,10 +126,10 @@ namespace Game.Brivotra
 		private void UpdateSprite()
 		{
 			// Ensures this object's own model is fully shown.
-			if  ( (false == objSprite.logic<SpriteViewLogic>(SpiritObjLogicDef.View).IsShow()) ||
-				  (true  == objSprite.logic<SpriteViewLogic>(SpiritObjLogicDef.View).IsHalf()) )
+			if  ( (false == objSprite.logic<SpriteViewLogic>(LogicGroup.View).IsShow()) ||
+				  (true  == objSprite.logic<SpriteViewLogic>(LogicGroup.View).IsHalf()) )
 			{
-				objSprite.logic<SpriteViewLogic>(SpiritObjLogicDef.View).ShowModel();
+				objSprite.logic<SpriteViewLogic>(LogicGroup.View).ShowModel();
 			}
 
 			List<NxSpriteObj> listSprite = objSprite.mapObj.GetSpiritObj();
@@ -279,7 +279,7 @@ namespace Game.Brivotra
 			}
 			if(m_ViewFlag[objSprite.UID] != QualityView.Full)
 			{
-				SpriteViewLogic viewLogic = objSprite.logic<SpriteViewLogic>(SpiritObjLogicDef.View);
+				SpriteViewLogic viewLogic = objSprite.logic<SpriteViewLogic>(LogicGroup.View);
 				if(null != viewLogic)
 				{
 					if((false == viewLogic.IsShow()) ||
@@ -301,7 +301,7 @@ namespace Game.Brivotra
 			}
 			if(m_ViewFlag[objSprite.UID]!= QualityView.Half)
 			{
-				SpriteViewLogic viewLogic = objSprite.logic<SpriteViewLogic>(SpiritObjLogicDef.View);
+				SpriteViewLogic viewLogic = objSprite.logic<SpriteViewLogic>(LogicGroup.View);
 				if (null != viewLogic && ! viewLogic.IsHalf())
 				{
 					viewLogic.HalfModel();
@@ -322,10 +322,10 @@ namespace Game.Brivotra
 			{
 				// An object playing its death is not hidden, and its flag stays unchanged so
 				// hiding is retried next frame.
-				SpriteAppearLogic appear = objSprite.logic<SpriteAppearLogic>(SpiritObjLogicDef.Appear);
+				SpriteAppearLogic appear = objSprite.logic<SpriteAppearLogic>(LogicGroup.Appear);
 				if(null != appear && appear.m_Dead.bPlayingDeath)
 					return;
-				SpriteViewLogic viewLogic = objSprite.logic<SpriteViewLogic>(SpiritObjLogicDef.View);
+				SpriteViewLogic viewLogic = objSprite.logic<SpriteViewLogic>(LogicGroup.View);
 				if (null != viewLogic)
 				{
 					if((viewLogic.IsShow()) ||

@@ -23,7 +23,7 @@ namespace Game.Brivotra
 		
 		public PlayerRobotLogic()
 		{
-			intLogicName = SpiritObjLogicDef.Robot;
+			intLogicName = LogicGroup.Robot;
 			m_auto       = new AutoMVo(this);
 		}
 

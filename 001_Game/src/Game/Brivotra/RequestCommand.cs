@@ -168,7 +168,7 @@ namespace Game.Brivotra
             // The cast yields null for an object that is not a sprite, and the next line then
             // throws.
             NxSpriteObj spriteObj = obj as NxSpriteObj;
-            SpriteViewLogic logic = spriteObj.logic<SpriteViewLogic>(SpriteLogicNameDefine.SpriteViewLogic);
+            SpriteViewLogic logic = spriteObj.logic<SpriteViewLogic>(LogicGroup.View);
             if (logic == null)
             {
                 return null;
@@ -247,17 +247,17 @@ namespace Game.Brivotra
         }
         object OnRemoveView(NxObj obj, RequestArgs args)
         {
-            if (obj != null && obj.logic<SpriteViewLogic>(SpriteLogicNameDefine.SpriteViewLogic) != null)
+            if (obj != null && obj.logic<SpriteViewLogic>(LogicGroup.View) != null)
             {
-                return obj.logic<SpriteViewLogic>(SpriteLogicNameDefine.SpriteViewLogic).RemoveView(args.GetArg<int>(0));
+                return obj.logic<SpriteViewLogic>(LogicGroup.View).RemoveView(args.GetArg<int>(0));
             }
             return null;
         }
         object OnRemoveAllView(NxObj obj, RequestArgs args)
         {
-            if (obj != null && obj.logic<SpriteViewLogic>(SpriteLogicNameDefine.SpriteViewLogic) != null)
+            if (obj != null && obj.logic<SpriteViewLogic>(LogicGroup.View) != null)
             {
-                obj.logic<SpriteViewLogic>(SpriteLogicNameDefine.SpriteViewLogic).RemoveAllView();
+                obj.logic<SpriteViewLogic>(LogicGroup.View).RemoveAllView();
             }
             return null;
         }
@@ -269,7 +269,7 @@ namespace Game.Brivotra
         {
             IModelAnchor anchor = null;
             NxSpriteObj spriteObj = obj as NxSpriteObj;
-            SpriteViewLogic logic = spriteObj.logic<SpriteViewLogic>(SpriteLogicNameDefine.SpriteViewLogic);
+            SpriteViewLogic logic = spriteObj.logic<SpriteViewLogic>(LogicGroup.View);
             if (logic == null)
             {
                 return null;
@@ -326,92 +326,92 @@ namespace Game.Brivotra
         }
         object OnStartActive(NxObj obj, RequestArgs args)
         {
-            if (obj != null && obj.logic<SpriteViewLogic>(SpriteLogicNameDefine.SpriteViewLogic) != null)
+            if (obj != null && obj.logic<SpriteViewLogic>(LogicGroup.View) != null)
             {
                 // Starts the animation named by arg 0. The 1 and -1 are passed as they stand.
-                obj.logic<SpriteViewLogic>(SpriteLogicNameDefine.SpriteViewLogic).StartActive(args.GetArg<string>(0), 1, -1);
+                obj.logic<SpriteViewLogic>(LogicGroup.View).StartActive(args.GetArg<string>(0), 1, -1);
             }
             return null;
         }
         object OnStopActive(NxObj obj, RequestArgs args)
         {
-            if (obj != null && obj.logic<SpriteViewLogic>(SpriteLogicNameDefine.SpriteViewLogic) != null)
+            if (obj != null && obj.logic<SpriteViewLogic>(LogicGroup.View) != null)
             {
-                obj.logic<SpriteViewLogic>(SpriteLogicNameDefine.SpriteViewLogic).StopActive();
+                obj.logic<SpriteViewLogic>(LogicGroup.View).StopActive();
             }
             return null;
         }
         object OnIsActiving(NxObj obj, RequestArgs args)
         {
-            if (obj != null && obj.logic<SpriteViewLogic>(SpriteLogicNameDefine.SpriteViewLogic) != null)
+            if (obj != null && obj.logic<SpriteViewLogic>(LogicGroup.View) != null)
             {
-                return obj.logic<SpriteViewLogic>(SpriteLogicNameDefine.SpriteViewLogic).IsActiving(args.GetArg<string>(0));
+                return obj.logic<SpriteViewLogic>(LogicGroup.View).IsActiving(args.GetArg<string>(0));
             }
             return null;
         }
         object OnAddUIView(NxObj obj, RequestArgs args)
         {
-            if (obj != null && obj.logic<SpriteViewLogic>(SpriteLogicNameDefine.SpriteViewLogic) != null)
+            if (obj != null && obj.logic<SpriteViewLogic>(LogicGroup.View) != null)
             {
-                return obj.logic<SpriteViewLogic>(SpriteLogicNameDefine.SpriteViewLogic).AddUIView(args.GetArg<int>(0), args.GetArg<NxLuaWidget>(1));
+                return obj.logic<SpriteViewLogic>(LogicGroup.View).AddUIView(args.GetArg<int>(0), args.GetArg<NxLuaWidget>(1));
             }
             return null;
         }
         object OnRemoveUIView(NxObj obj, RequestArgs args)
         {
-            if (obj != null && obj.logic<SpriteViewLogic>(SpriteLogicNameDefine.SpriteViewLogic) != null)
+            if (obj != null && obj.logic<SpriteViewLogic>(LogicGroup.View) != null)
             {
-                return obj.logic<SpriteViewLogic>(SpriteLogicNameDefine.SpriteViewLogic).RemoveUIView(args.GetArg<int>(0));
+                return obj.logic<SpriteViewLogic>(LogicGroup.View).RemoveUIView(args.GetArg<int>(0));
             }
             return null;
         }
         object OnEmptyView(NxObj obj, RequestArgs args)
         {
-            if (obj != null && obj.logic<SpriteViewLogic>(SpriteLogicNameDefine.SpriteViewLogic) != null)
+            if (obj != null && obj.logic<SpriteViewLogic>(LogicGroup.View) != null)
             {
                 // Returns true when no view has the id in arg 0, and null when the object has no
                 // view logic.
-                return (obj.logic<SpriteViewLogic>(SpriteLogicNameDefine.SpriteViewLogic).GetView(args.GetArg<int>(0)) == null);
+                return (obj.logic<SpriteViewLogic>(LogicGroup.View).GetView(args.GetArg<int>(0)) == null);
             }
             return null;
         }
         object OnIsModel(NxObj obj, RequestArgs args)
         {
-            if (obj != null && obj.logic<SpriteViewLogic>(SpriteLogicNameDefine.SpriteViewLogic) != null)
+            if (obj != null && obj.logic<SpriteViewLogic>(LogicGroup.View) != null)
             {
-                return obj.logic<SpriteViewLogic>(SpriteLogicNameDefine.SpriteViewLogic).IsModel(args.GetArg<int>(0),args.GetArg<string>(1));
+                return obj.logic<SpriteViewLogic>(LogicGroup.View).IsModel(args.GetArg<int>(0),args.GetArg<string>(1));
             }
             return null;
         }
         object OnGetUIView(NxObj obj, RequestArgs args)
         {
-            if (obj != null && obj.logic<SpriteViewLogic>(SpriteLogicNameDefine.SpriteViewLogic) != null)
+            if (obj != null && obj.logic<SpriteViewLogic>(LogicGroup.View) != null)
             {
-                return obj.logic<SpriteViewLogic>(SpriteLogicNameDefine.SpriteViewLogic).GetUIView(args.GetArg<int>(0));
+                return obj.logic<SpriteViewLogic>(LogicGroup.View).GetUIView(args.GetArg<int>(0));
             }
             return null;
         }
         object OnAddDecoSprite(NxObj obj, RequestArgs args)
         {
-            if (obj != null && obj.logic<SpriteViewLogic>(SpriteLogicNameDefine.SpriteViewLogic) != null)
+            if (obj != null && obj.logic<SpriteViewLogic>(LogicGroup.View) != null)
             {
-                return obj.logic<SpriteViewLogic>(SpriteLogicNameDefine.SpriteViewLogic).AddDecoSprite(args.GetArg<string>(0),args.GetArg<float>(1));
+                return obj.logic<SpriteViewLogic>(LogicGroup.View).AddDecoSprite(args.GetArg<string>(0),args.GetArg<float>(1));
             }
             return null;
         }
         object OnRemoveDecoSprite(NxObj obj, RequestArgs args)
         {
-            if (obj != null && obj.logic<SpriteViewLogic>(SpriteLogicNameDefine.SpriteViewLogic) != null)
+            if (obj != null && obj.logic<SpriteViewLogic>(LogicGroup.View) != null)
             {
-                obj.logic<SpriteViewLogic>(SpriteLogicNameDefine.SpriteViewLogic).RemoveDecoSprite(args.GetArg<string>(0));
+                obj.logic<SpriteViewLogic>(LogicGroup.View).RemoveDecoSprite(args.GetArg<string>(0));
             }
             return null;
         }
         object OnGetDcoSprite(NxObj obj, RequestArgs args)
         {
-            if (obj != null && obj.logic<SpriteViewLogic>(SpriteLogicNameDefine.SpriteViewLogic) != null)
+            if (obj != null && obj.logic<SpriteViewLogic>(LogicGroup.View) != null)
             {
-                return obj.logic<SpriteViewLogic>(SpriteLogicNameDefine.SpriteViewLogic).GetDecoSprite(args.GetArg<string>(0));
+                return obj.logic<SpriteViewLogic>(LogicGroup.View).GetDecoSprite(args.GetArg<string>(0));
             }
             return null;
         }
@@ -422,8 +422,8 @@ namespace Game.Brivotra
         object OnNaviPos(NxObj obj, RequestArgs args)
         {
             obj.RequestLogic(RequestCommand.SitDown,false);
-            obj.Request(SpriteLogicIdDefine.SpriteInterruptLogic,0);
-            SpriteMoveLogic logic = obj.logic<SpriteMoveLogic>(SpriteLogicIdDefine.SpriteMoveLogic);
+            obj.Request(DriverGroup.PlayerTarget,0);
+            SpriteMoveLogic logic = obj.logic<SpriteMoveLogic>(LogicGroup.Move);
             // Clears idle first, then sets up the target, and sets bTrigger last so the move only
             // starts with all fields filled.
             logic.m_Idle.bTrigger = false;
@@ -436,8 +436,8 @@ namespace Game.Brivotra
         object OnNaviCellPos(NxObj obj, RequestArgs args)
         {
             obj.RequestLogic(RequestCommand.SitDown, false);
-            obj.Request(SpriteLogicIdDefine.SpriteInterruptLogic, 0);
-            SpriteMoveLogic logic = obj.logic<SpriteMoveLogic>(SpriteLogicIdDefine.SpriteMoveLogic);
+            obj.Request(DriverGroup.PlayerTarget, 0);
+            SpriteMoveLogic logic = obj.logic<SpriteMoveLogic>(LogicGroup.Move);
             logic.m_Idle.bTrigger = false;
             // Arg 0 is in cells. For example, cell (3,4) with a cellSize of 2 gives the position
             // (6,8).
@@ -451,7 +451,7 @@ namespace Game.Brivotra
         {
 			// Clears the stored joystick direction so that OnReleaseSkill stops aiming along it.
 			obj.nxData["vecJoyHeader"] = Vector2.zero;
-            SpriteMoveLogic logic = obj.logic<SpriteMoveLogic>(SpriteLogicIdDefine.SpriteMoveLogic);
+            SpriteMoveLogic logic = obj.logic<SpriteMoveLogic>(LogicGroup.Move);
             if (logic != null)
             {
                 logic.m_Active.bTrigger = false;
@@ -475,7 +475,7 @@ namespace Game.Brivotra
             if (posTarget == Vector2.zero)
             {
                 NxSpriteObj spriteObj = obj as NxSpriteObj;
-                SpriteMoveLogic logic = spriteObj.logic<SpriteMoveLogic>(SpriteLogicNameDefine.SpriteMoveLogic);
+                SpriteMoveLogic logic = spriteObj.logic<SpriteMoveLogic>(LogicGroup.Move);
                 if (logic != null)
                 {
                     logic.m_Active.bNaviMove = false;
@@ -490,7 +490,7 @@ namespace Game.Brivotra
                 // Projects the direction 1000 units out so the move never ends on its own. For
                 // example, direction (0.6,0.8) at (10,10) gives the target (610,810).
                 posTarget = spriteObj.position + new Vector2(posTarget.x * 1000, posTarget.y * 1000);
-                SpriteMoveLogic logic = spriteObj.logic<SpriteMoveLogic>(SpriteLogicNameDefine.SpriteMoveLogic);
+                SpriteMoveLogic logic = spriteObj.logic<SpriteMoveLogic>(LogicGroup.Move);
                 if (logic != null)
                 {
                     if (spriteObj.position == posTarget)
@@ -514,7 +514,7 @@ namespace Game.Brivotra
         /// </summary>
         object OnPassive(NxObj obj, RequestArgs args)
         {
-            SpriteMoveLogic moveLogic = obj.logic<SpriteMoveLogic>(SpriteLogicIdDefine.SpriteMoveLogic);
+            SpriteMoveLogic moveLogic = obj.logic<SpriteMoveLogic>(LogicGroup.Move);
             Vector2 posCenter = args.GetArg<Vector2>(0);
             Vector2 posTarget = args.GetArg<Vector2>(1);
             float fltSpeed = args.GetArg<float>(2);
@@ -530,7 +530,7 @@ namespace Game.Brivotra
         /// </summary>
         object OnJumpPos(NxObj obj, RequestArgs args)
         {
-            SpriteMoveLogic moveLogic = obj.logic<SpriteMoveLogic>(SpriteLogicIdDefine.SpriteMoveLogic);
+            SpriteMoveLogic moveLogic = obj.logic<SpriteMoveLogic>(LogicGroup.Move);
             moveLogic.m_areaJump.posTarget = args.GetArg<Vector2>(1);
             moveLogic.m_areaJump.bTrigger = true;
             return null;
@@ -538,7 +538,7 @@ namespace Game.Brivotra
 
         object OnAreaJump(NxObj obj, RequestArgs args)
         {
-            SpriteMoveLogic moveLogic = obj.logic<SpriteMoveLogic>(SpriteLogicIdDefine.SpriteMoveLogic);
+            SpriteMoveLogic moveLogic = obj.logic<SpriteMoveLogic>(LogicGroup.Move);
             moveLogic.m_areaJump.posTarget = args.GetArg<Vector2>(0);
             moveLogic.m_areaJump.adjustAltitude = args.GetArg<float>(1);
             moveLogic.m_areaJump.gravity = args.GetArg<float>(2);
@@ -549,7 +549,7 @@ namespace Game.Brivotra
 
         object OnInvolveBeHurt(NxObj obj, RequestArgs args)
         {
-            SpriteInvolveLogic logic = obj.logic<SpriteInvolveLogic>(SpriteLogicIdDefine.SirpteInvolveLogic);
+            SpriteInvolveLogic logic = obj.logic<SpriteInvolveLogic>(LogicGroup.Involve);
             if (logic != null)
             {
                 logic.m_Involve.bHurt = true;
@@ -569,7 +569,7 @@ namespace Game.Brivotra
 		}
         object OnSkillSilence(NxObj obj, RequestArgs args)
         {
-            SpriteSkillArmLogic logic = obj.logic<SpriteSkillArmLogic>(SpriteLogicIdDefine.SpriteSkillArmLogic);
+            SpriteSkillArmLogic logic = obj.logic<SpriteSkillArmLogic>(LogicGroup.SkillArm);
             if (logic != null)
             {
                 // Applies to every skill of the current arm. Arg 0 set to true silences them, and
@@ -585,7 +585,7 @@ namespace Game.Brivotra
         }
         object OnMoveFrozen(NxObj obj, RequestArgs args)
         {
-            SpriteMoveLogic logic = obj.logic<SpriteMoveLogic>(SpriteLogicIdDefine.SpriteMoveLogic);
+            SpriteMoveLogic logic = obj.logic<SpriteMoveLogic>(LogicGroup.Move);
             if (logic != null)
             {
                 logic.m_Frozen.bFrozen = args.GetArg<bool>(0);
@@ -600,7 +600,7 @@ namespace Game.Brivotra
         object OnSitDown(NxObj obj, RequestArgs args)
         {
             bool bSitdown = args.GetArg<bool>(0);
-            SpriteAppearLogic logic = obj.logic<SpriteAppearLogic>(SpriteLogicIdDefine.SpriteAppearLogic);
+            SpriteAppearLogic logic = obj.logic<SpriteAppearLogic>(LogicGroup.Appear);
             bool isSitting = logic.m_sit.bSitdown;
             if (bSitdown)
             {
@@ -640,7 +640,7 @@ namespace Game.Brivotra
         {
             NxSpriteObj spriteObj = obj as NxSpriteObj;
             int intSkillGroupId = args.GetArg<int>(0);
-            SpriteSkillArmLogic aramLogic = spriteObj.logic<SpriteSkillArmLogic>(SpriteLogicIdDefine.SpriteSkillArmLogic);
+            SpriteSkillArmLogic aramLogic = spriteObj.logic<SpriteSkillArmLogic>(LogicGroup.SkillArm);
             SpriteSkillInfo info = aramLogic.curArm.GetSkillInfo(intSkillGroupId);
             if (info == null)
             {
@@ -649,10 +649,10 @@ namespace Game.Brivotra
             // Returns true when the skill may be cast, even if it was only queued as the standby
             // skill while chasing. Returns false for an unknown group id or when the cast is
             // refused.
-            SpritePlayerSkillArmDriver armDriver = spriteObj.driver<SpritePlayerSkillArmDriver> (SpriteDriverDefine.sirpteSkiillArmDriver);
+            SpritePlayerSkillArmDriver armDriver = spriteObj.driver<SpritePlayerSkillArmDriver> (DriverGroup.SkillArm);
             if (armDriver.CanRealseSkill(info))
             {
-                SpritePlayerTargetDriver targetDriver = spriteObj.driver<SpritePlayerTargetDriver>(SpriteDriverDefine.spritTargetDriver);
+                SpritePlayerTargetDriver targetDriver = spriteObj.driver<SpritePlayerTargetDriver>(DriverGroup.PlayerTarget);
                 NxSpriteObj objAtkTarget = targetDriver.objTarget;
                 if (objAtkTarget != null)
                 {
@@ -707,7 +707,7 @@ namespace Game.Brivotra
         object OnStartBufferLogic(NxObj obj , RequestArgs args)
         {
             // Turns off lazy mode on the buffer logic so it starts to run.
-            obj.logic(SpriteLogicIdDefine.SpriteBufferLogic).bLazy = false;
+            obj.logic(LogicGroup.Buffer).bLazy = false;
             return null;
         }
         /// <summary>
@@ -757,7 +757,7 @@ namespace Game.Brivotra
         object OnRobotAuto(NxObj obj,RequestArgs args)
         {
             NxSpriteObj spriteObj = obj as NxSpriteObj;
-            PlayerRobotLogic robotLogic = spriteObj.logic<PlayerRobotLogic>(SpriteLogicIdDefine.PlayerRobotLogic);
+            PlayerRobotLogic robotLogic = spriteObj.logic<PlayerRobotLogic>(LogicGroup.Robot);
             if(robotLogic != null)
             {
                 // Arg 0 turns auto-play on or off. Arg 1 picks the pattern, defaulting to 1, and
@@ -809,7 +809,7 @@ namespace Game.Brivotra
                     robotLogic.m_auto.partternChange = true;
 
                     // Stands the sprite up so auto-play can move it.
-                    SpriteAppearLogic appear = spriteObj.logic<SpriteAppearLogic>(SpriteLogicIdDefine.SpriteAppearLogic);
+                    SpriteAppearLogic appear = spriteObj.logic<SpriteAppearLogic>(LogicGroup.Appear);
                     if (appear != null)
                     {
                         SitMVo vo = appear.m_sit;
@@ -823,12 +823,12 @@ namespace Game.Brivotra
                 {
                     // Turning auto-play off stops any move in progress and interrupts the current
                     // action before the pattern is cleared.
-                    if (spriteObj.logic<SpriteMoveLogic>(SpriteLogicIdDefine.SpriteMoveLogic) != null)
+                    if (spriteObj.logic<SpriteMoveLogic>(LogicGroup.Move) != null)
                     {
-                        spriteObj.logic<SpriteMoveLogic>(SpriteLogicIdDefine.SpriteMoveLogic).m_Active.bTrigger = false;
-                        spriteObj.logic<SpriteMoveLogic>(SpriteLogicIdDefine.SpriteMoveLogic).m_Idle.bTrigger = true;
+                        spriteObj.logic<SpriteMoveLogic>(LogicGroup.Move).m_Active.bTrigger = false;
+                        spriteObj.logic<SpriteMoveLogic>(LogicGroup.Move).m_Idle.bTrigger = true;
                     }
-                    spriteObj.Request(SpriteLogicIdDefine.SpriteInterruptLogic, 0);
+                    spriteObj.Request(DriverGroup.PlayerTarget, 0);
                     robotLogic.m_auto.bAutoOpen = false;
                     robotLogic.m_auto.pattern = null;
                     robotLogic.m_auto.partternChange = true;
@@ -842,7 +842,7 @@ namespace Game.Brivotra
         {
             SelectCallback callback = args.GetArg<SelectCallback>(0);
             bool bAdd = args.GetArg<bool>(1);
-            SpriteMapClickLogic clickLogic = obj.logic<SpriteMapClickLogic>(SpriteLogicIdDefine.SpriteMapClickLogic);
+            SpriteMapClickLogic clickLogic = obj.logic<SpriteMapClickLogic>(LogicGroup.MapClick);
             if(clickLogic != null)
             {
                 if(bAdd)
@@ -859,7 +859,7 @@ namespace Game.Brivotra
         // 传递选中对象
         object OnTargetObj(NxObj obj,RequestArgs args)
         {
-            SpritePlayerTargetDriver driver = obj.driver<SpritePlayerTargetDriver>(SpriteDriverDefine.spritTargetDriver);
+            SpritePlayerTargetDriver driver = obj.driver<SpritePlayerTargetDriver>(DriverGroup.PlayerTarget);
             driver.objTarget = args.GetArg<NxSpriteObj>(0);
             return null;
         }
@@ -867,7 +867,7 @@ namespace Game.Brivotra
         // 传递追击目标
         object OnChaseObj(NxObj obj,RequestArgs args)
         {
-            SpritePlayerTargetDriver driver = obj.driver<SpritePlayerTargetDriver>(SpriteDriverDefine.spritTargetDriver);
+            SpritePlayerTargetDriver driver = obj.driver<SpritePlayerTargetDriver>(DriverGroup.PlayerTarget);
             driver.objChase = args.GetArg<NxSpriteObj>(0);
             return null;
         }
@@ -881,7 +881,7 @@ namespace Game.Brivotra
             {
                 case 1:
                     {
-                        obj.logic<SpriteAppearLogic>(SpriteLogicIdDefine.SpriteAppearLogic).m_Colt.fltKeepTime = (float)fltColectTime;
+                        obj.logic<SpriteAppearLogic>(LogicGroup.Appear).m_Colt.fltKeepTime = (float)fltColectTime;
                         obj.nxData.face["Collect"]["fltTotalTime"] = fltColectTime;
                         // The "bTigger" key is kept as written, since the face data is matched by
                         // this exact key.
@@ -889,12 +889,12 @@ namespace Game.Brivotra
                     } break;
                 case 2:
                     {
-                        obj.logic<SpriteAppearLogic>(SpriteLogicIdDefine.SpriteAppearLogic).m_Colt.fltKeepTime = 0;
+                        obj.logic<SpriteAppearLogic>(LogicGroup.Appear).m_Colt.fltKeepTime = 0;
                         obj.nxData.face["Collect"]["fltCollectTime"] = 0f;
                     } break;
                 default:
                     {
-                        obj.logic<SpriteAppearLogic>(SpriteLogicIdDefine.SpriteAppearLogic).m_Colt.fltKeepTime = 0;
+                        obj.logic<SpriteAppearLogic>(LogicGroup.Appear).m_Colt.fltKeepTime = 0;
                     } break;
             }
             return null;
@@ -902,7 +902,7 @@ namespace Game.Brivotra
         // 添加地图UI
         object OnAddMapView(NxObj obj,RequestArgs args)
         {
-            MapViewAgentLogic logic = obj.logic<MapViewAgentLogic>(SpriteLogicIdDefine.MapViewAgentLogic);
+            MapViewAgentLogic logic = obj.logic<MapViewAgentLogic>(LogicGroup.MapView);
             if (logic != null)
             {
                 string strId = args.GetArg<string>(0);
@@ -926,7 +926,7 @@ namespace Game.Brivotra
         }
         object OnRemoveMapView(NxObj obj, RequestArgs args)
         {
-            MapViewAgentLogic logic = obj.logic<MapViewAgentLogic>(SpriteLogicIdDefine.MapViewAgentLogic);
+            MapViewAgentLogic logic = obj.logic<MapViewAgentLogic>(LogicGroup.MapView);
             if (logic != null)
             {
                 logic.RemoveView(args.GetArg<string>(0));

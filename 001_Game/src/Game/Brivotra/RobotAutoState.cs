@@ -57,7 +57,7 @@ namespace Game.Brivotra
 			{
 				if(null == m_activeLogic && null != objSprite)
 				{
-					m_activeLogic =  objSprite.logic<PlayerRobotLogic>(SpiritObjLogicDef.Robot);
+					m_activeLogic =  objSprite.logic<PlayerRobotLogic>(LogicGroup.Robot);
 				}
 				return m_activeLogic;
 			}
@@ -106,8 +106,8 @@ namespace Game.Brivotra
         {
             AutoMVo auto = activeLogic.m_auto;
 
-            m_targetLogic       = objSprite.logic<PlayerTargetLogic>(SpiritObjLogicDef.Target);
-            m_moveLogic         = objSprite.logic<SpriteMoveLogic>(SpiritObjLogicDef.Move);
+            m_targetLogic       = objSprite.logic<PlayerTargetLogic>(LogicGroup.PlayerTarget);
+            m_moveLogic         = objSprite.logic<SpriteMoveLogic>(LogicGroup.Move);
 
 
             if (null != auto.pattern)
@@ -373,7 +373,7 @@ namespace Game.Brivotra
         /// </summary>
         public override StateChange onStart (float curTime)
         {
-            PlayerTargetLogic targetLogic = objSprite.logic<PlayerTargetLogic>(SpiritObjLogicDef.Target);
+            PlayerTargetLogic targetLogic = objSprite.logic<PlayerTargetLogic>(LogicGroup.PlayerTarget);
 			targetLogic.m_Chase.objChase = null;
 			targetLogic.m_Depute.objDepute = null;
             targetLogic.m_Free.bTrigger = true;

@@ -20,7 +20,7 @@ namespace Game.Brivotra
         override public bool BreakCondition (float curTime, IState toState)
         {
             if (activeLogic.m_areaJump.bTrigger) {
-                SpriteAppearLogic appearLogic = objSprite.logic<SpriteAppearLogic> (AppearLogicCfg.SpriteAppearLogic);
+                SpriteAppearLogic appearLogic = objSprite.logic<SpriteAppearLogic> (LogicGroup.Appear);
                 if (null != appearLogic && appearLogic.curStateId == SpiritAppearId.Perfrom) {
                     return false;
                 }
@@ -66,7 +66,7 @@ namespace Game.Brivotra
             float fltFlyTime = (float)Math.Sqrt (2 * fltHeightDiffTo / m_fltGraivty);
             float fltHoverSpeed = (float)Math.Sqrt (2 * m_fltGraivty * fltHeightDiff);
             float fltHoverTime = fltHoverSpeed / m_fltGraivty;
-            SpriteGravtiyLogic gravityLogic = objSprite.logic<SpriteGravtiyLogic> (SpiritLogicName.SpriteGravityLogic);
+            SpriteGravtiyLogic gravityLogic = objSprite.logic<SpriteGravtiyLogic> (LogicGroup.Gravtiy);
             gravityLogic.m_Hover.fltHoverSpeed = fltHoverSpeed;
             m_fltOriGravity = gravityLogic.m_Hover.fltGraivty;
             gravityLogic.m_Hover.fltGraivty = m_fltGraivty;
@@ -79,7 +79,7 @@ namespace Game.Brivotra
             maxTime = fltHoverTime + fltFlyTime;
             timeCount = 0f;
 
-            SpriteAppearLogic appearLogic = objSprite.logic<SpriteAppearLogic> (AppearLogicCfg.SpriteAppearLogic);
+            SpriteAppearLogic appearLogic = objSprite.logic<SpriteAppearLogic> (LogicGroup.Appear);
             if (null != appearLogic) {
                 appearLogic.m_jump.active = active;
                 appearLogic.m_jump.bTrigger = true;
@@ -115,7 +115,7 @@ namespace Game.Brivotra
 
         override public StateChange onEnd (float curTime)
         {
-            SpriteGravtiyLogic gravityLogic = objSprite.logic<SpriteGravtiyLogic> (SpiritLogicName.SpriteGravityLogic);
+            SpriteGravtiyLogic gravityLogic = objSprite.logic<SpriteGravtiyLogic> (LogicGroup.Gravtiy);
             if (null != gravityLogic) {
                 gravityLogic.m_Hover.fltGraivty = this.m_fltOriGravity;
             }
@@ -126,7 +126,7 @@ namespace Game.Brivotra
             objSprite.position = endPos;
             SceneNaviManager.Instance.OnSceneAreaJumpEnd ();
 
-            PlayerRobotLogic robotLogic = objSprite.logic<PlayerRobotLogic> (SpiritLogicName.SpritePlayerRobotLogic);
+            PlayerRobotLogic robotLogic = objSprite.logic<PlayerRobotLogic> (LogicGroup.Robot);
             if (null != robotLogic) {
                 robotLogic.m_auto.bResetFindNextFrame = true;
             }

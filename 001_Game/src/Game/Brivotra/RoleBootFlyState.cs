@@ -59,7 +59,7 @@ namespace Game.Brivotra
                 activeLogic.m_bootFly.onEnd = null;
             }
             if (!bUp) {
-                SpriteAppearLogic appearLogic = objSprite.logic<SpriteAppearLogic> (AppearLogicCfg.SpriteAppearLogic);
+                SpriteAppearLogic appearLogic = objSprite.logic<SpriteAppearLogic> (LogicGroup.Appear);
                 if (null != appearLogic) {
                     appearLogic.m_bootFly.bBreak = true;
                 }

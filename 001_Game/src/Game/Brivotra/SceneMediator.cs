@@ -55,7 +55,7 @@ namespace Game.Brivotra
                             t_fightProxy.Init();
                             // Needs the scene object to be stored under "strSpriteObj" with a
                             // custom logic attached, as SceneConstructcs does.
-                            SceneManager.Instance.sceneNxData.Get<NxSceneObj>("strSpriteObj", null).logic<SceneCustomLogic>(ESoriteLogicType.ESLT_CUSTOM).OnSceneLoaded();
+                            SceneManager.Instance.sceneNxData.Get<NxSceneObj>("strSpriteObj", null).logic<SceneCustomLogic>(LogicGroup.SceneCustom).OnSceneLoaded();
                             //切屏寻路
                             SceneNaviManager.Instance.OnSceneLoaded();
                             break;

@@ -649,7 +649,7 @@ namespace Game.Brivotra
             NxSpriteObj player = SceneManager.Instance.player;
             if (player != null && player.valid)
             {
-                SpriteMoveLogic moveLogic = player.logic<SpriteMoveLogic>(SpriteLogicType.Move);
+                SpriteMoveLogic moveLogic = player.logic<SpriteMoveLogic>(LogicGroup.Move);
                 if (moveLogic != null)
                 {
                     if (moveLogic.curStateId == SpiritMoveId.BootFly){
@@ -661,7 +661,7 @@ namespace Game.Brivotra
                     moveLogic.m_bootFly.onEnd = onEnd;
 
                     //修改状态
-                    SpriteAppearLogic appearLogic = player.logic<SpriteAppearLogic>(SpriteLogicType.Appear);
+                    SpriteAppearLogic appearLogic = player.logic<SpriteAppearLogic>(LogicGroup.Appear);
                     if (appearLogic != null)
                     {
                         appearLogic.m_bootFly.bTrigger = true;
@@ -848,7 +848,7 @@ namespace Game.Brivotra
                         for (int i = 0; i < listObjs.Count; i++)
                         {
                             NxSpriteObj obj = listObjs[i];
-                            SpriteViewLogic logic = obj.logic<SpriteViewLogic>(SpriteLogicType.View);
+                            SpriteViewLogic logic = obj.logic<SpriteViewLogic>(LogicGroup.View);
                             if (logic != null && logic.property.intConfigId == intSpriteId)
                             {
                                 pox = listObjs[i].position;
@@ -863,7 +863,7 @@ namespace Game.Brivotra
                         for (int i = 0; i < listObjs.Count; i++)
                         {
                             NxSpriteObj obj = listObjs[i];
-                            SpriteViewLogic logic = obj.logic<SpriteViewLogic>(SpriteLogicType.View);
+                            SpriteViewLogic logic = obj.logic<SpriteViewLogic>(LogicGroup.View);
                             if (logic != null && logic.property.intConfigId == intSpriteId)
                             {
                                 pox = listObjs[i].position;

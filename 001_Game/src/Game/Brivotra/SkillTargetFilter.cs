@@ -18,7 +18,7 @@ namespace Game.Brivotra
 		public bool IsTargetSprite( NxSpriteObj fromSprite, NxSpriteObj toSprite, NxSpriteObj closeSprite)
 		{
 			if ( fromSprite == toSprite || fromSprite.strGroupCamp != CampGroup.GetEnemyGroup(toSprite.strGroupCamp)
-				|| (null != toSprite.logic<SpriteAppearLogic>(SpriteLogicDef.AppearComponent) && SpiritAppearId.Dead == toSprite.logic<SpriteAppearLogic>(SpriteLogicDef.AppearComponent).curStateId))
+				|| (null != toSprite.logic<SpriteAppearLogic>(LogicGroup.Appear) && SpiritAppearId.Dead == toSprite.logic<SpriteAppearLogic>(LogicGroup.Appear).curStateId))
 			{
 				return false;
 			}

@@ -30,7 +30,7 @@ namespace Game.Brivotra
             }
         }
 
-        public SpriteAppearDriver() : base(CmdConstDefine.Appear, DriverName.kAppear) {}
+        public SpriteAppearDriver() : base(DriverGroup.Appear, LogicGroup.Appear) {}
 
         public override void OnStart()
         {
@@ -46,7 +46,7 @@ namespace Game.Brivotra
         {
             if (intCmd == DriverReq.BeAttack)
             {
-                SpriteViewLogic view_logic = this.objSprite.logic<SpriteViewLogic>(LogicName.kView);
+                SpriteViewLogic view_logic = this.objSprite.logic<SpriteViewLogic>(LogicGroup.View);
                 // A sprite that is not shown gets no death animation and is removed from the scene
                 // straight away.
                 if (null != view_logic && view_logic.IsShow())
@@ -144,13 +144,13 @@ namespace Game.Brivotra
         // 播放受击动作
         protected void DoLocalAttackAction(NxSpriteObj attackObj, NxSpriteObj sufferObj, int intCareer)
         {
-            if (this.nxObj.logic(LogicName.kView) != null)
+            if (this.nxObj.logic(LogicGroup.View) != null)
             {
                 // The hit effect is placed on the target's surface facing the attacker: target
                 // position plus the unit direction to the attacker times the target radius, raised
                 // to height + 0.8. Example: radius 1 with the attacker due east gives a point 1
                 // unit east of the target.
-                this.nxObj.logic<SpriteViewLogic>(LogicName.kView).AddAgentView(new NxSpriteModel("Hit_Effect", "Mapping", null, 10), new MapSuffaceAnchor(attackObj.mapObj, sufferObj.position + (attackObj.position - sufferObj.position).normalized * sufferObj.fltRadius, (attackObj.position - sufferObj.position).normalized, sufferObj.height + 0.8f), "hit_" + intCareer.ToString());
+                this.nxObj.logic<SpriteViewLogic>(LogicGroup.View).AddAgentView(new NxSpriteModel("Hit_Effect", "Mapping", null, 10), new MapSuffaceAnchor(attackObj.mapObj, sufferObj.position + (attackObj.position - sufferObj.position).normalized * sufferObj.fltRadius, (attackObj.position - sufferObj.position).normalized, sufferObj.height + 0.8f), "hit_" + intCareer.ToString());
             }
         }
     }

@@ -20,7 +20,7 @@ namespace Game.Brivotra
 		
 		private bool m_hasSize = false;
 		
-		public SpriteBoundsDriver() : base(SpriteDriverDef.ViewBoundsBox, SpriteLogicDef.ViewComponent) {}
+		public SpriteBoundsDriver() : base(DriverGroup.Bounds, LogicGroup.View) {}
 		
 		public override void OnStart()
 		{

@@ -55,7 +55,7 @@ namespace Game.Brivotra
             {
                 return false;
             }
-            if (SpiritAppearId.Dead == toSprite.logic<SpriteAppearLogic>(SpriteLogicName.Appear).curStateId)
+            if (SpiritAppearId.Dead == toSprite.logic<SpriteAppearLogic>(LogicGroup.Appear).curStateId)
             {
                 return false;
             }

@@ -11,7 +11,7 @@ namespace Game.Brivotra
     {
         public SpriteForceLogic()
         {
-            intLogicName = DriverNameCfg.ForceLogic;
+            intLogicName = LogicGroup.Force;
             m_Taken = new TakenMVo(this);
         }
 

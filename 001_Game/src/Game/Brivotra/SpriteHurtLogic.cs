@@ -18,7 +18,7 @@ namespace Game.Brivotra
         {
             // Queues floating damage numbers and sends each one to the hurt view when its delay
             // runs out.
-            intLogicName = SpriteLogicName.HurtLogic;
+            intLogicName = LogicGroup.Hurt;
         }
 
         /// <summary>

@@ -11,7 +11,7 @@ namespace Game.Brivotra
     {
         public SpriteInertiaLogic()
         {
-            intLogicName = DriverNameCfg.FrictionLogic;
+            intLogicName = LogicGroup.Inertia;
             m_Slide = new SlideMVo();
         }
 

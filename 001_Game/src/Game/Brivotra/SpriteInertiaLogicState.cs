@@ -21,7 +21,7 @@ namespace Game.Brivotra
         {
             // Entering balance clears any leftover slide, so Slide cannot start again until a new
             // speed and header are set.
-            SlideMVo mvo = objSprite.logic<SpriteInertiaLogic>(DriverNameCfg.FrictionLogic).m_Slide;
+            SlideMVo mvo = objSprite.logic<SpriteInertiaLogic>(LogicGroup.Inertia).m_Slide;
             mvo.fltSlideSpeed = 0f;
             mvo.fltSlideHeader = Vector2.zero;
             return StateChange.Success;
@@ -92,7 +92,7 @@ namespace Game.Brivotra
             {
                 if (null == m_inertialLogic)
                 {
-                    m_inertialLogic = objSprite.logic<SpriteInertiaLogic>(DriverNameCfg.FrictionLogic);
+                    m_inertialLogic = objSprite.logic<SpriteInertiaLogic>(LogicGroup.Inertia);
                 }
                 return m_inertialLogic;
             }

@@ -26,7 +26,7 @@ namespace Game.Brivotra
 
         public SpriteInvolveLogic()
         {
-            intLogicName = SpriteLogicName.StateLogic_Involve;
+            intLogicName = LogicGroup.Involve;
 
             m_Involve = new InvolveMVo();
         }
@@ -116,7 +116,7 @@ namespace Game.Brivotra
             {
                 if (null == m_activeLogic && null != objSprite)
                 {
-                    m_activeLogic = objSprite.logic<SpriteInvolveLogic>(SpriteLogicName.StateLogic_Involve);
+                    m_activeLogic = objSprite.logic<SpriteInvolveLogic>(LogicGroup.Involve);
                 }
                 return m_activeLogic;
             }

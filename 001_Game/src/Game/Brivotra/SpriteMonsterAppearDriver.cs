@@ -74,7 +74,7 @@ namespace Game.Brivotra
                     if (info.m_bServerRange)
                     {
                         int intPerformerId = 0;
-                        SpriteViewLogic viewLogic = this.objSprite.logic<SpriteViewLogic>(LogicName.kView);
+                        SpriteViewLogic viewLogic = this.objSprite.logic<SpriteViewLogic>(LogicGroup.View);
                         if (viewLogic != null)
                         {
                             // Stays 0 if this monster has no view logic.
@@ -84,7 +84,7 @@ namespace Game.Brivotra
                         
                         if (this.objSprite.strGroupTag == SpriteTypeEum.MONSTER)
                         {
-                            SpriteAppearLogic appearLogic = spriteObj.logic<SpriteAppearLogic>(LogicName.kAppear);
+                            SpriteAppearLogic appearLogic = spriteObj.logic<SpriteAppearLogic>(LogicGroup.Appear);
                             appearLogic.m_Suff.header = (this.objSprite.position - spriteObj.position).normalized;
                             appearLogic.m_Suff.fltHorForce = info.m_fltSufHorFroce;
                             appearLogic.m_Suff.fltVerForce = info.m_fltSufVerFroce;
@@ -95,7 +95,7 @@ namespace Game.Brivotra
                         if (this.objSprite.strGroupTag == SpriteTypeEum.MONSTER)
                         {
                             DoLocalAttackAction(this.objSprite, spriteObj, 1);
-                            SpriteAppearLogic appearLogic = spriteObj.logic<SpriteAppearLogic>(LogicName.kAppear);
+                            SpriteAppearLogic appearLogic = spriteObj.logic<SpriteAppearLogic>(LogicGroup.Appear);
                             appearLogic.m_Suff.header = (this.objSprite.position - spriteObj.position).normalized;
                             appearLogic.m_Suff.fltHorForce = info.m_fltSufHorFroce;
                             appearLogic.m_Suff.fltVerForce = info.m_fltSufVerFroce;

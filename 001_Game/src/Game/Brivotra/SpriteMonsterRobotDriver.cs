@@ -8,7 +8,7 @@ namespace Game.Brivotra
     /// </summary>
     public class SpriteMonsterRobotDriver : SpriteSingleDriver<PlayerRobotLogic>
     {
-        public SpriteMonsterRobotDriver() : base(CmdConstDefine.Robot, DriverName.kRobot) { }
+        public SpriteMonsterRobotDriver() : base(DriverGroup.Robot, LogicGroup.Robot) { }
 
         public override void OnStart()
         {

@@ -10,7 +10,7 @@ namespace Game.Brivotra
 
     public class SpriteMoveDriver : SpriteSingleDriver<SpriteMoveLogic>
     {
-        public SpriteMoveDriver() : base(CmdConstDefine.Move, DriverName.kMove) { }
+        public SpriteMoveDriver() : base(DriverGroup.Move, LogicGroup.Move) { }
     }
 
     public class SpritePlayerMoveDriver : SpriteMoveDriver

@@ -60,7 +60,7 @@ namespace Game.Brivotra
         /// <param name="speed">移动模块的速度</param>
         public SpriteMoveLogic(float speed = 0f)
         {
-            intLogicName = SpriteLogicName.Move;
+            intLogicName = LogicGroup.Move;
 
             m_Active = new MoveAMVo(this, speed);
 
@@ -589,7 +589,7 @@ namespace Game.Brivotra
             {
                 if (null == m_activeLogic && null != objSprite)
                 {
-                    m_activeLogic = objSprite.logic<SpriteMoveLogic>(SpriteLogicName.Move);
+                    m_activeLogic = objSprite.logic<SpriteMoveLogic>(LogicGroup.Move);
                 }
                 return m_activeLogic;
             }

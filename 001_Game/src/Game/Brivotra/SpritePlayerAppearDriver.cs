@@ -120,7 +120,7 @@ namespace Game.Brivotra
             for (int i = 0; i < listSpirit.Count; i++)
             {
                 spriteObj = listSpirit[i];
-                if (SpiritAppearId.Dead != spriteObj.logic<SpriteAppearLogic>(LogicName.kAppear).curStateId)
+                if (SpiritAppearId.Dead != spriteObj.logic<SpriteAppearLogic>(LogicGroup.Appear).curStateId)
                 {
                     if (info.m_bServerRange)
                     {
@@ -141,14 +141,14 @@ namespace Game.Brivotra
             if(info.m_bServerRange)
             	fightProxy.Send20001(intPerfromId, btPhase, listRangeSprite.ToArray());
             // hit action
-            int intCareer = this.objSprite.logic<SpriteViewLogic>(LogicName.kView).property.intCareer;
+            int intCareer = this.objSprite.logic<SpriteViewLogic>(LogicGroup.View).property.intCareer;
             // Targets already dead get the hit effect, knockback data and a fresh death trigger
             // with the new direction.
             for (int i = 0; i < listDeadSprite.Count; i++)
             {
                 spriteObj = listDeadSprite[i];
                 DoLocalAttackAction(this.objSprite, spriteObj, intCareer);
-                SpriteAppearLogic appearLogic = spriteObj.logic<SpriteAppearLogic>(LogicName.kAppear);
+                SpriteAppearLogic appearLogic = spriteObj.logic<SpriteAppearLogic>(LogicGroup.Appear);
                 appearLogic.m_Suff.header = (this.objSprite.position - spriteObj.position).normalized;
                 appearLogic.m_Suff.fltHorForce = info.m_fltSufHorFroce;
                 appearLogic.m_Suff.fltVerForce = info.m_fltSufVerFroce;
@@ -161,12 +161,12 @@ namespace Game.Brivotra
             for (int i = 0; i < listRangeLocalSprite.Count; i++)
             {
                 spriteObj = listRangeLocalSprite[i];
-                SpriteViewLogic viewLogic = spriteObj.logic<SpriteViewLogic>(LogicName.kView);
+                SpriteViewLogic viewLogic = spriteObj.logic<SpriteViewLogic>(LogicGroup.View);
                 if (viewLogic != null && viewLogic.property.bIsPerformType)
                 {
                     DoLocalAttackAction(this.objSprite, spriteObj, intCareer);
 
-                    SpriteAppearLogic appearLogic = spriteObj.logic<SpriteAppearLogic>(LogicName.kAppear);
+                    SpriteAppearLogic appearLogic = spriteObj.logic<SpriteAppearLogic>(LogicGroup.Appear);
                     appearLogic.m_Suff.header = (this.objSprite.position - spriteObj.position).normalized;
                     appearLogic.m_Suff.fltHorForce = info.m_fltSufHorFroce;
                     appearLogic.m_Suff.fltVerForce = info.m_fltSufVerFroce;
@@ -179,12 +179,12 @@ namespace Game.Brivotra
             for (int i = 0; i < listRangeSprite.Count; i++)
             {
                 spriteObj = listRangeSprite[i];
-                SpriteViewLogic viewLogic = spriteObj.logic<SpriteViewLogic>(LogicName.kView);
+                SpriteViewLogic viewLogic = spriteObj.logic<SpriteViewLogic>(LogicGroup.View);
                 if (viewLogic != null && viewLogic.property.bIsPerformType)
                 {
                     DoLocalAttackAction(this.objSprite, spriteObj, intCareer);
 
-                    SpriteAppearLogic appearLogic = spriteObj.logic<SpriteAppearLogic>(LogicName.kAppear);
+                    SpriteAppearLogic appearLogic = spriteObj.logic<SpriteAppearLogic>(LogicGroup.Appear);
                     appearLogic.m_Suff.header = (this.objSprite.position - spriteObj.position).normalized;
                     appearLogic.m_Suff.fltHorForce = info.m_fltSufHorFroce;
                     appearLogic.m_Suff.fltVerForce = info.m_fltSufVerFroce;

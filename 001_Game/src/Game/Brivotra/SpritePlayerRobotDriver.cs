@@ -33,7 +33,7 @@ namespace Game.Brivotra
         /// not depend on it.
         /// </summary>
         public bool bRecordFight = false;
-        public SpritePlayerRobotDriver() : base(CmdConstDefine.Robot, DriverName.kRobot) { }
+        public SpritePlayerRobotDriver() : base(DriverGroup.Robot, LogicGroup.Robot) { }
 
         public override void OnStart()
         {
@@ -42,7 +42,7 @@ namespace Game.Brivotra
             {
                 SceneManager.Instance.mapObjStatic.onAddSprite += OnAddSprite;
 
-                SpriteAppearLogic appearLogic = this.objSprite.logic<SpriteAppearLogic>(LogicName.kAppear);
+                SpriteAppearLogic appearLogic = this.objSprite.logic<SpriteAppearLogic>(LogicGroup.Appear);
                 appearLogic.RegisterEvent(this);
 
                 PlayerRobotDataRecord record = PlayerRobotDataRecord.Instance;
@@ -93,7 +93,7 @@ namespace Game.Brivotra
             if (this.objSprite.strGroupTag == SpriteTypeEum.MINE_PLAYER)
             {
                 SceneManager.Instance.mapObjStatic.onAddSprite -= OnAddSprite;
-                SpriteAppearLogic appearLogic = this.objSprite.logic<SpriteAppearLogic>(LogicName.kAppear);
+                SpriteAppearLogic appearLogic = this.objSprite.logic<SpriteAppearLogic>(LogicGroup.Appear);
                 appearLogic.RemoveEvent(this);
                 
                 PlayerRobotDataRecord record = PlayerRobotDataRecord.Instance;
@@ -133,7 +133,7 @@ namespace Game.Brivotra
                     }
 
                     NxSpriteObj selfObj = SceneManager.Instance.player;
-                    PlayerRobotLogic myLogic = selfObj.logic<PlayerRobotLogic>(LogicName.kRobot);
+                    PlayerRobotLogic myLogic = selfObj.logic<PlayerRobotLogic>(LogicGroup.Robot);
                     // Switches the scene player's robot logic from auto to handle.
                     myLogic.OnStateChange(0, SpiritRobotId.Auto, SpiritRobotId.Handle);
                 }
@@ -143,7 +143,7 @@ namespace Game.Brivotra
 
         public void OnObjStateChange(SpriteStateLogic objLogic, float curTime, int fromState, int toState)
         {
-            if (objLogic.intLogicName == LogicName.kAppear)
+            if (objLogic.intLogicName == LogicGroup.Appear)
             {
                 if (toState == SpiritAppearId.Dead)
                 {
@@ -160,7 +160,7 @@ namespace Game.Brivotra
                 }
                 else if (fromState == SpiritAppearId.Dead)
                 {
-                    SpritePlayerAppearDriver playerAppearDriver = this.objSprite.driver<SpritePlayerAppearDriver>(CmdConstDefine.Appear);
+                    SpritePlayerAppearDriver playerAppearDriver = this.objSprite.driver<SpritePlayerAppearDriver>(DriverGroup.Appear);
                     // Fight auto-play is restored only when leaving death through an explicit
                     // Reborn, not through other state changes.
                     if (playerAppearDriver != null && playerAppearDriver.bReborn)

@@ -13,7 +13,7 @@ namespace Game.Brivotra
 	/// </summary>
 	public class SpritePlayerSkillArmDriver : SpriteSingleDriver<SpriteSkillArmLogic>
 	{
-		public SpritePlayerSkillArmDriver() : base( SpriteDriverDef.SkillArm, SpriteLogicDef.SkillArmComponent) {}
+		public SpritePlayerSkillArmDriver() : base( DriverGroup.SkillArm, LogicGroup.SkillArm) {}
 		
 		public ISpriteSkillArm  curArm
 		{
@@ -212,7 +212,7 @@ namespace Game.Brivotra
 			
 			if ( 1 == skillInfo.intSkillActionType)
 			{
-				NxSpriteObj objTarget = objSprite.driver<SpritePlayerTargetDriver>(SpriteDriverDef.Target).objTarget;
+				NxSpriteObj objTarget = objSprite.driver<SpritePlayerTargetDriver>(DriverGroup.PlayerTarget).objTarget;
 				// The target is sent only within 10 units; otherwise zero coordinates and radius
 				// are sent.
 				if ( null != objTarget && 10.0f > (objSprite.position - objTarget.position).magnitude)
@@ -232,7 +232,7 @@ namespace Game.Brivotra
 				srand = srand % 100;
 				if (srand <= 15)
 				{
-					int Sex = objSprite.logic<SpriteViewLogic>(SpriteLogicDef.ViewComponent).property.intSex;
+					int Sex = objSprite.logic<SpriteViewLogic>(LogicGroup.View).property.intSex;
 					string strSoundType = string.Empty;
 					// Sex 1 uses the male clips; any other value uses the female ones.
 					if (Sex == 1)
@@ -282,7 +282,7 @@ namespace Game.Brivotra
 
 			if ( 1 == skillInfo.intSkillActionType)
 			{
-				NxSpriteObj objTarget = objSprite.driver<SpritePlayerTargetDriver>(SpriteDriverDef.Target).objTarget;
+				NxSpriteObj objTarget = objSprite.driver<SpritePlayerTargetDriver>(DriverGroup.PlayerTarget).objTarget;
 				if ( null != objTarget && 10.0f > (objSprite.position - objTarget.position).magnitude)
 				{
 					fightProxy.Send20000( objSprite.position.x, objSprite.position.y, objSprite.header.x, objSprite.header.y, objTarget.position.x, objTarget.position.y, objTarget.header.x, objTarget.header.y, skillInfo.intPerformId, skillInfo.intPhaseId, objTarget.fltRadius);	

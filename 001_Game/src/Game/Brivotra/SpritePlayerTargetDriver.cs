@@ -14,7 +14,7 @@ namespace Game.Brivotra
 	/// </summary>	
 	public class SpritePlayerTargetDriver : SpriteSingleDriver<PlayerTargetLogic>
 	{
-		public SpritePlayerTargetDriver() : base( SpriteDriverDef.Target, SpriteLogicDef.TargetComponent) {}
+		public SpritePlayerTargetDriver() : base( DriverGroup.PlayerTarget, LogicGroup.PlayerTarget) {}
 
         public NxSpriteObj objChase
         {
@@ -36,7 +36,7 @@ namespace Game.Brivotra
 					}
 					else
 					{
-						SpriteAppearLogic appearLogic = m_objTarget.logic<SpriteAppearLogic>(SpriteLogicDef.AppearComponent);
+						SpriteAppearLogic appearLogic = m_objTarget.logic<SpriteAppearLogic>(LogicGroup.Appear);
 						if (appearLogic != null && SpiritAppearId.Dead == appearLogic.curStateId)
 						{
 							m_objTarget = null;

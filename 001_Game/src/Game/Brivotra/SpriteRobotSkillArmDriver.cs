@@ -21,7 +21,7 @@ namespace Game.Brivotra
 			
 			if ( 3 != skillInfo.intSkillActionType)
 			{
-				NxSpriteObj objTarget = objSprite.driver<SpritePlayerTargetDriver>(SpriteDriverDef.Target).objTarget;
+				NxSpriteObj objTarget = objSprite.driver<SpritePlayerTargetDriver>(DriverGroup.PlayerTarget).objTarget;
 				// Within 5 units the robot is moved toward the target before acting.
 				if ( null != objTarget && 5.0f > (objSprite.position - objTarget.position).magnitude)
 				{
@@ -47,8 +47,8 @@ namespace Game.Brivotra
             {
                 spriteObj.position = position;
                 spriteObj.header = header.normalized;
-                spriteObj.logic<SpriteMoveLogic>((int)SpriteLogicDef.Movement).m_Idle.bTrigger = true;
-                spriteObj.logic<SpriteMoveLogic>((int)SpriteLogicDef.Movement).m_Active.bTrigger = false;
+                spriteObj.logic<SpriteMoveLogic>((int)LogicGroup.Move).m_Idle.bTrigger = true;
+                spriteObj.logic<SpriteMoveLogic>((int)LogicGroup.Move).m_Active.bTrigger = false;
 
                 spriteObj.Request((int)NxSpriteObj.Cmd.Action, (int)NxSpriteObj.CmdAction.Act, new object[] { intPerfromId, btPhase });
             }

@@ -59,7 +59,7 @@ namespace Game.Brivotra
             for (int i = 0; i < listSpirit.Count; i++)
             {
                 spriteObj = listSpirit[i];
-                if (SpiritAppearId.Dead != spriteObj.logic<SpriteAppearLogic>(LogicName.kAppear).curStateId)
+                if (SpiritAppearId.Dead != spriteObj.logic<SpriteAppearLogic>(LogicGroup.Appear).curStateId)
                 {
                     if (info.m_bServerRange)
                     {
@@ -76,7 +76,7 @@ namespace Game.Brivotra
                 }
             }
 
-            int intCareer = this.objSprite.logic<SpriteViewLogic>(LogicName.kView).property.intCareer;
+            int intCareer = this.objSprite.logic<SpriteViewLogic>(LogicGroup.View).property.intCareer;
 
 			// Hit effects use the attacker's career only for players. Other attackers use career
 			// 0.
@@ -85,7 +85,7 @@ namespace Game.Brivotra
             {
                 spriteObj = listDeadSprite[i];
                 DoLocalAttackAction(this.objSprite, spriteObj, intPlayerCareer);
-                SpriteAppearLogic appearLogic = spriteObj.logic<SpriteAppearLogic>(LogicName.kAppear);
+                SpriteAppearLogic appearLogic = spriteObj.logic<SpriteAppearLogic>(LogicGroup.Appear);
                 // Dead targets get only a new death direction, with no knockback forces.
                 appearLogic.m_Dead.header = (this.objSprite.position - spriteObj.position).normalized;
                 appearLogic.m_Dead.bTrigger = true;
@@ -94,12 +94,12 @@ namespace Game.Brivotra
             for (int i = 0; i < listRangeLocalSprite.Count; i++)
             {
                 spriteObj = listRangeLocalSprite[i];
-                SpriteViewLogic viewLogic = spriteObj.logic<SpriteViewLogic>(LogicName.kView);
+                SpriteViewLogic viewLogic = spriteObj.logic<SpriteViewLogic>(LogicGroup.View);
                 if (viewLogic != null && viewLogic.property.bIsPerformType)
                 {
                     DoLocalAttackAction(this.objSprite, spriteObj, intPlayerCareer);
 
-                    SpriteAppearLogic appearLogic = spriteObj.logic<SpriteAppearLogic>(LogicName.kAppear);
+                    SpriteAppearLogic appearLogic = spriteObj.logic<SpriteAppearLogic>(LogicGroup.Appear);
                     appearLogic.m_Suff.header = (this.objSprite.position - spriteObj.position).normalized;
                     appearLogic.m_Suff.fltHorForce = info.m_fltSufHorFroce;
                     appearLogic.m_Suff.fltVerForce = info.m_fltSufVerFroce;
@@ -112,12 +112,12 @@ namespace Game.Brivotra
             for (int i = 0; i < listRangeSprite.Count; i++)
             {
                 spriteObj = listRangeSprite[i];
-                SpriteViewLogic viewLogic = spriteObj.logic<SpriteViewLogic>(LogicName.kView);
+                SpriteViewLogic viewLogic = spriteObj.logic<SpriteViewLogic>(LogicGroup.View);
                 if (viewLogic != null && viewLogic.property.bIsPerformType)
                 {
                     DoLocalAttackAction(this.objSprite, spriteObj, intPlayerCareer);
 
-                    SpriteAppearLogic appearLogic = spriteObj.logic<SpriteAppearLogic>(LogicName.kAppear);
+                    SpriteAppearLogic appearLogic = spriteObj.logic<SpriteAppearLogic>(LogicGroup.Appear);
                     appearLogic.m_Suff.header = (this.objSprite.position - spriteObj.position).normalized;
                     appearLogic.m_Suff.fltHorForce = info.m_fltSufHorFroce;
                     appearLogic.m_Suff.fltVerForce = info.m_fltSufVerFroce;

@@ -23,7 +23,7 @@ namespace Game.Brivotra
 	/// </summary>
 	public class SpriteViewDriver : SpriteSingleDriver<SpriteViewLogic>
 	{
-		public SpriteViewDriver() : base( SpriteDriverDef.View, SpriteLogicDef.ViewComponent) {}
+		public SpriteViewDriver() : base( DriverGroup.View, LogicGroup.View) {}
 		
 		public override void OnStart()
 		{
@@ -49,7 +49,7 @@ namespace Game.Brivotra
 					
 					if (null != hitter && null != target)
 					{
-						int career = hitter.logic<SpriteViewLogic>(SpriteLogicDef.ViewComponent).property.intCareer;
+						int career = hitter.logic<SpriteViewLogic>(LogicGroup.View).property.intCareer;
 
 						NxSpriteModel skillModel = new NxSpriteModel("Hit_Effect", "Mapping", null, 6);
 						// The hit effect is placed on the target's edge facing this sprite, one

@@ -61,7 +61,7 @@ namespace Game.Brivotra
             // Set before the visibility checks, so a half or hidden view skips the effect for the
             // whole run instead of retrying.
             m_bHaveDone = true;
-            SpriteViewLogic spriteView = objSpirit.logic<SpriteViewLogic>(SpriteLogicType.View);
+            SpriteViewLogic spriteView = objSpirit.logic<SpriteViewLogic>(LogicGroup.View);
             bool bPlayer = objSpirit.strGroupTag == VocationGroupTag.Player;
             // Players ignore the hide-skill-effect setting.
             bool bHideSkillEff = bPlayer ? false : QualitySetting.Instance.bHideSkillEffect;

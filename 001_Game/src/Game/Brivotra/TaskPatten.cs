@@ -125,7 +125,7 @@ namespace Game.Brivotra
             {
                 int sceneId = SceneManager.Instance.intSceneId;
 
-                SpriteViewLogic spr = objSprite.logic<SpriteViewLogic>(SpriteLogicDef.ViewComponent);
+                SpriteViewLogic spr = objSprite.logic<SpriteViewLogic>(LogicGroup.View);
 
                 if (null == spr)
                 {
@@ -142,7 +142,7 @@ namespace Game.Brivotra
                 {
                     if (m_intSpriteGroup == (int)SpriteGroupTag.Monster)
                     {
-                        SpriteAppearLogic logic = objSprite.logic<SpriteAppearLogic>(SpriteLogicDef.AppearComponent);
+                        SpriteAppearLogic logic = objSprite.logic<SpriteAppearLogic>(LogicGroup.Appear);
                         // Monsters must also not be dead; other groups match without that check.
                         if (SpiritAppearId.Dead != logic.curStateId)
                         {

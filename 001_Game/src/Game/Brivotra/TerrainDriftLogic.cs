@@ -47,14 +47,14 @@ namespace Game.Brivotra
 
 		public bool CheckPositionByBarrier(NxSpriteObj objSprite, Vector2 fromPostion, Vector2 toStep)
 		{
-			SpriteMoveLogic spriteMoveLogic = objSprite.logic<SpriteMoveLogic>(BasicObjLogic.LogicNames.Move);
+			SpriteMoveLogic spriteMoveLogic = objSprite.logic<SpriteMoveLogic>(LogicGroup.Move);
 			// Sprites with a move logic are never blocked here; a zero step is always blocked.
 			return spriteMoveLogic == null && (Vector2.zero == toStep || this.IsSlop(objSprite, fromPostion, toStep));
 		}
 
 		public bool CheckAdjustByBarrier(NxSpriteObj objSprite, Vector2 fromPostion, ref Vector2 toStep)
 		{
-			SpriteMoveLogic spriteMoveLogic = objSprite.logic<SpriteMoveLogic>(BasicObjLogic.LogicNames.Move);
+			SpriteMoveLogic spriteMoveLogic = objSprite.logic<SpriteMoveLogic>(LogicGroup.Move);
 			if (spriteMoveLogic != null)
 			{
 				return false;
@@ -99,7 +99,7 @@ namespace Game.Brivotra
 
 		public void UpdateSpriteByTrigger(NxSpriteObj objSprite, Vector2 fromPostion, Vector2 toStep)
 		{
-			SpriteMoveLogic spriteMoveLogic = objSprite.logic<SpriteMoveLogic>(BasicObjLogic.LogicNames.Move);
+			SpriteMoveLogic spriteMoveLogic = objSprite.logic<SpriteMoveLogic>(LogicGroup.Move);
 			if (spriteMoveLogic != null)
 			{
 				return;

@@ -50,7 +50,7 @@ namespace Game.Brivotra
             m_bHaveDone = false;
             if (m_agentElement != null)
             {
-                SpriteViewLogic spriteView = objSpirit.logic<SpriteViewLogic>(SpriteLogicType.View);
+                SpriteViewLogic spriteView = objSpirit.logic<SpriteViewLogic>(LogicGroup.View);
                 if (spriteView != null && !spriteView.IsHalf() && spriteView.IsShow())
                 {
                     // Removal is skipped when the view is half or hidden, but the element
@@ -64,7 +64,7 @@ namespace Game.Brivotra
         private void DoStake(NxSpriteObj objSpirit)
         {
             m_bHaveDone = true;
-            SpriteViewLogic spriteView = objSpirit.logic<SpriteViewLogic>(SpriteLogicType.View);
+            SpriteViewLogic spriteView = objSpirit.logic<SpriteViewLogic>(LogicGroup.View);
             if (spriteView == null || spriteView.IsHalf() || !spriteView.IsShow())
             {
                 return;
@@ -88,7 +88,7 @@ namespace Game.Brivotra
         {
             if (m_objSpirit != null)
             {
-                SpriteViewLogic spriteView = m_objSpirit.logic<SpriteViewLogic>(SpriteLogicType.View);
+                SpriteViewLogic spriteView = m_objSpirit.logic<SpriteViewLogic>(LogicGroup.View);
                 if (spriteView != null)
                 {
                     spriteView.visible = true;
