@@ -80,14 +80,14 @@ namespace Game.Brivotra
                     && objActor.strGroupCamp == CampGroup.GetEnemyGroup(objSprite.strGroupCamp))
                 {
                     // Magic sprites are hit even inside safe cells.
-                    if (SpiritGroupTag.MAGIC == objSprite.strGroupTag || SpiritGroupTag.MAGIC_MINOR == objSprite.strGroupTag)
+                    if (SpriteGroup.Monster == objSprite.strGroupTag || SpriteGroup.Monster == objSprite.strGroupTag)
                     {
                         if (m_region.IsInRegion(position + (header2.normalized * fltOffsize), header2, objSprite.position))
                         {
                             listRange.Add(objSprite);
                         }
                     }
-                    else if (SpiritGroupTag.MONSTER == objSprite.strGroupTag || objSprite.strGroupTag == SpiritGroupTag.HERO)
+                    else if (SpriteGroup.Player == objSprite.strGroupTag || objSprite.strGroupTag == SpriteGroup.SelfPlayer)
                     {
                         // A monster or hero is hit only if neither the origin cell nor its own
                         // cell is safe. A map with no safe cells allows all hits.

@@ -69,14 +69,14 @@ namespace Game.Brivotra
                 //同层
                 if (obj.valid && Mathf.Abs(obj.altitude - objActor.altitude) < 2f && objActor.strGroupCamp == CampGroup.GetEnemyGroup(obj.strGroupCamp))
                 {
-                    if (VocationGroupTag.Monster == obj.strGroupTag || VocationGroupTag.Boss == obj.strGroupTag)
+                    if (SpriteGroup.Monster == obj.strGroupTag || SpriteGroup.Monster == obj.strGroupTag)
                     {
                         if (m_region.IsInRegion(position + header_new.normalized * fltOffsize, header_new, obj.position))
                         {
                             listTarget.Add(obj);
                         }
                     }
-                    else if (VocationGroupTag.Player == obj.strGroupTag || VocationGroupTag.Partner == obj.strGroupTag)
+                    else if (SpriteGroup.SelfPlayer == obj.strGroupTag || SpriteGroup.Player == obj.strGroupTag)
                     {
                         // Players and partners are hit only when the map has no safe cells or
                         // neither side stands in one.

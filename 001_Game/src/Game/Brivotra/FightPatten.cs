@@ -19,7 +19,7 @@ namespace Game.Brivotra
 
          public int intPatternKey
          {
-             get { return AutoPattenKey.Tag; }
+             get { return RobotAutoType.Fight; }
          }
 
          public void OnStart() { }
@@ -50,14 +50,14 @@ namespace Game.Brivotra
                  {
                      switch (toSprite.strGroupTag)
                      {
-                         case SpriteTypeEum.PLAYER:
-                         case SpriteTypeEum.MONSTER:
-                         case SpriteTypeEum.NPC:
-                         case SpriteTypeEum.MINE_PLAYER:
+                         case SpriteGroup.Player:
+                         case SpriteGroup.Monster:
+                         case SpriteGroup.Npc:
+                         case SpriteGroup.SelfPlayer:
                              // Living targets need an appear logic and must not be dead.
                              // Collectables are accepted without that check.
                              return toSprite.logic<SpriteAppearLogic>(LogicGroup.Appear) != null && SpiritAppearId.Dead != toSprite.logic<SpriteAppearLogic>(LogicGroup.Appear).curStateId;
-                         case SpriteTypeEum.COLLECTION:
+                         case SpriteGroup.Collect:
                              return m_checkCollect;
                      }
                  }

@@ -40,7 +40,7 @@ namespace Game.Brivotra
             // m_outActivityData is only cleared here.
             if (null != outActivityData)
             {
-                outActivityData.visibleType = (int)MenuDynActivityVisibleType.None;
+                outActivityData.visibleType = (int)MenuDynItemVisibleType.Normal;
                 outActivityData.SetTime(0);
                 outActivityData.onClick = null;
             }

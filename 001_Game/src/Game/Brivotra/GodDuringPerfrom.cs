@@ -39,7 +39,7 @@ namespace Game.Brivotra
         {
             // Player casters always get the agent. Others get it only at image quality 2 with
             // skill effects shown, so on lower settings no agent and no range runs at all.
-            if (objSpirit.strGroupTag == VocationGroupTag.Player)
+            if (objSpirit.strGroupTag == SpriteGroup.SelfPlayer)
             {
                 DoStake(objSpirit);
                 return;
@@ -92,7 +92,7 @@ namespace Game.Brivotra
         private void OnRangeCallback(List<NxSpriteObj> listSpirit, RangInfo info)
         {
             // Non-player casters return here, so they never send server hits or trigger reactions.
-            if (objSprite == null || !objSprite.valid || objSprite.strGroupTag != VocationGroupTag.Player)
+            if (objSprite == null || !objSprite.valid || objSprite.strGroupTag != SpriteGroup.SelfPlayer)
             {
                 return;
             }

@@ -23,8 +23,8 @@ namespace Game.Brivotra
 
              switch (m_intSpriteTag)
              {
-                 case SpriteTypeEum.MONSTER:
-                 case SpriteTypeEum.COLLECTION:
+                 case SpriteGroup.Monster:
+                 case SpriteGroup.Collect:
                      SceneInfoMonSetVo vo = SceneManager.Instance.GetMonSceneSetVo(m_intConfigId);
                      if (vo != null)
                      {
@@ -48,7 +48,7 @@ namespace Game.Brivotra
          }
          public int intPatternKey
          {
-             get { return AutoPattenKey.HangUp; }
+             get { return RobotAutoType.Hangup; }
          }
 
          public int intConfigId
@@ -112,7 +112,7 @@ namespace Game.Brivotra
              int intConfigId = viewLogic.property.intConfigId;
              return objSprite.intBlock == fromSprite.intBlock && objSprite.strGroupTag == m_intSpriteTag 
                  && m_intConfigId == intConfigId 
-                 && ((objSprite.strGroupTag != SpriteTypeEum.MONSTER && objSprite.strGroupTag != SpriteTypeEum.NPC)
+                 && ((objSprite.strGroupTag != SpriteGroup.Monster && objSprite.strGroupTag != SpriteGroup.Npc)
                         || (objSprite.logic<SpriteAppearLogic>(LogicGroup.Appear) != null && SpiritAppearId.Dead != objSprite.logic<SpriteAppearLogic>(LogicGroup.Appear).curStateId));
          }
     }

@@ -47,7 +47,7 @@ namespace Game.Brivotra
             if (!m_bTrigger)
             {
                 m_bTrigger = true;
-                objSpirit.Request(ActiveReqType.Jump, 1, m_fltDisMin, m_fltDisMax);
+                objSpirit.Request(DriverGroup.Move, 1, m_fltDisMin, m_fltDisMax);
             }
         }
     }

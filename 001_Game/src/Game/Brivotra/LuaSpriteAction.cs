@@ -192,17 +192,17 @@ namespace Game.Brivotra
                 int intAnchorType = args.GetArg<int>(3);
                 switch (intAnchorType)
                 {
-                    case SpriteViewLogic.ModelAnchorTypePointBottom: //地图中点 
+                    case SpriteAnchorType.SpriteCenter: //地图中点 
                         anchor = new FrameCenterAnchor(objSprite);
                         break;
-                    case SpriteViewLogic.ModelAnchorTypeBottom:
+                    case SpriteAnchorType.FrameBottom:
                         {
                             float xOffset = args.GetArg<float>(4, 0f);
                             float yOffset = args.GetArg<float>(5, 0f);
                             anchor = new FrameBottomAnchor(objSprite, xOffset, yOffset);
                         }
                         break;
-                    case SpriteViewLogic.ModelAnchorTypeItemBone:
+                    case SpriteAnchorType.BoneAnchor:
                         {
                             // Arg 4 is the id of a GameItemModel view already on this sprite; arg
                             // 5 is the bone name, and arg 6 equal to 1 turns off world
@@ -219,24 +219,24 @@ namespace Game.Brivotra
                             }
                         }
                         break;
-                    case SpriteViewLogic.ModelAnchorTypePet: // 精灵宠物
+                    case SpriteAnchorType.Pet: // 精灵宠物
                         {
                             // When arg 4 is missing, the defaults 1.3, 0.8 and 1.5 are used for
                             // pet, magic pet and conveyor.
                             anchor = new SpritePetAnchor(objSprite, args.GetArg<float>(4, 1.3f));
                         }
                         break;
-                    case SpriteViewLogic.ModelAnchorMagicPet: // 魔法宠物
+                    case SpriteAnchorType.MagicPet: // 魔法宠物
                         {
                             anchor = new MagicPetAnchor(objSprite, args.GetArg<float>(4, 0.8f));
                         }
                         break;
-                    case SpriteViewLogic.ModelAnchorConveyor: // 精灵传送
+                    case SpriteAnchorType.Convey: // 精灵传送
                         {
                             anchor = new SpriteConveyAnchor(objSprite, args.GetArg<float>(4, 1.5f));
                         }
                         break;
-                    case SpriteViewLogic.ModelAnchorCountdownBottom:
+                    case SpriteAnchorType.CountDownBottom:
                         {
                             // Arg 4 defaults to 1. Arg 5 is read only when the callback runs, and
                             // it names the view to remove then. That view does not have to be the
@@ -247,7 +247,7 @@ namespace Game.Brivotra
                             });
                         }
                         break;
-                    case SpriteViewLogic.ModelAnchorNewbieGuide:
+                    case SpriteAnchorType.NewbieGuide:
                         {
                             // The newbie-guide anchor exists only in AddView; ReAttachAnchor has
                             // no case for it.
@@ -260,7 +260,7 @@ namespace Game.Brivotra
                 {
                     // Sprites tagged as players get NxPlayerModel and all others get
                     // NxSpriteModel, using the same name and argument 2.
-                    if(objSprite.strGroupTag == GroupTag.Player)
+                    if(objSprite.strGroupTag == SpriteGroup.SelfPlayer)
                         logic.AddView(id, new NxPlayerModel(name, args.GetArg<string>(2)), anchor);
                     else
                         logic.AddView(id, new NxSpriteModel(name, args.GetArg<string>(2)), anchor);
@@ -313,14 +313,14 @@ namespace Game.Brivotra
             int intAnchorType = args.GetArg<int>(1);
             switch (intAnchorType)
             {
-                case SpriteViewLogic.ModelAnchorTypePointBottom: //地图中点 
+                case SpriteAnchorType.SpriteCenter: //地图中点 
                     anchor = new FrameCenterAnchor(objSprite);
                     break;
-                case SpriteViewLogic.ModelAnchorTypeBottom:
+                case SpriteAnchorType.FrameBottom:
                     // On reattach, the bottom anchor always uses zero offsets.
                     anchor = new FrameBottomAnchor(objSprite, 0, 0);
                     break;
-                case SpriteViewLogic.ModelAnchorTypeItemBone:
+                case SpriteAnchorType.BoneAnchor:
                     {
                         int intOtherID = args.GetArg<int>(2);
                         GameItemModel objOtherModel = logic.GetView<GameItemModel>(intOtherID);
@@ -333,22 +333,22 @@ namespace Game.Brivotra
                             anchor = new BoneByObjAnchor(logic, intOtherID, args.GetArg<string>(3), true);
                     }
                     break;
-                case SpriteViewLogic.ModelAnchorTypePet: // 精灵宠物
+                case SpriteAnchorType.Pet: // 精灵宠物
                     {
                         anchor = new SpritePetAnchor(objSprite, args.GetArg<float>(2, 1.3f));
                     }
                     break;
-                case SpriteViewLogic.ModelAnchorMagicPet: // 魔法宠物
+                case SpriteAnchorType.MagicPet: // 魔法宠物
                     {
                         anchor = new MagicPetAnchor(objSprite, args.GetArg<float>(2, 0.8f));
                     }
                     break;
-                case SpriteViewLogic.ModelAnchorConveyor: // 精灵传送
+                case SpriteAnchorType.Convey: // 精灵传送
                     {
                         anchor = new SpriteConveyAnchor(objSprite, args.GetArg<float>(2, 1.5f));
                     }
                     break;
-                case SpriteViewLogic.ModelAnchorCountdownBottom:
+                case SpriteAnchorType.CountDownBottom:
                     {
                         // Unlike AddView, this has no default here, so a missing arg 2 uses
                         // whatever GetArg returns when no default is given.
@@ -446,17 +446,17 @@ namespace Game.Brivotra
             int intAnchorType = args.GetArg<int>(3);
             switch (intAnchorType)
             {
-                case SpriteViewLogic.ModelAnchorTypePointBottom: //地图中点 
+                case SpriteAnchorType.SpriteCenter: //地图中点 
                     anchor = new FrameCenterAnchor(objSprite);
                     break;
-                case SpriteViewLogic.ModelAnchorTypeBottom:
+                case SpriteAnchorType.FrameBottom:
                     {
                         float xOffset = args.GetArg<float>(4, 0f);
                         float yOffset = args.GetArg<float>(5, 0f);
                         anchor = new FrameBottomAnchor(objSprite, xOffset, yOffset);
                     }
                     break;
-                case SpriteViewLogic.ModelAnchorTypeItemBone:
+                case SpriteAnchorType.BoneAnchor:
                     {
                         int intOtherID = args.GetArg<int>(4);
                         GameItemModel objOtherModel = logic.GetView<GameItemModel>(intOtherID);
@@ -470,7 +470,7 @@ namespace Game.Brivotra
                         }
                     }
                     break;
-                case SpriteViewLogic.ModelAnchorBuff:
+                case SpriteAnchorType.Buff:
                     {
                         // A missing keep time gives -1.
                         float keepTime = args.GetArg<float>(4,-1);
@@ -598,7 +598,7 @@ namespace Game.Brivotra
         private object OnNaviPos(NxSpriteObj objSprite, LuaElements args)
         {
             DoAction(objSprite, SitDown, false);
-            objSprite.Request(DriverGroup.PlayerTarget, SpriteDriverCommand.Stop);
+            objSprite.Request(DriverGroup.PlayerTarget, DriverTarget.RealseTarget);
             SpriteMoveLogic moveLogic = objSprite.logic<SpriteMoveLogic>(LogicGroup.Move);
             moveLogic.m_Idle.bTrigger = false;
 
@@ -611,7 +611,7 @@ namespace Game.Brivotra
         private object OnNaviCellPos(NxSpriteObj objSprite, LuaElements args)
         {
             DoAction(objSprite, SitDown, false);
-            objSprite.Request(DriverGroup.PlayerTarget, SpriteDriverCommand.Stop);
+            objSprite.Request(DriverGroup.PlayerTarget, DriverTarget.RealseTarget);
             SpriteMoveLogic moveLogic = objSprite.logic<SpriteMoveLogic>(LogicGroup.Move);
             moveLogic.m_Idle.bTrigger = false;
 
@@ -809,7 +809,7 @@ namespace Game.Brivotra
                     if (objTarget != null)
                     {
                         // NPCs and gather points are never treated as skill targets.
-                        if (objTarget.strGroupTag == GroupTag.NPC || objTarget.strGroupTag == GroupTag.Collect)
+                        if (objTarget.strGroupTag == SpriteGroup.Npc || objTarget.strGroupTag == SpriteGroup.Collect)
                         {
                             objTarget = null;
                         }
@@ -828,7 +828,7 @@ namespace Game.Brivotra
                         objSprite.header = vecJoyHeader.normalized;
                         driver.ReleaseSkill(info); //直接逻辑驱动释放技能
                     }
-                    else if (objTarget == null || info.intSkillActionType != SpriteConstDefine.SkillKeepOne)  //没有目标点
+                    else if (objTarget == null || info.intSkillActionType != SkillActionType.Initiative)  //没有目标点
                     {
                         objTarget = driver_tar.GetNearSprite(new SkillTargetFilter(info.fltChaseRange));
                         driver_tar.objTarget = objTarget;
@@ -936,7 +936,7 @@ namespace Game.Brivotra
                     }
                     // Turning off goes to idle and stops the current driver command before
                     // clearing the pattern.
-                    objSprite.Request(DriverGroup.PlayerTarget, SpriteDriverCommand.Stop);
+                    objSprite.Request(DriverGroup.PlayerTarget, DriverTarget.RealseTarget);
                     autoLogic.m_auto.bAutoOpen = false;
                     autoLogic.m_auto.pattern = null;
                     autoLogic.m_auto.partternChange = true;

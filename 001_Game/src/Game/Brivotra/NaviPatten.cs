@@ -31,7 +31,7 @@ namespace Game.Brivotra
 		
 		public int intPatternKey
 		{
-			get{return (int)AutoEnum.Part;}
+			get{return (int)RobotAutoType.Navi;}
 		}
 		
 		public void OnStart()

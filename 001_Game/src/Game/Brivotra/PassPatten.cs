@@ -11,7 +11,7 @@ namespace Game.Brivotra
 	{
 		public int intPatternKey
 		{
-			get{return (int)AutoEnum.Pass;}
+			get{return (int)RobotAutoType.Pass;}
 		}
 		
 		public void OnStart()
@@ -75,7 +75,7 @@ namespace Game.Brivotra
 				return GetChaseObjNextPosition( objSprite);
 			}			
 			
-			List<NxSpriteObj> playerSprites = SceneManager.Instance.player.mapObj.GetSpiritObj( (int)SpriteGroupTag.Player, "GroupFilter");
+			List<NxSpriteObj> playerSprites = SceneManager.Instance.player.mapObj.GetSpiritObj( (int)SpriteGroup.Player, "GroupFilter");
 			int sceneId = SceneManager.Instance.intSceneId;
 			for ( int i = 0; i < playerSprites.Count; ++i)
 			{
@@ -136,17 +136,17 @@ namespace Game.Brivotra
 			
 			switch( chaseObj.strGroupTag )
 			{
-				case (int)SpriteGroupTag.Pet:
-				case (int)SpriteGroupTag.Collection:
-				case (int)SpriteGroupTag.Monster:
-				case (int)SpriteGroupTag.Porp:
+				case (int)SpriteGroup.Pet:
+				case (int)SpriteGroup.Collect:
+				case (int)SpriteGroup.Monster:
+				case (int)SpriteGroup.Porp:
 				{				
 					SpriteAppearLogic logic = chaseObj.logic<SpriteAppearLogic>( LogicGroup.Appear);
 					return null != logic && SpiritAppearId.Dead != logic.curStateId;
 				}
 				
-				case (int)SpriteGroupTag.Player:
-				case (int)SpriteGroupTag.ShowMonster:
+				case (int)SpriteGroup.Player:
+				case (int)SpriteGroup.ShowMonster:
 				{
 				return true;
 				}
@@ -167,10 +167,10 @@ namespace Game.Brivotra
 		{
 			switch( toSprite.strGroupTag)
 			{
-				case (int)SpriteGroupTag.Pet:
-				case (int)SpriteGroupTag.Collection:
-				case (int)SpriteGroupTag.Monster:
-				case (int)SpriteGroupTag.Porp:
+				case (int)SpriteGroup.Pet:
+				case (int)SpriteGroup.Collect:
+				case (int)SpriteGroup.Monster:
+				case (int)SpriteGroup.Porp:
 				{
                     SpriteAppearLogic logic = toSprite.logic<SpriteAppearLogic>(LogicGroup.Appear);
 					return ( toSprite.strGroupCamp == CampGroup.GetEnemyGroup( fromSprite.strGroupCamp) 
@@ -178,7 +178,7 @@ namespace Game.Brivotra
                     && SpiritAppearId.Dead != logic.curStateId);
 				}
 				
-				case (int)SpriteGroupTag.ShowMonster:
+				case (int)SpriteGroup.ShowMonster:
 				{
 				return true;
 				}
@@ -206,15 +206,15 @@ namespace Game.Brivotra
 			{
 				switch( toSprite.strGroupTag)
 				{
-					case (int)SpriteGroupTag.Collection:
-					case (int)SpriteGroupTag.Monster:
-					case (int)SpriteGroupTag.Porp:
+					case (int)SpriteGroup.Collect:
+					case (int)SpriteGroup.Monster:
+					case (int)SpriteGroup.Porp:
 					{
                         SpriteAppearLogic logic = toSprite.logic<SpriteAppearLogic>(LogicGroup.Appear);
 						return (logic != null && SpiritAppearId.Dead != logic.curStateId);
 					}
 					
-					case (int)SpriteGroupTag.ShowMonster:
+					case (int)SpriteGroup.ShowMonster:
 					{							
 					return true;
 					}

@@ -234,7 +234,7 @@ namespace Game.Brivotra
             if (anchor != null)
             {
                 // Players get NxPlayerModel while every other group gets NxSpriteModel.
-                if (spriteObj.strGroupTag == (int)ObjectGroupTag.player)
+                if (spriteObj.strGroupTag == (int)SpriteGroup.SelfPlayer)
                 {
                     logic.AddView(intId, new NxPlayerModel(strName, args.GetArg<string>(2)),anchor);
                 }
@@ -657,8 +657,8 @@ namespace Game.Brivotra
                 if (objAtkTarget != null)
                 {
                     // NPCs and dead monsters are not counted as attack targets.
-                    if (objAtkTarget.strGroupTag == (int)ObjectGroupTag.npc 
-                        || objAtkTarget.strGroupTag == (int)ObjectGroupTag.monster_dead)
+                    if (objAtkTarget.strGroupTag == (int)SpriteGroup.Npc 
+                        || objAtkTarget.strGroupTag == (int)SpriteGroup.Collect)
                     {
                         objAtkTarget = null;
                     }
@@ -678,7 +678,7 @@ namespace Game.Brivotra
                     // If there is no target, or the skill does not need a target nearby, the
                     // caster picks the nearest sprite within the chase range, faces it and fires.
                     // Otherwise the skill is queued and the caster chases the current target.
-                    if (objAtkTarget == null || info.intSkillActionType != (int)SkillActionType.nearTarget)
+                    if (objAtkTarget == null || info.intSkillActionType != (int)SkillActionType.Initiative)
                     {
                         NxSpriteObj objTarget = targetDriver.GetNearSprite(new SkillTargetFilter(info.fltChaseRange));
                         targetDriver.objTarget = objTarget;
@@ -729,7 +729,7 @@ namespace Game.Brivotra
             Vector2 vec2Header = nxData.Get<Vector2>("vec2Header", Vector2.one);
             float fltAltitude = nxData.Get<float>("fltAltitude", 0);
             NxSpriteObj spriteObj = SceneManager.Instance.scene.AddSprite(new ServerSpriteConstruct(intAppearBornId,
-                new SpriteConstructSceneData(vec2Position, vec2Header,(int)ObjectGroupTag.player , nxData , objMap , null , (fltAltitude - objMap.terrain.PositionToAltitude(vec2Position)))
+                new SpriteConstructSceneData(vec2Position, vec2Header,(int)SpriteGroup.SelfPlayer , nxData , objMap , null , (fltAltitude - objMap.terrain.PositionToAltitude(vec2Position)))
                 )) as NxSpriteObj;
             return spriteObj;
         }

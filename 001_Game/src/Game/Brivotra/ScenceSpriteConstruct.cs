@@ -115,7 +115,7 @@ namespace Game.Brivotra
             }
             this.mapObj = mapObj;
             // Camp 0 means unset and is replaced by ESDG_ENEMY_II_2.
-            this.camp_group = camp_group == 0 ? (int)ESpriteDefGroup.ESDG_ENEMY_II_2 : camp_group;
+            this.camp_group = camp_group == 0 ? (int)CampGroup.Evil : camp_group;
             this.parentSprite = parentSprite;
             this.nxData = nxdata;
         }

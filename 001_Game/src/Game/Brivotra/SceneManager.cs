@@ -215,7 +215,7 @@ namespace Game.Brivotra
                     // The player object gets its group tag only when first created; later reads
                     // return the same object.
                     m_player = new NxSpriteObj(ESpriteStruct.ESS_PLAYER_2);
-                    m_player.strGroupTag = (int)ESpriteDefGroup.ESDG_PLAYER_1;
+                    m_player.strGroupTag = (int)SpriteGroup.SelfPlayer;
                 }
                 return m_player;
             }

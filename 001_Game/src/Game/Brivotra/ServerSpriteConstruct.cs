@@ -107,23 +107,23 @@ namespace Game.Brivotra
             strGroupTag = group;
             // Every group gets a model roof of 0.
             modelRoof = 0f;
-            if (strGroupTag == SpriteObjectVO.ROLE || strGroupTag == SpriteObjectVO.MAINROLE)
+            if (strGroupTag == SpriteGroup.Player || strGroupTag == SpriteGroup.SelfPlayer)
             {
                 radius = 2f;
                 weight = 10f;
             }
-            else if (strGroupTag == SpriteObjectVO.MONSTER)
+            else if (strGroupTag == SpriteGroup.Monster)
             {
                 radius = 0.5f;
                 weight = 5f;
             }
-            else if (strGroupTag == SpriteObjectVO.COLLECT)
+            else if (strGroupTag == SpriteGroup.Collect)
             {
                 radius = 0.5f;
                 // A negative weight sets collectables apart from every weighted group.
                 weight = -1f;
             }
-            else if (strGroupTag == SpriteObjectVO.ROBOT)
+            else if (strGroupTag == SpriteGroup.RobotPlayer)
             {
                 radius = 4f;
                 weight = 5f;
@@ -134,7 +134,7 @@ namespace Game.Brivotra
         {
             switch (strGroupTag)
             {
-                case SpriteObjectVO.MAINROLE:
+                case SpriteGroup.SelfPlayer:
                     {
                         objSprite.AddObjLogic(new PlayerAppearLogic());
                         objSprite.AddObjLogic(new RoleViewBasicLogic());
@@ -160,7 +160,7 @@ namespace Game.Brivotra
                         objSprite.AddDriver(new SpritePlayerRobotDriver());
                         break;
                     }
-                case SpriteObjectVO.ROLE:
+                case SpriteGroup.Player:
                     {
                         objSprite.AddObjLogic(new PlayerAppearLogic());
                         objSprite.AddObjLogic(new RoleViewBasicLogic());
@@ -174,7 +174,7 @@ namespace Game.Brivotra
                         objSprite.AddDriver(new SpriteBoundsDriver());
                         break;
                     }
-                case SpriteObjectVO.ROBOT:
+                case SpriteGroup.RobotPlayer:
                     {
                         objSprite.AddObjLogic(new PlayerAppearLogic());
                         objSprite.AddObjLogic(new RoleViewBasicLogic());
@@ -193,7 +193,7 @@ namespace Game.Brivotra
                         objSprite.AddDriver(new SpriteBoundsDriver());
                         break;
                     }
-                case SpriteObjectVO.MONSTER:
+                case SpriteGroup.Monster:
                     {
                         objSprite.AddObjLogic(new MonsterAppearLogic());
                         objSprite.AddObjLogic(new SpriteViewLogic());
@@ -206,39 +206,39 @@ namespace Game.Brivotra
                         objSprite.AddDriver(new SpriteBoundsDriver());
                         break;
                     }
-                case SpriteObjectVO.EFFECT:
+                case SpriteGroup.Effect:
                     {
                         objSprite.AddObjLogic(new SpriteViewLogic());
                         objSprite.AddDriver(new SpriteMonsterAppearDriver());
                         objSprite.AddDriver(new SpriteBoundsDriver());
                         break;
                     }
-                case SpriteObjectVO.COLLECT:
+                case SpriteGroup.Collect:
                     {
                         objSprite.AddObjLogic(new SpriteViewLogic());
                         objSprite.AddObjLogic(new NpcAppearLogic());
                         objSprite.AddDriver(new SpriteBoundsDriver());
                         break;
                     }
-                case SpriteObjectVO.FIGHTTRANSFER:
+                case SpriteGroup.Exit:
                     {
                         objSprite.AddObjLogic(new SpriteViewLogic());
                         break;
                     }
-                case SpriteObjectVO.STATUS:
+                case SpriteGroup.Status:
                     {
                         objSprite.AddObjLogic(new RoleViewBasicLogic());
                         objSprite.AddObjLogic(new StatusAppearLogic());
                         objSprite.AddDriver(new SpriteBoundsDriver());
                         break;
                     }
-                case SpriteObjectVO.MapEffect:
+                case SpriteGroup.MapEffect:
                     {
                         objSprite.AddObjLogic(new SpriteViewLogic());
                         objSprite.AddDriver(new SpriteBoundsDriver());
                         break;
                     }
-                case SpriteObjectVO.PET:
+                case SpriteGroup.Pet:
                     {
                         objSprite.AddObjLogic(new DecoViewBasicLogic());
                         // A pet gets a move speed of 5 and guard AI with a 0.1 argument; it gets

@@ -98,7 +98,7 @@ namespace Game.Brivotra
 
         public void OnMoment(NxSpriteObj objSpirit)
         {
-            if (objSpirit.strGroupTag == SpiritGroupTag.HERO)
+            if (objSpirit.strGroupTag == SpriteGroup.SelfPlayer)
             {
                 objSpirit.mapObj.objScene.camera.MergeBranchStrategy(string.Empty,
                     new ShakeCameraStrategy(m_fltShakeDur, m_fltShakeRange));

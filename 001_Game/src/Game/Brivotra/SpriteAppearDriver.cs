@@ -24,7 +24,7 @@ namespace Game.Brivotra
             {
                 if (m_fightProxy == null)
                 {
-                    m_fightProxy = (FightingProxy)Facade.Instance.RetrieveProxy(ProxyEum.FightProxy);
+                    m_fightProxy = (FightingProxy)Facade.Instance.RetrieveProxy(AppProxyName.Fight);
                 }
                 return m_fightProxy;
             }
@@ -44,7 +44,7 @@ namespace Game.Brivotra
 
         public override object OnRequest(int intCmd, RequestArgs args)
         {
-            if (intCmd == DriverReq.BeAttack)
+            if (intCmd == DriverAppear.Dead)
             {
                 SpriteViewLogic view_logic = this.objSprite.logic<SpriteViewLogic>(LogicGroup.View);
                 // A sprite that is not shown gets no death animation and is removed from the scene
@@ -84,14 +84,14 @@ namespace Game.Brivotra
                 	}
                 }
             }
-            else if (intCmd == DriverReq.Reborn)
+            else if (intCmd == DriverAppear.ReBorn)
             {
                 // Revival cancels a pending death: bBreak stops any death in progress and bTrigger
                 // is cleared so none starts.
                 logic.m_Dead.bBreak = true;
                 logic.m_Dead.bTrigger = false;
             }
-            else if (intCmd == DriverReq.Suff)
+            else if (intCmd == DriverAppear.SufferTrigger)
             {
                 Vector2 targetPos = args.GetArg<Vector2>(0, null);
                 Vector2 curPos = args.GetArg<Vector2>(1, null);
@@ -113,7 +113,7 @@ namespace Game.Brivotra
                 logic.m_Suff.bFromPlayer = args.GetArg<bool>(3, false);
                 logic.m_Suff.bTrigger = true;
             }
-            else if (intCmd == DriverReq.Perform)
+            else if (intCmd == DriverAppear.AssitSkillPerform)
             {
                 ISpritePhasePerfrom objPhase = PerformFactory.CreateActorPhase(args.GetArg<int>(0, null), args.GetArg<int>(1, null));
                 // The phase is built once only to check that it has phases. The stored trigger

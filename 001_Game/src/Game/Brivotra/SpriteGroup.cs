@@ -30,6 +30,11 @@ namespace Game.Brivotra
         public const int Notice = 9;
         //宠物 
         public const int Pet = 10;
+        // Groups the construct/patten switches name that no code above gives a number.
+        public const int Effect = 11;
+        public const int MapEffect = 12;
+        public const int Porp = 13;
+        public const int ShowMonster = 14;
 
         /// <summary>
         /// 是否是角色归属组

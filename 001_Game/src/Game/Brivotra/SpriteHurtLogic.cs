@@ -69,7 +69,7 @@ namespace Game.Brivotra
             m_listHurtVo = new List<HurtItemVo>();
 
             // Cached once at start, so a later change to the group tag is not picked up.
-            m_bRole = SpriteTag.ROLE == objSprite.strGroupTag;
+            m_bRole = SpriteGroup.SelfPlayer == objSprite.strGroupTag;
         }
 
         public override void OnEnd()

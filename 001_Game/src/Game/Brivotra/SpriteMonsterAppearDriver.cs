@@ -28,7 +28,7 @@ namespace Game.Brivotra
 
         public override object OnRequest(int intCmd, RequestArgs args)
         {
-            if (intCmd == DriverReq.Kill)
+            if (intCmd == DriverAppear.NormalSkillPerform)
             {
                 OnSkillPerform(args.GetArg<int>(0, null), args.GetArg<int>(1, null));
             }
@@ -66,7 +66,7 @@ namespace Game.Brivotra
             for (int i = 0; i < listSpirit.Count; i++)
             {
                 spriteObj = listSpirit[i];
-                if (spriteObj.strGroupTag == SpriteTypeEum.MINE_PLAYER)
+                if (spriteObj.strGroupTag == SpriteGroup.SelfPlayer)
                 {
                     // For a server-judged range, the hit is only reported with 20003 and knockback
                     // data is prepared, but bTrigger is not set. The server's reply is expected to
@@ -82,7 +82,7 @@ namespace Game.Brivotra
                         }
                         fightProxy.Send20003(intPerformerId, intPerfromId, (byte)btPhase);
                         
-                        if (this.objSprite.strGroupTag == SpriteTypeEum.MONSTER)
+                        if (this.objSprite.strGroupTag == SpriteGroup.Monster)
                         {
                             SpriteAppearLogic appearLogic = spriteObj.logic<SpriteAppearLogic>(LogicGroup.Appear);
                             appearLogic.m_Suff.header = (this.objSprite.position - spriteObj.position).normalized;
@@ -92,7 +92,7 @@ namespace Game.Brivotra
                     }
                     else
                     {
-                        if (this.objSprite.strGroupTag == SpriteTypeEum.MONSTER)
+                        if (this.objSprite.strGroupTag == SpriteGroup.Monster)
                         {
                             DoLocalAttackAction(this.objSprite, spriteObj, 1);
                             SpriteAppearLogic appearLogic = spriteObj.logic<SpriteAppearLogic>(LogicGroup.Appear);

@@ -26,7 +26,7 @@ namespace Game.Brivotra
         
         public override object OnRequest(int intCmd, RequestArgs args)
         {
-            if (intCmd == DriverReq.Move)
+            if (intCmd == DriverMove.Move)
             {
                 HandleMove(args);
             }

@@ -83,7 +83,7 @@ namespace Game.Brivotra
 
             // Local role sprites sync their position with the server and use the role state
             // classes; other sprites use the generic ones and have no BootFly state.
-            if (objSprite.strGroupTag == SpriteTag.ROLE)
+            if (objSprite.strGroupTag == SpriteGroup.SelfPlayer)
             {
                 //同步服务器位置
                 m_Idle.bSysnPos = true;

@@ -19,7 +19,7 @@ namespace Game.Brivotra
 
         public override object OnRequest(int intCmd, RequestArgs args)
         {
-            if (intCmd == DriverReq.Kill)
+            if (intCmd == DriverAppear.NormalSkillPerform)
             {
                 Vector2 targetPos = args.GetArg<Vector2>(2, Vector2.zero);
                 float distance = 0;
@@ -38,7 +38,7 @@ namespace Game.Brivotra
                 distance = distance >= 0 ? distance : 0;
 
                 OnSkillPerform(args.GetArg<int>(0, null), args.GetArg<int>(1, null), distance);
-            }else if (intCmd == DriverReq.Suff)
+            }else if (intCmd == DriverAppear.SufferTrigger)
             {
                 Vector2 targetPos = args.GetArg<Vector2>(0, null);
                 Vector2 curPos = args.GetArg<Vector2>(1, null);
@@ -57,7 +57,7 @@ namespace Game.Brivotra
                     }
                 }
             }
-            else if (intCmd == DriverReq.BeAttack)
+            else if (intCmd == DriverAppear.Dead)
             {
                 bReborn = false;
                 // Unlike the base driver, the death direction is not normalized here.
@@ -65,7 +65,7 @@ namespace Game.Brivotra
                 logic.m_Dead.bBreak = false;
                 logic.m_Dead.bTrigger = true;
             }
-            else if (intCmd == DriverReq.Reborn)
+            else if (intCmd == DriverAppear.ReBorn)
             {
                 bReborn = true;
                 logic.m_Dead.bBreak = true;
@@ -91,7 +91,7 @@ namespace Game.Brivotra
             SkillPerformConfigVo vo = SkillDataManager.Instance.GetSkillPerformConfig(intPerformId);
             // Control-career skills start their phase immediately and bypass m_Perf, so they get
             // no range callback.
-            if (vo.intCareer == ActorCareerEum.CONTROL)
+            if (vo.intCareer == SkillCareerType.GodSkill)
             {
                 ISpritePhasePerfrom objPhase = PerformFactory.CreateActorPhase(intPerformId, btPhase, fltDistance, true);
                 objPhase.OnStart(this.objSprite);

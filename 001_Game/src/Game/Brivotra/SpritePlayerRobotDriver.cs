@@ -38,7 +38,7 @@ namespace Game.Brivotra
         public override void OnStart()
         {
             // Only the local player subscribes to events and restores saved auto-play.
-            if (this.objSprite.strGroupTag == SpriteTypeEum.MINE_PLAYER)
+            if (this.objSprite.strGroupTag == SpriteGroup.SelfPlayer)
             {
                 SceneManager.Instance.mapObjStatic.onAddSprite += OnAddSprite;
 
@@ -48,35 +48,35 @@ namespace Game.Brivotra
                 PlayerRobotDataRecord record = PlayerRobotDataRecord.Instance;
                 if (SpiritRobotId.Auto == record.lastState)
                 {
-                    if (record.lastParttenKey == AutoPattenKey.Task)
+                    if (record.lastParttenKey == RobotAutoType.Task)
                     {
                         RequestArgs args = record.args;
                         // Action 29 restarts auto-play. The arguments must be read in the same
                         // order and with the same types as they are packed in OnEnd.
-                        LuaSpriteAction.Instance.DoAction(this.objSprite, 29, true, AutoPattenKey.Task, args.GetArg<int>(0, null), args.GetArg<int>(1, null), args.GetArg<int>(2, null), args.GetArg<int>(3, null));
+                        LuaSpriteAction.Instance.DoAction(this.objSprite, 29, true, RobotAutoType.Task, args.GetArg<int>(0, null), args.GetArg<int>(1, null), args.GetArg<int>(2, null), args.GetArg<int>(3, null));
                     }
-                    else if (record.lastParttenKey == AutoPattenKey.HangUp)
+                    else if (record.lastParttenKey == RobotAutoType.Hangup)
                     {
                         RequestArgs args = record.args;
-                        LuaSpriteAction.Instance.DoAction(this.objSprite, 29, true, AutoPattenKey.HangUp, args.GetArg<int>(0, null), args.GetArg<int>(1, null), args.GetArg<int>(2, null));
+                        LuaSpriteAction.Instance.DoAction(this.objSprite, 29, true, RobotAutoType.Hangup, args.GetArg<int>(0, null), args.GetArg<int>(1, null), args.GetArg<int>(2, null));
                     }
                     else if (record.lastParttenKey == 2)
                     {
                         int intAddExp = SceneManager.Instance.intSceneType;
-                        if (intAddExp == SceneTypeEum.ESCENE_HANGUP)
+                        if (intAddExp == SceneType.OUTSIDE)
                         {
                             LuaSpriteAction.Instance.DoAction(this.objSprite, 29, true, 2);
                         }
                     }
-                    else if (record.lastParttenKey == AutoPattenKey.Navi)
+                    else if (record.lastParttenKey == RobotAutoType.Navi)
                     {
                         RequestArgs args = record.args;
-                        LuaSpriteAction.Instance.DoAction(this.objSprite, 29, true, AutoPattenKey.Navi, args.GetArg<int>(0, null), args.GetArg<float>(1, null), args.GetArg<float>(2, null), args.GetArg<System.Action>(3, null), args.GetArg<int>(4, null));
+                        LuaSpriteAction.Instance.DoAction(this.objSprite, 29, true, RobotAutoType.Navi, args.GetArg<int>(0, null), args.GetArg<float>(1, null), args.GetArg<float>(2, null), args.GetArg<System.Action>(3, null), args.GetArg<int>(4, null));
                     }
-                    else if (record.lastParttenKey == AutoPattenKey.Tag)
+                    else if (record.lastParttenKey == RobotAutoType.Fight)
                     {
                         RequestArgs args = record.args;
-                        LuaSpriteAction.Instance.DoAction(this.objSprite, 29, true, AutoPattenKey.Tag, args.GetArg<bool>(0, null), args.GetArg<bool>(1, null));
+                        LuaSpriteAction.Instance.DoAction(this.objSprite, 29, true, RobotAutoType.Fight, args.GetArg<bool>(0, null), args.GetArg<bool>(1, null));
 
                     }
                 }
@@ -90,7 +90,7 @@ namespace Game.Brivotra
 
         public override void OnEnd()
         {
-            if (this.objSprite.strGroupTag == SpriteTypeEum.MINE_PLAYER)
+            if (this.objSprite.strGroupTag == SpriteGroup.SelfPlayer)
             {
                 SceneManager.Instance.mapObjStatic.onAddSprite -= OnAddSprite;
                 SpriteAppearLogic appearLogic = this.objSprite.logic<SpriteAppearLogic>(LogicGroup.Appear);
@@ -103,31 +103,31 @@ namespace Game.Brivotra
                 if (SpiritRobotId.Auto == logic.curStateId && logic.m_auto.pattern != null)
                 {
                     IAutoPattern pattern = logic.m_auto.pattern;
-                    if (pattern.intPatternKey == AutoPattenKey.Task)
+                    if (pattern.intPatternKey == RobotAutoType.Task)
                     {
                         record.lastState = SpiritRobotId.Auto;
-                        record.lastParttenKey = AutoPattenKey.Task;
+                        record.lastParttenKey = RobotAutoType.Task;
                         TaskPatten taskPattern = (TaskPatten)logic.m_auto.pattern;
                         record.args = new RequestArgs(new object[] { taskPattern.intTaskId, taskPattern.intTaskState, taskPattern.intSpriteType, taskPattern.intSpriteGroup });
                     }
-                    else if (pattern.intPatternKey == AutoPattenKey.HangUp)
+                    else if (pattern.intPatternKey == RobotAutoType.Hangup)
                     {
                         record.lastState = SpiritRobotId.Auto;
-                        record.lastParttenKey = AutoPattenKey.HangUp;
+                        record.lastParttenKey = RobotAutoType.Hangup;
                         HangUpPatten hangupPattern = logic.m_auto.pattern as HangUpPatten;
                         record.args = new RequestArgs(new object[] { hangupPattern.intScenceId, hangupPattern.intConfigId, hangupPattern.intSpriteTag });
                     }
-                    else if (pattern.intPatternKey == AutoPattenKey.Navi)
+                    else if (pattern.intPatternKey == RobotAutoType.Navi)
                     {
                         record.lastState = SpiritRobotId.Auto;
-                        record.lastParttenKey = AutoPattenKey.Navi;
+                        record.lastParttenKey = RobotAutoType.Navi;
                         NaviPatten hangupPattern = logic.m_auto.pattern as NaviPatten;
                         record.args = new RequestArgs(new object[] { hangupPattern.intToSceneId, hangupPattern.targetPos.x, hangupPattern.targetPos.y, hangupPattern.cbOnArrive, hangupPattern.intToBlock });
                     }
-                    else if (pattern.intPatternKey == AutoPattenKey.Tag && bRecordFight)
+                    else if (pattern.intPatternKey == RobotAutoType.Fight && bRecordFight)
                     {
                         record.lastState = SpiritRobotId.Auto;
-                        record.lastParttenKey = AutoPattenKey.Tag;
+                        record.lastParttenKey = RobotAutoType.Fight;
                         FightPatten hangupPattern = logic.m_auto.pattern as FightPatten;
                         record.args = new RequestArgs(new object[] { hangupPattern.checkCollect, logic.m_auto.findClosest });
                     }
@@ -149,12 +149,12 @@ namespace Game.Brivotra
                 {
                     // On death, fight auto-play is saved so it can resume after revival.
                     if (logic.curStateId == SpiritRobotId.Auto && logic.m_auto.pattern != null
-                      && logic.m_auto.pattern.intPatternKey == AutoPattenKey.Tag)
+                      && logic.m_auto.pattern.intPatternKey == RobotAutoType.Fight)
                     {
                         FightPatten fightPattern = logic.m_auto.pattern as FightPatten;
                         PlayerRobotDataRecord record = PlayerRobotDataRecord.Instance;
                         record.lastState = logic.curStateId;
-                        record.lastParttenKey = AutoPattenKey.Tag;
+                        record.lastParttenKey = RobotAutoType.Fight;
                         record.args = new RequestArgs(new object[] { fightPattern.checkCollect, logic.m_auto.findClosest });
                     }
                 }
@@ -170,10 +170,10 @@ namespace Game.Brivotra
                         PlayerRobotDataRecord record = PlayerRobotDataRecord.Instance;
                         if (SpiritRobotId.Auto == record.lastState)
                         {
-                            if (record.lastParttenKey == AutoPattenKey.Tag)
+                            if (record.lastParttenKey == RobotAutoType.Fight)
                             {
                                 RequestArgs args = record.args;
-                                LuaSpriteAction.Instance.DoAction(this.objSprite, 29, true, AutoPattenKey.Tag, args.GetArg<bool>(0, null), args.GetArg<bool>(1, null));
+                                LuaSpriteAction.Instance.DoAction(this.objSprite, 29, true, RobotAutoType.Fight, args.GetArg<bool>(0, null), args.GetArg<bool>(1, null));
                             }
                         }
 

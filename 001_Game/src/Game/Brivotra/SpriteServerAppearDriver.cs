@@ -17,7 +17,7 @@ namespace Game.Brivotra
 
         public override object OnRequest(int intCmd, RequestArgs args)
         {
-            if (intCmd == DriverReq.Kill)
+            if (intCmd == DriverAppear.NormalSkillPerform)
             {
                  Vector2 targetPos = args.GetArg<Vector2>(2, Vector2.zero);
                 float distance = 0;
@@ -80,7 +80,7 @@ namespace Game.Brivotra
 
 			// Hit effects use the attacker's career only for players. Other attackers use career
 			// 0.
-			int intPlayerCareer = (this.objSprite.strGroupTag == SpriteTypeEum.MINE_PLAYER || this.objSprite.strGroupTag == SpriteTypeEum.PLAYER) ? intCareer : 0;
+			int intPlayerCareer = (this.objSprite.strGroupTag == SpriteGroup.SelfPlayer || this.objSprite.strGroupTag == SpriteGroup.Player) ? intCareer : 0;
             for (int i = 0; i < listDeadSprite.Count; i++)
             {
                 spriteObj = listDeadSprite[i];

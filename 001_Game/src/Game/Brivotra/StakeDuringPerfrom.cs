@@ -62,7 +62,7 @@ namespace Game.Brivotra
             // whole run instead of retrying.
             m_bHaveDone = true;
             SpriteViewLogic spriteView = objSpirit.logic<SpriteViewLogic>(LogicGroup.View);
-            bool bPlayer = objSpirit.strGroupTag == VocationGroupTag.Player;
+            bool bPlayer = objSpirit.strGroupTag == SpriteGroup.SelfPlayer;
             // Players ignore the hide-skill-effect setting.
             bool bHideSkillEff = bPlayer ? false : QualitySetting.Instance.bHideSkillEffect;
             if (spriteView.IsHalf() || !spriteView.IsShow() || bHideSkillEff)

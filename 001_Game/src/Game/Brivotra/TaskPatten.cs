@@ -31,8 +31,8 @@ namespace Game.Brivotra
 
             switch (m_intSpriteGroup)
             {
-                case (int)SpriteGroupTag.ShowMonster:  //怪物
-                case (int)SpriteGroupTag.Monster:
+                case (int)SpriteGroup.ShowMonster:  //怪物
+                case (int)SpriteGroup.Monster:
                     //怪物
                     {
                         SceneInfoMonSetVo monSetVo = SceneManager.Instance.GetMonSceneSetVo(intSpriteId);
@@ -47,7 +47,7 @@ namespace Game.Brivotra
                         }
                     }
                     break;
-                case (int)SpriteGroupTag.Npc:
+                case (int)SpriteGroup.Npc:
                     //NPC
                     {
                         SceneInfoNpcSetVo npcSetVo = SceneManager.Instance.GetNpcSceneSetVo(intSpriteId);
@@ -65,12 +65,12 @@ namespace Game.Brivotra
             }
             // Only Monster counts as a fight task; ShowMonster shares the lookup but does not set
             // this flag.
-            isTaskFightState = (int)SpriteGroupTag.Monster == m_intSpriteGroup;
+            isTaskFightState = (int)SpriteGroup.Monster == m_intSpriteGroup;
         }
 
         public int intPatternKey
         {
-            get { return (int)AutoEnum.Task; }
+            get { return (int)RobotAutoType.Task; }
         }
 
         public void OnStart()
@@ -121,7 +121,7 @@ namespace Game.Brivotra
             }
 
             int group = objSprite.strGroupTag;
-            if (group == (int)SpriteGroupTag.Npc || group == (int)SpriteGroupTag.Monster || group == (int)SpriteGroupTag.ShowMonster)
+            if (group == (int)SpriteGroup.Npc || group == (int)SpriteGroup.Monster || group == (int)SpriteGroup.ShowMonster)
             {
                 int sceneId = SceneManager.Instance.intSceneId;
 
@@ -140,7 +140,7 @@ namespace Game.Brivotra
                     && m_intSpriteType == intConfigId
                     && m_intSpriteGroup == objSprite.strGroupTag)
                 {
-                    if (m_intSpriteGroup == (int)SpriteGroupTag.Monster)
+                    if (m_intSpriteGroup == (int)SpriteGroup.Monster)
                     {
                         SpriteAppearLogic logic = objSprite.logic<SpriteAppearLogic>(LogicGroup.Appear);
                         // Monsters must also not be dead; other groups match without that check.

@@ -28,7 +28,7 @@ namespace Game.Brivotra
         {
             // Players always transform. Others transform only when image quality is nonzero and
             // skill effects are shown.
-            if (objSpirit.strGroupTag == VocationGroupTag.Player)
+            if (objSpirit.strGroupTag == SpriteGroup.SelfPlayer)
             {
                 DoStake(objSpirit);
             }

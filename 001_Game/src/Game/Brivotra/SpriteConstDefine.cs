@@ -1,0 +1,8 @@
+namespace Game.Brivotra
+{
+    public class SpriteConstDefine
+    {
+        // AreaJumpMVo.active's default action.
+        public const string arialActiveJumpBlock = "jump_block";
+    }
+}
