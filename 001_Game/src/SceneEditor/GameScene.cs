@@ -246,7 +246,7 @@ namespace SceneEditor
                 }
 
                 //自定义逻辑
-                if (playType != DungeonPlayType.None)
+                if (playType != DungeonPlayType.Null)
                 {
                     System.Xml.XmlElement scenelogicSecNode = xmlDoc.CreateElement("scenelogic");
                     scenelogicSecNode.SetAttribute("name", "customLogic");

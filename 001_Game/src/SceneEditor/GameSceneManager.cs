@@ -66,7 +66,7 @@ namespace SceneEditor
         {
             switch (exportServerType)
             {
-                case ExportServerType.Test:
+                case ExportServerType.Develop:
                     return "http://server1.example/admin.php?service=SceneService&method=saveScene";
                 case ExportServerType.Branch:
                     return "http://server2.example/admin.php?service=SceneService&method=saveScene";
@@ -85,7 +85,7 @@ namespace SceneEditor
         {
             switch (exportServerType)
             {
-                case ExportServerType.Test:
+                case ExportServerType.Develop:
                     return "http://server1.example/admin.php?service=SceneService&method=getMonInfo";
                 case ExportServerType.Branch:
                     return "http://server2.example/admin.php?service=SceneService&method=getMonInfo";
@@ -104,7 +104,7 @@ namespace SceneEditor
         {
             switch (exportServerType)
             {
-                case ExportServerType.Test:
+                case ExportServerType.Develop:
                     return "http://server1.example/admin.php?service=SceneService&method=getNpcInfo";
                 case ExportServerType.Branch:
                     return "http://server2.example/admin.php?service=SceneService&method=getNpcInfo";

@@ -62,7 +62,7 @@ namespace SceneEditor
             float cubeScale = 0.3f;
             // The Origin shape is an empty parent with two small cubes, "start" at local (3,0,0)
             // and "end" at local (3,0,3); only these children are exported.
-            if(type == MapElementType.Origin)
+            if(type == MapElementType.Line)
 			{
 				go = new GameObject();
 				GameObject cube = GameObject.CreatePrimitive(PrimitiveType.Cube);
@@ -190,7 +190,7 @@ namespace SceneEditor
             //地图的位置
             Vector3 mapPos = this.map.gameObject.transform.position;
 
-            if (elementType == MapElementType.Origin)
+            if (elementType == MapElementType.Line)
             {
                 string value = string.Empty;
                 for(int i=0;i< gameObject.transform.childCount;i++)

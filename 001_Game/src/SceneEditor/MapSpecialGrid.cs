@@ -38,7 +38,7 @@ namespace SceneEditor
             for (int i = 0; i < mapElementList.Length; i++)
             {
                 MapElement element = mapElementList[i];
-                if (element.elementType == MapElementType.Segment)
+                if (element.elementType == MapElementType.Line)
                 {
                     Transform objTrans = element.gameObject.transform;
                     // Segment elements need children named "start" and "end"; if either is

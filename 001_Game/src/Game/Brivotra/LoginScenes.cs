@@ -17,7 +17,7 @@ namespace Game.Brivotra
         {
             SerialPoint3D pos = sceneProxy.sceneInfo.vecCameraPos;
             // Points the camera at the scene's stored position, facing forward.
-            sceneObj.camera.ReplaceTruckStrategy(string.Empty, new TargetCameraStrategy(new Vector3(pos.x, pos.y, pos.z), Vector3.forward));
+            sceneObj.camera.ReplaceTruckStrategy(string.Empty, new TargetCameraStrategy(new Vector3(pos.x, pos.y, pos.z), Vector3.forward), 0f);
         }
     }
 }

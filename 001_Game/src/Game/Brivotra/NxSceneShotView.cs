@@ -49,7 +49,7 @@ namespace Game.Brivotra
 
         public override void Open()
         {
-            if (this.state == WidgetState.None)
+            if (this.state == WidgetState.Null)
             {
                 // First open must wait for the asynchronous load; base.Open runs only from the
                 // load callback.

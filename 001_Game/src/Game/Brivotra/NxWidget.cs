@@ -25,7 +25,7 @@ namespace Game.Brivotra
         protected GameObject gv = null;
         protected GameObject m_rootObj = null;
         protected CbOnStep m_onStepAction = null;
-        protected WidgetState m_state = WidgetState.Empty;
+        protected WidgetState m_state = WidgetState.Null;
 
         public int nextPanelDepth
         {
@@ -192,7 +192,7 @@ namespace Game.Brivotra
             RegisterLoadedEvent(cbOnActive);
             // Loading only starts from Empty or Destory. A repeat call during Loading just adds
             // the callback.
-            if (m_state == WidgetState.Empty || m_state == WidgetState.Destory)
+            if (m_state == WidgetState.Null || m_state == WidgetState.Destory)
             {
                 state = WidgetState.Loading;
                 OnLoad();

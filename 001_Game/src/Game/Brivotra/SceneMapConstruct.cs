@@ -188,12 +188,12 @@ namespace Game.Brivotra
 
                     switch (configVo.type)
                     {
-                        case (int)MapCellType.Safe:
+                        case (int)MapElementType.safe:
                             {
                                 safeCells.Add(mapCell);
                                 break;
                             }
-                        case (int)MapCellType.Obstacle:
+                        case (int)MapElementType.barrier:
                             {
                                 obstacleCells.Add(mapCell);
                                 break;
@@ -201,7 +201,7 @@ namespace Game.Brivotra
                         // ScopeValid cells are stored in invalidCells and ScopeInvalid cells in
                         // validCells; both maps are registered under each name in the same way, so
                         // only the dictionary names are swapped.
-                        case (int)MapCellType.ScopeValid:
+                        case (int)MapElementType.scopeValid:
                             {
                                 if (!invalidCells.ContainsKey(configVo.name))
                                 {
@@ -215,7 +215,7 @@ namespace Game.Brivotra
                                 }
                                 break;
                             }
-                        case (int)MapCellType.ScopeInvalid:
+                        case (int)MapElementType.scopeInvalid:
                             {
                                 if (!validCells.ContainsKey(configVo.name))
                                 {

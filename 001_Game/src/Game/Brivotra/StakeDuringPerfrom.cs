@@ -90,7 +90,7 @@ namespace Game.Brivotra
                 }
                 // The effect faces the header rotated anticlockwise by the offset angle.
                 Vector2 direction = UtilsV2Rotate.AntiClockWise(objSpirit.header, m_fltOffAngle);
-                MapSuffaceAnchor anchor = new MapSuffaceAnchor(objSpirit.mapObj, position, direction);
+                MapSuffaceAnchor anchor = new MapSuffaceAnchor(objSpirit.mapObj, position, direction, 0);
                 spriteView.AddAgentView(model, anchor, m_strActive, 1, QualitySetting.Instance.imageQuality);
             }
             else if (FollowModel == m_strFollowType)

@@ -165,7 +165,7 @@ namespace Game.Brivotra
             // Accumulates time in the current state, passed as deltaTime.
             m_curDeltaTime += tick;
             StateProc curStateProc = curState.OnProcess(curTime, m_curDeltaTime, tick);
-            if (curStateProc == StateProc.Wait)
+            if (curStateProc == StateProc.Hold)
                 return;
             //end执行下一个，中断获取打断类型的那些状态中能执行的那一个执行
             bool bInEndProc = false;

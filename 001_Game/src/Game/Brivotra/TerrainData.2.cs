@@ -16,6 +16,9 @@ namespace Game.Brivotra
         public const int camera = 100;
         public const int block = 101;
         public const int action = 102;
+        // Named scope cells SceneMapConstruct files by configVo.name; no editor layer exports them yet.
+        public const int scopeValid = 103;
+        public const int scopeInvalid = 104;
     }
 
     /// <summary>

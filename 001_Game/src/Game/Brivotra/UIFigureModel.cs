@@ -271,7 +271,7 @@ namespace Game.Brivotra
 
             // Load only runs the first time data is set. Later calls just replace the texture and
             // settings.
-            if(WidgetState.First == state)
+            if(WidgetState.Null == state)
             {
                 Load(null, null);
             }
