@@ -4,7 +4,6 @@ using System.Collections.Generic;
 
 namespace Game.Brivotra
 {
-    public delegate void OnPropertyRecover(object data);
 
     /// <summary>
     /// Recovery bookkeeping for one role property. m_curTime counts the seconds toward the next
