@@ -851,7 +851,7 @@ namespace Game.Brivotra
 
         private object OnStartBufferLogic(NxSpriteObj objSprite, LuaElements args)
         {
-            SpriteBufferLogic logic = objSprite.logic(LogicGroup.Buffer);
+            BasicObjLogic logic = objSprite.logic(LogicGroup.Buffer);
             logic.bLazy = false; //开始执行 预读缓冲 
             return null;
         }
