@@ -3,7 +3,6 @@ using UnityEngine;
 using PureMVC.Interfaces;
 using Debugger = Resource.Debugger;
 using PureMVC.Patterns;
-using Game.UI;
 
 namespace Game.Brivotra
 {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Game.Start;
 using System.Collections.Generic;
 
 namespace Game.Brivotra

@@ -1,7 +1,6 @@
 using Game.Brivotra;
 using UnityEngine;
 using System;
-using Logic;
 
 namespace Game.Brivotra
 {

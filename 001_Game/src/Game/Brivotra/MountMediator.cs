@@ -5,7 +5,6 @@ using PureMVC.Interfaces;
 using PureMVC.Patterns;
 using UnityEngine;
 using LuaInterface;
-using RedDotSys;
 
 namespace Game.Brivotra
 {

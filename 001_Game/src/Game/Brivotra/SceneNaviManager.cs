@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using PureMVC.Patterns;
 using LuaInterface;
-using Game.UI;
 
 namespace Game.Brivotra
 {

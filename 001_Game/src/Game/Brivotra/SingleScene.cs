@@ -1,4 +1,3 @@
-using Game.UI;
 using PureMVC.Patterns;
 using UnityEngine;
 

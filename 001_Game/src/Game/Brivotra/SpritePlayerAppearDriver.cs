@@ -4,7 +4,6 @@ using UnityEngine;
 using PureMVC.Interfaces;
 using PureMVC.Patterns;
 
-using Game.Event;
 
 namespace Game.Brivotra
 {

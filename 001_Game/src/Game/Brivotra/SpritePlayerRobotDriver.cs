@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 
-using Game.Event;
 using PureMVC.Interfaces;
 using PureMVC.Patterns;
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Game.Start;
 
 namespace Game.Brivotra
 {

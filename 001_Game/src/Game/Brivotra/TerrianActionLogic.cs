@@ -4,13 +4,8 @@ using System.Collections.Generic;
 using UnityEngine;
 using PureMVC.Interfaces;
 
-using Game.UI;
-using Game.UI.Tip;
-using Game.UI.Menu;
-using Game.UI.Login;
 namespace Game.Brivotra
 {
-    using SoundSystem;
 
     //某区域播放某动画
     public class TerrainRegionActionInfo

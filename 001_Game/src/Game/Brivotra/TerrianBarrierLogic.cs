@@ -3,13 +3,8 @@ using System.Collections.Generic;
 using UnityEngine;
 using PureMVC.Interfaces;
 
-using Game.UI;
-using Game.UI.Tip;
-using Game.UI.Menu;
-using Game.UI.Login;
 namespace Game.Brivotra
 {
-    using SoundSystem;
 
     /// <summary>
     /// Ground barrier: blocks steps onto cells that cannot be stood on and slides blocked moves
