@@ -5,7 +5,6 @@ using System.Xml.Serialization;
 using Holoville.HOTween;
 using UnityEngine;
 using SceneEditor;
-using GameCore;
 using HighlightingSystem;
 
 namespace SceneEditor

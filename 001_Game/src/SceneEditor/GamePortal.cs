@@ -3,7 +3,6 @@ using System.Xml.Serialization;
 using Holoville.HOTween;
 using UnityEngine;
 using SceneEditor;
-using GameCore;
 
 namespace SceneEditor
 {

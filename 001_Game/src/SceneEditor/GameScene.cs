@@ -4,7 +4,6 @@ using System.Xml;
 using System.Xml.Serialization;
 using UnityEngine;
 using SceneEditor;
-using GameCore;
 using Game.Brivotra;
 
 
@@ -247,7 +246,7 @@ namespace SceneEditor
                 }
 
                 //自定义逻辑
-                if (playType != DungeonPlayType.None)
+                if (playType != DungeonPlayType.Null)
                 {
                     System.Xml.XmlElement scenelogicSecNode = xmlDoc.CreateElement("scenelogic");
                     scenelogicSecNode.SetAttribute("name", "customLogic");

@@ -23,8 +23,8 @@ namespace Game.Brivotra
 
              switch (m_intSpriteTag)
              {
-                 case SpriteTypeEum.MONSTER:
-                 case SpriteTypeEum.COLLECTION:
+                 case SpriteGroup.Monster:
+                 case SpriteGroup.Collect:
                      SceneInfoMonSetVo vo = SceneManager.Instance.GetMonSceneSetVo(m_intConfigId);
                      if (vo != null)
                      {
@@ -48,7 +48,7 @@ namespace Game.Brivotra
          }
          public int intPatternKey
          {
-             get { return AutoPattenKey.HangUp; }
+             get { return RobotAutoType.Hangup; }
          }
 
          public int intConfigId
@@ -105,15 +105,15 @@ namespace Game.Brivotra
                  return false;
              }
 
-             SpriteViewLogic viewLogic = objSprite.logic<SpriteViewLogic>(LogicName.kView);
+             SpriteViewLogic viewLogic = objSprite.logic<SpriteViewLogic>(LogicGroup.View);
              if (viewLogic == null)
                  return false;     
 
              int intConfigId = viewLogic.property.intConfigId;
              return objSprite.intBlock == fromSprite.intBlock && objSprite.strGroupTag == m_intSpriteTag 
                  && m_intConfigId == intConfigId 
-                 && ((objSprite.strGroupTag != SpriteTypeEum.MONSTER && objSprite.strGroupTag != SpriteTypeEum.NPC)
-                        || (objSprite.logic<SpriteAppearLogic>(LogicName.kAppear) != null && SpiritAppearId.Dead != objSprite.logic<SpriteAppearLogic>(LogicName.kAppear).curStateId));
+                 && ((objSprite.strGroupTag != SpriteGroup.Monster && objSprite.strGroupTag != SpriteGroup.Npc)
+                        || (objSprite.logic<SpriteAppearLogic>(LogicGroup.Appear) != null && SpiritAppearId.Dead != objSprite.logic<SpriteAppearLogic>(LogicGroup.Appear).curStateId));
          }
     }
 }

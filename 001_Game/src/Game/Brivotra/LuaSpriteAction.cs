@@ -1,7 +1,6 @@
 using Game.Brivotra;
 using UnityEngine;
 using System;
-using Logic;
 
 namespace Game.Brivotra
 {
@@ -177,7 +176,7 @@ namespace Game.Brivotra
             int id = args.GetArg<int>(0);
             string name = args.GetArg<string>(1);
 
-            SpriteViewLogic logic = objSprite.logic<SpriteViewLogic>(SpriteLogicList.View);
+            SpriteViewLogic logic = objSprite.logic<SpriteViewLogic>(LogicGroup.View);
             if (logic == null)
                 return null;
             // When a model with this id and name is already present, nothing is added, so calling
@@ -192,17 +191,17 @@ namespace Game.Brivotra
                 int intAnchorType = args.GetArg<int>(3);
                 switch (intAnchorType)
                 {
-                    case SpriteViewLogic.ModelAnchorTypePointBottom: //地图中点 
+                    case SpriteAnchorType.SpriteCenter: //地图中点 
                         anchor = new FrameCenterAnchor(objSprite);
                         break;
-                    case SpriteViewLogic.ModelAnchorTypeBottom:
+                    case SpriteAnchorType.FrameBottom:
                         {
                             float xOffset = args.GetArg<float>(4, 0f);
                             float yOffset = args.GetArg<float>(5, 0f);
                             anchor = new FrameBottomAnchor(objSprite, xOffset, yOffset);
                         }
                         break;
-                    case SpriteViewLogic.ModelAnchorTypeItemBone:
+                    case SpriteAnchorType.BoneAnchor:
                         {
                             // Arg 4 is the id of a GameItemModel view already on this sprite; arg
                             // 5 is the bone name, and arg 6 equal to 1 turns off world
@@ -219,24 +218,24 @@ namespace Game.Brivotra
                             }
                         }
                         break;
-                    case SpriteViewLogic.ModelAnchorTypePet: // 精灵宠物
+                    case SpriteAnchorType.Pet: // 精灵宠物
                         {
                             // When arg 4 is missing, the defaults 1.3, 0.8 and 1.5 are used for
                             // pet, magic pet and conveyor.
                             anchor = new SpritePetAnchor(objSprite, args.GetArg<float>(4, 1.3f));
                         }
                         break;
-                    case SpriteViewLogic.ModelAnchorMagicPet: // 魔法宠物
+                    case SpriteAnchorType.MagicPet: // 魔法宠物
                         {
                             anchor = new MagicPetAnchor(objSprite, args.GetArg<float>(4, 0.8f));
                         }
                         break;
-                    case SpriteViewLogic.ModelAnchorConveyor: // 精灵传送
+                    case SpriteAnchorType.Convey: // 精灵传送
                         {
                             anchor = new SpriteConveyAnchor(objSprite, args.GetArg<float>(4, 1.5f));
                         }
                         break;
-                    case SpriteViewLogic.ModelAnchorCountdownBottom:
+                    case SpriteAnchorType.CountDownBottom:
                         {
                             // Arg 4 defaults to 1. Arg 5 is read only when the callback runs, and
                             // it names the view to remove then. That view does not have to be the
@@ -247,7 +246,7 @@ namespace Game.Brivotra
                             });
                         }
                         break;
-                    case SpriteViewLogic.ModelAnchorNewbieGuide:
+                    case SpriteAnchorType.NewbieGuide:
                         {
                             // The newbie-guide anchor exists only in AddView; ReAttachAnchor has
                             // no case for it.
@@ -260,7 +259,7 @@ namespace Game.Brivotra
                 {
                     // Sprites tagged as players get NxPlayerModel and all others get
                     // NxSpriteModel, using the same name and argument 2.
-                    if(objSprite.strGroupTag == GroupTag.Player)
+                    if(objSprite.strGroupTag == SpriteGroup.SelfPlayer)
                         logic.AddView(id, new NxPlayerModel(name, args.GetArg<string>(2)), anchor);
                     else
                         logic.AddView(id, new NxSpriteModel(name, args.GetArg<string>(2)), anchor);
@@ -271,9 +270,9 @@ namespace Game.Brivotra
 
         private object OnRemoveView(NxSpriteObj objSprite, LuaElements args)
         {
-            if (objSprite.logic<SpriteViewLogic>(SpriteLogicList.View) != null)
+            if (objSprite.logic<SpriteViewLogic>(LogicGroup.View) != null)
             {
-                return objSprite.logic<SpriteViewLogic>(SpriteLogicList.View).RemoveView(args.GetArg<int>(0));
+                return objSprite.logic<SpriteViewLogic>(LogicGroup.View).RemoveView(args.GetArg<int>(0));
             }
             return null;
         }
@@ -281,9 +280,9 @@ namespace Game.Brivotra
 
         private object OnCheckView(NxSpriteObj objSprite, LuaElements args)
         {
-            if (objSprite.logic<SpriteViewLogic>(SpriteLogicList.View) != null)
+            if (objSprite.logic<SpriteViewLogic>(LogicGroup.View) != null)
             {
-                NxObjModel model = objSprite.logic<SpriteViewLogic>(SpriteLogicList.View).GetView(args.GetArg<int>(0));
+                NxObjModel model = objSprite.logic<SpriteViewLogic>(LogicGroup.View).GetView(args.GetArg<int>(0));
                 // Returns true when a view with this id exists. EmptyView returns the opposite.
                 return !(null == model);
             }
@@ -292,9 +291,9 @@ namespace Game.Brivotra
 
         private object OnRemoveAllView(NxSpriteObj objSprite, LuaElements args)
         {
-            if (objSprite.logic<SpriteViewLogic>(SpriteLogicList.View) != null)
+            if (objSprite.logic<SpriteViewLogic>(LogicGroup.View) != null)
             {
-                objSprite.logic<SpriteViewLogic>(SpriteLogicList.View).RemoveAllView(); 
+                objSprite.logic<SpriteViewLogic>(LogicGroup.View).RemoveAllView(); 
             }
             return null;
         }
@@ -307,20 +306,20 @@ namespace Game.Brivotra
         private object OnReAttachAnchor(NxSpriteObj objSprite, LuaElements args)
         {
             IModelAnchor anchor = null;
-            SpriteViewLogic logic = objSprite.logic<SpriteViewLogic>(SpriteLogicList.View);
+            SpriteViewLogic logic = objSprite.logic<SpriteViewLogic>(LogicGroup.View);
             if (logic == null)
                 return null;
             int intAnchorType = args.GetArg<int>(1);
             switch (intAnchorType)
             {
-                case SpriteViewLogic.ModelAnchorTypePointBottom: //地图中点 
+                case SpriteAnchorType.SpriteCenter: //地图中点 
                     anchor = new FrameCenterAnchor(objSprite);
                     break;
-                case SpriteViewLogic.ModelAnchorTypeBottom:
+                case SpriteAnchorType.FrameBottom:
                     // On reattach, the bottom anchor always uses zero offsets.
                     anchor = new FrameBottomAnchor(objSprite, 0, 0);
                     break;
-                case SpriteViewLogic.ModelAnchorTypeItemBone:
+                case SpriteAnchorType.BoneAnchor:
                     {
                         int intOtherID = args.GetArg<int>(2);
                         GameItemModel objOtherModel = logic.GetView<GameItemModel>(intOtherID);
@@ -333,22 +332,22 @@ namespace Game.Brivotra
                             anchor = new BoneByObjAnchor(logic, intOtherID, args.GetArg<string>(3), true);
                     }
                     break;
-                case SpriteViewLogic.ModelAnchorTypePet: // 精灵宠物
+                case SpriteAnchorType.Pet: // 精灵宠物
                     {
                         anchor = new SpritePetAnchor(objSprite, args.GetArg<float>(2, 1.3f));
                     }
                     break;
-                case SpriteViewLogic.ModelAnchorMagicPet: // 魔法宠物
+                case SpriteAnchorType.MagicPet: // 魔法宠物
                     {
                         anchor = new MagicPetAnchor(objSprite, args.GetArg<float>(2, 0.8f));
                     }
                     break;
-                case SpriteViewLogic.ModelAnchorConveyor: // 精灵传送
+                case SpriteAnchorType.Convey: // 精灵传送
                     {
                         anchor = new SpriteConveyAnchor(objSprite, args.GetArg<float>(2, 1.5f));
                     }
                     break;
-                case SpriteViewLogic.ModelAnchorCountdownBottom:
+                case SpriteAnchorType.CountDownBottom:
                     {
                         // Unlike AddView, this has no default here, so a missing arg 2 uses
                         // whatever GetArg returns when no default is given.
@@ -369,63 +368,63 @@ namespace Game.Brivotra
 
         private object OnStartActive(NxSpriteObj objSprite, LuaElements args)
         {
-            if (objSprite.logic<SpriteViewLogic>(SpriteLogicList.View) != null)
+            if (objSprite.logic<SpriteViewLogic>(LogicGroup.View) != null)
             {
                 // The action name comes from arg 0. Speed 1 and count -1 are fixed here.
-                objSprite.logic<SpriteViewLogic>(SpriteLogicList.View).StartActive(args.GetArg<string>(0), 1f, -1);
+                objSprite.logic<SpriteViewLogic>(LogicGroup.View).StartActive(args.GetArg<string>(0), 1f, -1);
             }
             return null;
         }
 
         private object OnStopActive(NxSpriteObj objSprite, LuaElements args)
         {
-            if (objSprite.logic<SpriteViewLogic>(SpriteLogicList.View) != null)
+            if (objSprite.logic<SpriteViewLogic>(LogicGroup.View) != null)
             {
-                objSprite.logic<SpriteViewLogic>(SpriteLogicList.View).StopActive();
+                objSprite.logic<SpriteViewLogic>(LogicGroup.View).StopActive();
             }
             return null;
         }
         private object OnIsActiving(NxSpriteObj objSprite, LuaElements args)
         {
-            if (objSprite.logic<SpriteViewLogic>(SpriteLogicList.View) != null)
+            if (objSprite.logic<SpriteViewLogic>(LogicGroup.View) != null)
             {
-                return objSprite.logic<SpriteViewLogic>(SpriteLogicList.View).IsActiving(args.GetArg<string>(0)); 
+                return objSprite.logic<SpriteViewLogic>(LogicGroup.View).IsActiving(args.GetArg<string>(0)); 
             }
             return null;
         }
 
         private object OnAddUIView(NxSpriteObj objSprite, LuaElements args)
         {
-            if (objSprite.logic<SpriteViewLogic>(SpriteLogicList.View) != null)
+            if (objSprite.logic<SpriteViewLogic>(LogicGroup.View) != null)
             {
-                return objSprite.logic<SpriteViewLogic>(SpriteLogicList.View).AddUIView(args.GetArg<int>(0), args.GetArg<NxLuaWidget>(1)); 
+                return objSprite.logic<SpriteViewLogic>(LogicGroup.View).AddUIView(args.GetArg<int>(0), args.GetArg<NxLuaWidget>(1)); 
             }
             return null;
         }
 
         private object OnRemoveUIView(NxSpriteObj objSprite, LuaElements args)
         {
-            if (objSprite.logic<SpriteViewLogic>(SpriteLogicList.View) != null)
+            if (objSprite.logic<SpriteViewLogic>(LogicGroup.View) != null)
             {
-                return objSprite.logic<SpriteViewLogic>(SpriteLogicList.View).RemoveUIView(args.GetArg<int>(0)); 
+                return objSprite.logic<SpriteViewLogic>(LogicGroup.View).RemoveUIView(args.GetArg<int>(0)); 
             }
             return null;
         }
 
         private object OnGetUIView(NxSpriteObj objSprite, LuaElements args)
         {
-            if (objSprite.logic<SpriteViewLogic>(SpriteLogicList.View) != null)
+            if (objSprite.logic<SpriteViewLogic>(LogicGroup.View) != null)
             {
-                return objSprite.logic<SpriteViewLogic>(SpriteLogicList.View).GetUIView(args.GetArg<int>(0)); 
+                return objSprite.logic<SpriteViewLogic>(LogicGroup.View).GetUIView(args.GetArg<int>(0)); 
             }
             return null;
         }
 
         private object OnRemoveAllUIView(NxSpriteObj objSprite, LuaElements args)
         {
-            if (objSprite.logic<SpriteViewLogic>(SpriteLogicList.View) != null)
+            if (objSprite.logic<SpriteViewLogic>(LogicGroup.View) != null)
             {
-                objSprite.logic<SpriteViewLogic>(SpriteLogicList.View).RemoveAllUIView(); 
+                objSprite.logic<SpriteViewLogic>(LogicGroup.View).RemoveAllUIView(); 
             }
             return null;
         }
@@ -438,7 +437,7 @@ namespace Game.Brivotra
             int id = args.GetArg<int>(0);
             string name = args.GetArg<string>(1);
 
-            SpriteViewLogic logic = objSprite.logic<SpriteViewLogic>(SpriteLogicList.View);
+            SpriteViewLogic logic = objSprite.logic<SpriteViewLogic>(LogicGroup.View);
             if (logic == null)
                 return null;
 
@@ -446,17 +445,17 @@ namespace Game.Brivotra
             int intAnchorType = args.GetArg<int>(3);
             switch (intAnchorType)
             {
-                case SpriteViewLogic.ModelAnchorTypePointBottom: //地图中点 
+                case SpriteAnchorType.SpriteCenter: //地图中点 
                     anchor = new FrameCenterAnchor(objSprite);
                     break;
-                case SpriteViewLogic.ModelAnchorTypeBottom:
+                case SpriteAnchorType.FrameBottom:
                     {
                         float xOffset = args.GetArg<float>(4, 0f);
                         float yOffset = args.GetArg<float>(5, 0f);
                         anchor = new FrameBottomAnchor(objSprite, xOffset, yOffset);
                     }
                     break;
-                case SpriteViewLogic.ModelAnchorTypeItemBone:
+                case SpriteAnchorType.BoneAnchor:
                     {
                         int intOtherID = args.GetArg<int>(4);
                         GameItemModel objOtherModel = logic.GetView<GameItemModel>(intOtherID);
@@ -470,7 +469,7 @@ namespace Game.Brivotra
                         }
                     }
                     break;
-                case SpriteViewLogic.ModelAnchorBuff:
+                case SpriteAnchorType.Buff:
                     {
                         // A missing keep time gives -1.
                         float keepTime = args.GetArg<float>(4,-1);
@@ -488,7 +487,7 @@ namespace Game.Brivotra
 
         private object OnRemoveBuffView(NxSpriteObj objSprite, LuaElements args)
         {
-            SpriteViewLogic logic = objSprite.logic<SpriteViewLogic>(SpriteLogicList.View);
+            SpriteViewLogic logic = objSprite.logic<SpriteViewLogic>(LogicGroup.View);
             if (logic != null)
                 return logic.RemoveBuffView(args.GetArg<int>(0));
             else
@@ -496,7 +495,7 @@ namespace Game.Brivotra
         }
         private object OnGetBuffView(NxSpriteObj objSprite, LuaElements args)
         {
-            SpriteViewLogic logic = objSprite.logic<SpriteViewLogic>(SpriteLogicList.View);
+            SpriteViewLogic logic = objSprite.logic<SpriteViewLogic>(LogicGroup.View);
             if (logic != null)
                 return logic.GetBuffView(args.GetArg<int>(0)); 
             else
@@ -505,9 +504,9 @@ namespace Game.Brivotra
 
         private object OnRemoveAllBuffView(NxSpriteObj objSprite, LuaElements args)
         {
-            if (objSprite.logic<SpriteViewLogic>(SpriteLogicList.View) != null)
+            if (objSprite.logic<SpriteViewLogic>(LogicGroup.View) != null)
             {
-                objSprite.logic<SpriteViewLogic>(SpriteLogicList.View).RemoveAllBuffView(); 
+                objSprite.logic<SpriteViewLogic>(LogicGroup.View).RemoveAllBuffView(); 
             }
             return null;
         }
@@ -519,46 +518,46 @@ namespace Game.Brivotra
         /// </summary>
         private object OnEmptyView(NxSpriteObj objSprite, LuaElements args)
         {
-            if (objSprite.logic<SpriteViewLogic>(SpriteLogicList.View) != null)
+            if (objSprite.logic<SpriteViewLogic>(LogicGroup.View) != null)
             {
-                return (null == objSprite.logic<SpriteViewLogic>(SpriteLogicList.View).GetView(args.GetArg<int>(0)));
+                return (null == objSprite.logic<SpriteViewLogic>(LogicGroup.View).GetView(args.GetArg<int>(0)));
             }
             return null;
         }
 
         private object OnIsModel(NxSpriteObj objSprite, LuaElements args)
         {
-            if (objSprite.logic<SpriteViewLogic>(SpriteLogicList.View) != null)
+            if (objSprite.logic<SpriteViewLogic>(LogicGroup.View) != null)
             {
-                return objSprite.logic<SpriteViewLogic>(SpriteLogicList.View).IsModel(args.GetArg<int>(0), args.GetArg<string>(1));
+                return objSprite.logic<SpriteViewLogic>(LogicGroup.View).IsModel(args.GetArg<int>(0), args.GetArg<string>(1));
             }
             return null;
         }
 
         private object OnAddDecoSprite(NxSpriteObj objSprite, LuaElements args)
         {
-            if (objSprite.logic<SpriteViewLogic>(SpriteLogicList.View) != null)
+            if (objSprite.logic<SpriteViewLogic>(LogicGroup.View) != null)
             {
                 // Arg 0 is a tag name that a config table maps to a path; arg 1 is a float passed
                 // through unchanged.
-                return objSprite.logic<SpriteViewLogic>(SpriteLogicList.View).AddLuaDecoSprite(args.GetArg<string>(0), args.GetArg<float>(1)); //传入 标记名字，配表关联到一个表内有configname path 
+                return objSprite.logic<SpriteViewLogic>(LogicGroup.View).AddLuaDecoSprite(args.GetArg<string>(0), args.GetArg<float>(1)); //传入 标记名字，配表关联到一个表内有configname path 
             }
             return null;
         }
 
         private object OnRemoveDecoSprite(NxSpriteObj objSprite, LuaElements args)
         {
-            if (objSprite.logic<SpriteViewLogic>(SpriteLogicList.View) != null)
+            if (objSprite.logic<SpriteViewLogic>(LogicGroup.View) != null)
             {
-                objSprite.logic<SpriteViewLogic>(SpriteLogicList.View).RemoveLuaDecoSprite(args.GetArg<string>(0));
+                objSprite.logic<SpriteViewLogic>(LogicGroup.View).RemoveLuaDecoSprite(args.GetArg<string>(0));
             }
             return null;
         }
         private object OnGetDecoSprite(NxSpriteObj objSprite, LuaElements args)
         {
-            if (objSprite.logic<SpriteViewLogic>(SpriteLogicList.View) != null)
+            if (objSprite.logic<SpriteViewLogic>(LogicGroup.View) != null)
             {
-                return objSprite.logic<SpriteViewLogic>(SpriteLogicList.View).GetLuaDecoSprite(args.GetArg<string>(0));
+                return objSprite.logic<SpriteViewLogic>(LogicGroup.View).GetLuaDecoSprite(args.GetArg<string>(0));
             }
             return null;
         }
@@ -570,7 +569,7 @@ namespace Game.Brivotra
         private object OnSitDown(NxSpriteObj objSprite, LuaElements args)
         {
             bool value = args.GetArg<bool>(0);
-            SpriteAppearLogic logic = objSprite.logic<SpriteAppearLogic>(SpriteLogicList.Appear);
+            SpriteAppearLogic logic = objSprite.logic<SpriteAppearLogic>(LogicGroup.Appear);
             bool sited = logic.m_sit.bSitdown;
             if (value)
             {
@@ -598,8 +597,8 @@ namespace Game.Brivotra
         private object OnNaviPos(NxSpriteObj objSprite, LuaElements args)
         {
             DoAction(objSprite, SitDown, false);
-            objSprite.Request(SpriteDriverList.Driver, SpriteDriverCommand.Stop);
-            SpriteMoveLogic moveLogic = objSprite.logic<SpriteMoveLogic>(SpriteLogicList.Move);
+            objSprite.Request(DriverGroup.PlayerTarget, DriverTarget.RealseTarget);
+            SpriteMoveLogic moveLogic = objSprite.logic<SpriteMoveLogic>(LogicGroup.Move);
             moveLogic.m_Idle.bTrigger = false;
 
             moveLogic.m_Active.posTarget = args.GetArg<Vector2>(0);
@@ -611,8 +610,8 @@ namespace Game.Brivotra
         private object OnNaviCellPos(NxSpriteObj objSprite, LuaElements args)
         {
             DoAction(objSprite, SitDown, false);
-            objSprite.Request(SpriteDriverList.Driver, SpriteDriverCommand.Stop);
-            SpriteMoveLogic moveLogic = objSprite.logic<SpriteMoveLogic>(SpriteLogicList.Move);
+            objSprite.Request(DriverGroup.PlayerTarget, DriverTarget.RealseTarget);
+            SpriteMoveLogic moveLogic = objSprite.logic<SpriteMoveLogic>(LogicGroup.Move);
             moveLogic.m_Idle.bTrigger = false;
 
             // Arg 0 is a cell coordinate. Example: cell (3,4) with cellSize 2 gives target (6,8).
@@ -628,7 +627,7 @@ namespace Game.Brivotra
         /// </summary>
         private object OnCancelNavi(NxSpriteObj objSprite, LuaElements args)
         {
-            SpriteMoveLogic moveLogic = objSprite.logic<SpriteMoveLogic>(SpriteLogicList.Move);
+            SpriteMoveLogic moveLogic = objSprite.logic<SpriteMoveLogic>(LogicGroup.Move);
             if (moveLogic != null)
             {
                 moveLogic.m_Active.vecJoyHeader = Vector2.zero;
@@ -645,7 +644,7 @@ namespace Game.Brivotra
         {
             Vector2 value = args.GetArg<Vector2>(0, Vector2.zero);
             bool local = args.GetArg<bool>(1, false);
-            SpriteMoveLogic moveLogic = objSprite.logic<SpriteMoveLogic>(SpriteLogicList.Move);
+            SpriteMoveLogic moveLogic = objSprite.logic<SpriteMoveLogic>(LogicGroup.Move);
             if (!local)
             {
                 if (moveLogic != null)
@@ -670,7 +669,7 @@ namespace Game.Brivotra
             // Sends the target far along the stick direction. Example: position (10,5) with stick
             // (0.6,0.8) gives target (610,805).
             value = objSprite.position + new Vector2(value.x * 1000, value.y * 1000);
-            SpriteMoveLogic activeMove = objSprite.logic<SpriteMoveLogic>(SpriteLogicList.Move);
+            SpriteMoveLogic activeMove = objSprite.logic<SpriteMoveLogic>(LogicGroup.Move);
             if (activeMove != null)
             {
                 //如果位置没有改变， 
@@ -694,7 +693,7 @@ namespace Game.Brivotra
         /// </summary>
         private object OnPassive(NxSpriteObj objSprite, LuaElements args)
         {
-            SpriteMoveLogic moveLogic = objSprite.logic<SpriteMoveLogic>(SpriteLogicList.Move); //方向锁定
+            SpriteMoveLogic moveLogic = objSprite.logic<SpriteMoveLogic>(LogicGroup.Move); //方向锁定
             Vector2 sourcePos = args.GetArg<Vector2>(0);
             Vector2 targetPos = args.GetArg<Vector2>(1);
             float speed = args.GetArg<float>(2);
@@ -713,7 +712,7 @@ namespace Game.Brivotra
         /// </summary>
         private object OnJumpPos(NxSpriteObj objSprite, LuaElements args)
         {
-            SpriteMoveLogic moveLogic = objSprite.logic<SpriteMoveLogic>(SpriteLogicList.Move);
+            SpriteMoveLogic moveLogic = objSprite.logic<SpriteMoveLogic>(LogicGroup.Move);
 
             moveLogic.m_areaJump.posTarget = args.GetArg<Vector2>(1);
             moveLogic.m_areaJump.adjustAltitude = 2f;  //调整高度，先来个常用值
@@ -725,7 +724,7 @@ namespace Game.Brivotra
         }
         private object OnAreaJump(NxSpriteObj objSprite, LuaElements args)
         {
-            SpriteMoveLogic moveLogic = objSprite.logic<SpriteMoveLogic>(SpriteLogicList.Move);
+            SpriteMoveLogic moveLogic = objSprite.logic<SpriteMoveLogic>(LogicGroup.Move);
 
             moveLogic.m_areaJump.posTarget = args.GetArg<Vector2>(0);
             moveLogic.m_areaJump.adjustAltitude = args.GetArg<float>(1);
@@ -737,7 +736,7 @@ namespace Game.Brivotra
         }
         private object OnInvolveBeHurt(NxSpriteObj objSprite, LuaElements args)
         {
-            SpriteInvolveLogic involveLogic = objSprite.logic<SpriteInvolveLogic>(SpriteLogicList.Battle);
+            SpriteInvolveLogic involveLogic = objSprite.logic<SpriteInvolveLogic>(LogicGroup.Involve);
             if (involveLogic != null)
                 involveLogic.m_Involve.bHurt = true; //受击为真 下一个进度执行， 有logicstate值为0的，会判断存在store
             return null;
@@ -745,7 +744,7 @@ namespace Game.Brivotra
 
         private object OnSkillSilence(NxSpriteObj objSprite, LuaElements args)
         {
-            SpriteSkillArmLogic logic = objSprite.logic<SpriteSkillArmLogic>(SpriteLogicList.SkillArm);
+            SpriteSkillArmLogic logic = objSprite.logic<SpriteSkillArmLogic>(LogicGroup.SkillArm);
             if (logic != null)
             {
                 // Arg 0 true silences every skill on the current arm by marking it invalid, and
@@ -762,7 +761,7 @@ namespace Game.Brivotra
 
         private object OnMoveFrozen(NxSpriteObj objSprite, LuaElements args)
         {
-            SpriteMoveLogic logic = objSprite.logic<SpriteMoveLogic>(SpriteLogicList.Move);
+            SpriteMoveLogic logic = objSprite.logic<SpriteMoveLogic>(LogicGroup.Move);
             if (logic != null)
             {
                 logic.m_Frozen.bForceFrozen = args.GetArg<bool>(0);
@@ -780,19 +779,19 @@ namespace Game.Brivotra
             int intSkillid = args.GetArg<int>(0); // 技能ID
             bool extraSkill = args.GetArg<bool>(1, false);
 
-            SpriteSkillArmLogic logic = objSprite.logic<SpriteSkillArmLogic>(SpriteLogicList.SkillArm);
+            SpriteSkillArmLogic logic = objSprite.logic<SpriteSkillArmLogic>(LogicGroup.SkillArm);
             SpriteSkillInfo info = logic.curArm.GetSkillInfo(intSkillid);
 
             if (info == null)
                 return false;
 
-            SpritePlayerSkillArmDriver driver = objSprite.driver<SpritePlayerSkillArmDriver>(SpriteDriverList.SkillArm);
+            SpritePlayerSkillArmDriver driver = objSprite.driver<SpritePlayerSkillArmDriver>(DriverGroup.SkillArm);
             if (extraSkill)
             {
                 //先放到一边，判断第一技能好之后，再等后续再释放。  
                 if (driver.CanRealseExtraSkill(info))
                 {
-                    SpritePlayerTargetDriver driver_tar = objSprite.driver<SpritePlayerTargetDriver>(SpriteDriverList.Target);
+                    SpritePlayerTargetDriver driver_tar = objSprite.driver<SpritePlayerTargetDriver>(DriverGroup.PlayerTarget);
                     //驱动释放行为 
                     driver.ReleaseExtraSkill(info);
                     return true;
@@ -802,23 +801,23 @@ namespace Game.Brivotra
             {
                 if (driver.CanRealseSkill(info))
                 {
-                    SpritePlayerTargetDriver driver_tar = objSprite.driver<SpritePlayerTargetDriver>(SpriteDriverList.Target);
+                    SpritePlayerTargetDriver driver_tar = objSprite.driver<SpritePlayerTargetDriver>(DriverGroup.PlayerTarget);
 
                     NxSpriteObj objTarget = driver_tar.objTarget;
 
                     if (objTarget != null)
                     {
                         // NPCs and gather points are never treated as skill targets.
-                        if (objTarget.strGroupTag == GroupTag.NPC || objTarget.strGroupTag == GroupTag.Collect)
+                        if (objTarget.strGroupTag == SpriteGroup.Npc || objTarget.strGroupTag == SpriteGroup.Collect)
                         {
                             objTarget = null;
                         }
                     }
                     //如果是方向键
                     Vector2 vecJoyHeader = Vector2.zero;
-                    if (objSprite.logic<SpriteMoveLogic>(SpriteLogicList.Move) != null)
+                    if (objSprite.logic<SpriteMoveLogic>(LogicGroup.Move) != null)
                     {
-                        vecJoyHeader = objSprite.logic<SpriteMoveLogic>(SpriteLogicList.Move).m_Active.vecJoyHeader;
+                        vecJoyHeader = objSprite.logic<SpriteMoveLogic>(LogicGroup.Move).m_Active.vecJoyHeader;
                     }
 
                     // When a joystick direction is held, it takes priority: the sprite faces that
@@ -828,7 +827,7 @@ namespace Game.Brivotra
                         objSprite.header = vecJoyHeader.normalized;
                         driver.ReleaseSkill(info); //直接逻辑驱动释放技能
                     }
-                    else if (objTarget == null || info.intSkillActionType != SpriteConstDefine.SkillKeepOne)  //没有目标点
+                    else if (objTarget == null || info.intSkillActionType != SkillActionType.Initiative)  //没有目标点
                     {
                         objTarget = driver_tar.GetNearSprite(new SkillTargetFilter(info.fltChaseRange));
                         driver_tar.objTarget = objTarget;
@@ -851,7 +850,7 @@ namespace Game.Brivotra
 
         private object OnStartBufferLogic(NxSpriteObj objSprite, LuaElements args)
         {
-            SpriteBufferLogic logic = objSprite.logic(SpriteLogicList.Bufferr);
+            BasicObjLogic logic = objSprite.logic(LogicGroup.Buffer);
             logic.bLazy = false; //开始执行 预读缓冲 
             return null;
         }
@@ -863,7 +862,7 @@ namespace Game.Brivotra
         /// </summary>
         private object OnRobotAuto(NxSpriteObj objSprite, LuaElements args)
         {
-            PlayerRobotLogic autoLogic = objSprite.logic<PlayerRobotLogic>(SpriteLogicList.Robot);
+            PlayerRobotLogic autoLogic = objSprite.logic<PlayerRobotLogic>(LogicGroup.Robot);
             if (autoLogic != null)
             {
                 bool value = args.GetArg<bool>(0);
@@ -915,9 +914,9 @@ namespace Game.Brivotra
                     // partternChange is raised both when turning on and when turning off, so the
                     // robot logic picks up the new pattern, or null.
                     autoLogic.m_auto.partternChange = true;
-                    if (objSprite.logic<SpriteAppearLogic>(SpriteLogicList.Appear) != null)
+                    if (objSprite.logic<SpriteAppearLogic>(LogicGroup.Appear) != null)
                     {
-                        SitMVo sitInfo = objSprite.logic<SpriteAppearLogic>(SpriteLogicList.Appear).m_sit;
+                        SitMVo sitInfo = objSprite.logic<SpriteAppearLogic>(LogicGroup.Appear).m_sit;
                         // Turning on makes a sitting sprite stand. It edits the m_sit instance,
                         // which only works if SitMVo is a reference type.
                         if (sitInfo.bSitdown)
@@ -929,14 +928,14 @@ namespace Game.Brivotra
                 }
                 else
                 {
-                    if (objSprite.logic<SpriteMoveLogic>(SpriteLogicList.Move) != null)
+                    if (objSprite.logic<SpriteMoveLogic>(LogicGroup.Move) != null)
                     {
-                        objSprite.logic<SpriteMoveLogic>(SpriteLogicList.Move).m_Active.bTrigger = false;
-                        objSprite.logic<SpriteMoveLogic>(SpriteLogicList.Move).m_Idle.bTrigger = true; //直接站身 驱动胡乱走位
+                        objSprite.logic<SpriteMoveLogic>(LogicGroup.Move).m_Active.bTrigger = false;
+                        objSprite.logic<SpriteMoveLogic>(LogicGroup.Move).m_Idle.bTrigger = true; //直接站身 驱动胡乱走位
                     }
                     // Turning off goes to idle and stops the current driver command before
                     // clearing the pattern.
-                    objSprite.Request(SpriteDriverList.Driver, SpriteDriverCommand.Stop);
+                    objSprite.Request(DriverGroup.PlayerTarget, DriverTarget.RealseTarget);
                     autoLogic.m_auto.bAutoOpen = false;
                     autoLogic.m_auto.pattern = null;
                     autoLogic.m_auto.partternChange = true;
@@ -950,7 +949,7 @@ namespace Game.Brivotra
         {
             // Sets the lock target; a null LuaSpriteObj in arg 0 throws.
             NxSpriteObj objTarget = args.GetArg<LuaSpriteObj>(0).GetSpriteObj();
-            objSprite.driver<SpritePlayerTargetDriver>(SpriteDriverList.Target).objTarget = objTarget;
+            objSprite.driver<SpritePlayerTargetDriver>(DriverGroup.PlayerTarget).objTarget = objTarget;
             return null;
         }
 
@@ -958,7 +957,7 @@ namespace Game.Brivotra
         private object OnChaseObj(NxSpriteObj objSprite, LuaElements args)
         {
             NxSpriteObj objTarget = args.GetArg<LuaSpriteObj>(0).GetSpriteObj();
-            objSprite.driver<SpritePlayerTargetDriver>(SpriteDriverList.Target).objChase = objTarget;
+            objSprite.driver<SpritePlayerTargetDriver>(DriverGroup.PlayerTarget).objChase = objTarget;
             return null;
         }
 
@@ -972,7 +971,7 @@ namespace Game.Brivotra
             LuaSpriteObj objLuaSprite = args.GetArg<LuaSpriteObj>(1);
             NxSpriteObj objCollect = objLuaSprite.GetSpriteObj();
             float actSpeed = args.GetArg<float>(2);
-            SpriteAppearLogic logic = objSprite.logic<SpriteAppearLogic>(SpriteLogicList.Appear);
+            SpriteAppearLogic logic = objSprite.logic<SpriteAppearLogic>(LogicGroup.Appear);
             switch (intType)
             {
                 case 1:

@@ -74,7 +74,7 @@ namespace Game.Brivotra
         /// </summary>
         public BaseSceneProxy sceneProxy
         {
-            get { return PureMVC.Patterns.Facade.Instance.RetrieveProxy(GameProxyDefine.Scene) as BaseSceneProxy; }
+            get { return PureMVC.Patterns.Facade.Instance.RetrieveProxy(AppProxyName.Scene) as BaseSceneProxy; }
         }
 
         /// <summary>
@@ -88,7 +88,7 @@ namespace Game.Brivotra
                 // from the facade on every read.
                 if (m_terrainProxy == null)
                 {
-                    m_terrainProxy = PureMVC.Patterns.Facade.Instance.RetrieveProxy(GameProxyDefine.Terrain) as TerrainProxy;
+                    m_terrainProxy = PureMVC.Patterns.Facade.Instance.RetrieveProxy(AppProxyName.Terrain) as TerrainProxy;
                 }
                 return m_terrainProxy;
             }
@@ -215,7 +215,7 @@ namespace Game.Brivotra
                     // The player object gets its group tag only when first created; later reads
                     // return the same object.
                     m_player = new NxSpriteObj(ESpriteStruct.ESS_PLAYER_2);
-                    m_player.strGroupTag = (int)ESpriteDefGroup.ESDG_PLAYER_1;
+                    m_player.strGroupTag = (int)SpriteGroup.SelfPlayer;
                 }
                 return m_player;
             }

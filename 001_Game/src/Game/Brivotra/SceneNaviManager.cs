@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using PureMVC.Patterns;
 using LuaInterface;
-using Game.UI;
 
 namespace Game.Brivotra
 {
@@ -649,7 +648,7 @@ namespace Game.Brivotra
             NxSpriteObj player = SceneManager.Instance.player;
             if (player != null && player.valid)
             {
-                SpriteMoveLogic moveLogic = player.logic<SpriteMoveLogic>(SpriteLogicType.Move);
+                SpriteMoveLogic moveLogic = player.logic<SpriteMoveLogic>(LogicGroup.Move);
                 if (moveLogic != null)
                 {
                     if (moveLogic.curStateId == SpiritMoveId.BootFly){
@@ -661,7 +660,7 @@ namespace Game.Brivotra
                     moveLogic.m_bootFly.onEnd = onEnd;
 
                     //修改状态
-                    SpriteAppearLogic appearLogic = player.logic<SpriteAppearLogic>(SpriteLogicType.Appear);
+                    SpriteAppearLogic appearLogic = player.logic<SpriteAppearLogic>(LogicGroup.Appear);
                     if (appearLogic != null)
                     {
                         appearLogic.m_bootFly.bTrigger = true;
@@ -848,7 +847,7 @@ namespace Game.Brivotra
                         for (int i = 0; i < listObjs.Count; i++)
                         {
                             NxSpriteObj obj = listObjs[i];
-                            SpriteViewLogic logic = obj.logic<SpriteViewLogic>(SpriteLogicType.View);
+                            SpriteViewLogic logic = obj.logic<SpriteViewLogic>(LogicGroup.View);
                             if (logic != null && logic.property.intConfigId == intSpriteId)
                             {
                                 pox = listObjs[i].position;
@@ -863,7 +862,7 @@ namespace Game.Brivotra
                         for (int i = 0; i < listObjs.Count; i++)
                         {
                             NxSpriteObj obj = listObjs[i];
-                            SpriteViewLogic logic = obj.logic<SpriteViewLogic>(SpriteLogicType.View);
+                            SpriteViewLogic logic = obj.logic<SpriteViewLogic>(LogicGroup.View);
                             if (logic != null && logic.property.intConfigId == intSpriteId)
                             {
                                 pox = listObjs[i].position;

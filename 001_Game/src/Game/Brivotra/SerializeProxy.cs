@@ -3,8 +3,6 @@ using UnityEngine;
 using Debugger;
 using Resource;
 using LitJson;
-using NNet.Data;
-using NNet.Resource;
 
 namespace Game.Brivotra
 {

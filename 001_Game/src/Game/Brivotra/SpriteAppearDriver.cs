@@ -2,7 +2,6 @@ using UnityEngine;
 using PureMVC.Interfaces;
 using PureMVC.Patterns;
 
-using Game.Event;
 
 namespace Game.Brivotra
 {
@@ -24,13 +23,13 @@ namespace Game.Brivotra
             {
                 if (m_fightProxy == null)
                 {
-                    m_fightProxy = (FightingProxy)Facade.Instance.RetrieveProxy(ProxyEum.FightProxy);
+                    m_fightProxy = (FightingProxy)Facade.Instance.RetrieveProxy(AppProxyName.Fight);
                 }
                 return m_fightProxy;
             }
         }
 
-        public SpriteAppearDriver() : base(CmdConstDefine.Appear, DriverName.kAppear) {}
+        public SpriteAppearDriver() : base(DriverGroup.Appear, LogicGroup.Appear) {}
 
         public override void OnStart()
         {
@@ -44,9 +43,9 @@ namespace Game.Brivotra
 
         public override object OnRequest(int intCmd, RequestArgs args)
         {
-            if (intCmd == DriverReq.BeAttack)
+            if (intCmd == DriverAppear.Dead)
             {
-                SpriteViewLogic view_logic = this.objSprite.logic<SpriteViewLogic>(LogicName.kView);
+                SpriteViewLogic view_logic = this.objSprite.logic<SpriteViewLogic>(LogicGroup.View);
                 // A sprite that is not shown gets no death animation and is removed from the scene
                 // straight away.
                 if (null != view_logic && view_logic.IsShow())
@@ -84,14 +83,14 @@ namespace Game.Brivotra
                 	}
                 }
             }
-            else if (intCmd == DriverReq.Reborn)
+            else if (intCmd == DriverAppear.ReBorn)
             {
                 // Revival cancels a pending death: bBreak stops any death in progress and bTrigger
                 // is cleared so none starts.
                 logic.m_Dead.bBreak = true;
                 logic.m_Dead.bTrigger = false;
             }
-            else if (intCmd == DriverReq.Suff)
+            else if (intCmd == DriverAppear.SufferTrigger)
             {
                 Vector2 targetPos = args.GetArg<Vector2>(0, null);
                 Vector2 curPos = args.GetArg<Vector2>(1, null);
@@ -113,7 +112,7 @@ namespace Game.Brivotra
                 logic.m_Suff.bFromPlayer = args.GetArg<bool>(3, false);
                 logic.m_Suff.bTrigger = true;
             }
-            else if (intCmd == DriverReq.Perform)
+            else if (intCmd == DriverAppear.AssitSkillPerform)
             {
                 ISpritePhasePerfrom objPhase = PerformFactory.CreateActorPhase(args.GetArg<int>(0, null), args.GetArg<int>(1, null));
                 // The phase is built once only to check that it has phases. The stored trigger
@@ -144,13 +143,13 @@ namespace Game.Brivotra
         // 播放受击动作
         protected void DoLocalAttackAction(NxSpriteObj attackObj, NxSpriteObj sufferObj, int intCareer)
         {
-            if (this.nxObj.logic(LogicName.kView) != null)
+            if (this.nxObj.logic(LogicGroup.View) != null)
             {
                 // The hit effect is placed on the target's surface facing the attacker: target
                 // position plus the unit direction to the attacker times the target radius, raised
                 // to height + 0.8. Example: radius 1 with the attacker due east gives a point 1
                 // unit east of the target.
-                this.nxObj.logic<SpriteViewLogic>(LogicName.kView).AddAgentView(new NxSpriteModel("Hit_Effect", "Mapping", null, 10), new MapSuffaceAnchor(attackObj.mapObj, sufferObj.position + (attackObj.position - sufferObj.position).normalized * sufferObj.fltRadius, (attackObj.position - sufferObj.position).normalized, sufferObj.height + 0.8f), "hit_" + intCareer.ToString());
+                this.nxObj.logic<SpriteViewLogic>(LogicGroup.View).AddAgentView(new NxSpriteModel("Hit_Effect", "Mapping", null, 10), new MapSuffaceAnchor(attackObj.mapObj, sufferObj.position + (attackObj.position - sufferObj.position).normalized * sufferObj.fltRadius, (attackObj.position - sufferObj.position).normalized, sufferObj.height + 0.8f), "hit_" + intCareer.ToString());
             }
         }
     }

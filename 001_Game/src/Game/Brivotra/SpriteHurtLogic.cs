@@ -18,7 +18,7 @@ namespace Game.Brivotra
         {
             // Queues floating damage numbers and sends each one to the hurt view when its delay
             // runs out.
-            intLogicName = SpriteLogicName.HurtLogic;
+            intLogicName = LogicGroup.Hurt;
         }
 
         /// <summary>
@@ -69,7 +69,7 @@ namespace Game.Brivotra
             m_listHurtVo = new List<HurtItemVo>();
 
             // Cached once at start, so a later change to the group tag is not picked up.
-            m_bRole = SpriteTag.ROLE == objSprite.strGroupTag;
+            m_bRole = SpriteGroup.SelfPlayer == objSprite.strGroupTag;
         }
 
         public override void OnEnd()

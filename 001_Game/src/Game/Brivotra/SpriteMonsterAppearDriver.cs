@@ -4,7 +4,6 @@ using UnityEngine;
 using PureMVC.Interfaces;
 using PureMVC.Patterns;
 
-using Game.Event;
 
 namespace Game.Brivotra
 {
@@ -28,7 +27,7 @@ namespace Game.Brivotra
 
         public override object OnRequest(int intCmd, RequestArgs args)
         {
-            if (intCmd == DriverReq.Kill)
+            if (intCmd == DriverAppear.NormalSkillPerform)
             {
                 OnSkillPerform(args.GetArg<int>(0, null), args.GetArg<int>(1, null));
             }
@@ -66,7 +65,7 @@ namespace Game.Brivotra
             for (int i = 0; i < listSpirit.Count; i++)
             {
                 spriteObj = listSpirit[i];
-                if (spriteObj.strGroupTag == SpriteTypeEum.MINE_PLAYER)
+                if (spriteObj.strGroupTag == SpriteGroup.SelfPlayer)
                 {
                     // For a server-judged range, the hit is only reported with 20003 and knockback
                     // data is prepared, but bTrigger is not set. The server's reply is expected to
@@ -74,7 +73,7 @@ namespace Game.Brivotra
                     if (info.m_bServerRange)
                     {
                         int intPerformerId = 0;
-                        SpriteViewLogic viewLogic = this.objSprite.logic<SpriteViewLogic>(LogicName.kView);
+                        SpriteViewLogic viewLogic = this.objSprite.logic<SpriteViewLogic>(LogicGroup.View);
                         if (viewLogic != null)
                         {
                             // Stays 0 if this monster has no view logic.
@@ -82,9 +81,9 @@ namespace Game.Brivotra
                         }
                         fightProxy.Send20003(intPerformerId, intPerfromId, (byte)btPhase);
                         
-                        if (this.objSprite.strGroupTag == SpriteTypeEum.MONSTER)
+                        if (this.objSprite.strGroupTag == SpriteGroup.Monster)
                         {
-                            SpriteAppearLogic appearLogic = spriteObj.logic<SpriteAppearLogic>(LogicName.kAppear);
+                            SpriteAppearLogic appearLogic = spriteObj.logic<SpriteAppearLogic>(LogicGroup.Appear);
                             appearLogic.m_Suff.header = (this.objSprite.position - spriteObj.position).normalized;
                             appearLogic.m_Suff.fltHorForce = info.m_fltSufHorFroce;
                             appearLogic.m_Suff.fltVerForce = info.m_fltSufVerFroce;
@@ -92,10 +91,10 @@ namespace Game.Brivotra
                     }
                     else
                     {
-                        if (this.objSprite.strGroupTag == SpriteTypeEum.MONSTER)
+                        if (this.objSprite.strGroupTag == SpriteGroup.Monster)
                         {
                             DoLocalAttackAction(this.objSprite, spriteObj, 1);
-                            SpriteAppearLogic appearLogic = spriteObj.logic<SpriteAppearLogic>(LogicName.kAppear);
+                            SpriteAppearLogic appearLogic = spriteObj.logic<SpriteAppearLogic>(LogicGroup.Appear);
                             appearLogic.m_Suff.header = (this.objSprite.position - spriteObj.position).normalized;
                             appearLogic.m_Suff.fltHorForce = info.m_fltSufHorFroce;
                             appearLogic.m_Suff.fltVerForce = info.m_fltSufVerFroce;

@@ -10,7 +10,7 @@ namespace Game.Brivotra
 
     public class SpriteMoveDriver : SpriteSingleDriver<SpriteMoveLogic>
     {
-        public SpriteMoveDriver() : base(CmdConstDefine.Move, DriverName.kMove) { }
+        public SpriteMoveDriver() : base(DriverGroup.Move, LogicGroup.Move) { }
     }
 
     public class SpritePlayerMoveDriver : SpriteMoveDriver
@@ -26,7 +26,7 @@ namespace Game.Brivotra
         
         public override object OnRequest(int intCmd, RequestArgs args)
         {
-            if (intCmd == DriverReq.Move)
+            if (intCmd == DriverMove.Move)
             {
                 HandleMove(args);
             }

@@ -4,7 +4,6 @@ using UnityEngine;
 using PureMVC.Interfaces;
 using PureMVC.Patterns;
 
-using Game.Event;
 
 namespace Game.Brivotra
 {
@@ -19,7 +18,7 @@ namespace Game.Brivotra
 
         public override object OnRequest(int intCmd, RequestArgs args)
         {
-            if (intCmd == DriverReq.Kill)
+            if (intCmd == DriverAppear.NormalSkillPerform)
             {
                 Vector2 targetPos = args.GetArg<Vector2>(2, Vector2.zero);
                 float distance = 0;
@@ -38,7 +37,7 @@ namespace Game.Brivotra
                 distance = distance >= 0 ? distance : 0;
 
                 OnSkillPerform(args.GetArg<int>(0, null), args.GetArg<int>(1, null), distance);
-            }else if (intCmd == DriverReq.Suff)
+            }else if (intCmd == DriverAppear.SufferTrigger)
             {
                 Vector2 targetPos = args.GetArg<Vector2>(0, null);
                 Vector2 curPos = args.GetArg<Vector2>(1, null);
@@ -57,7 +56,7 @@ namespace Game.Brivotra
                     }
                 }
             }
-            else if (intCmd == DriverReq.BeAttack)
+            else if (intCmd == DriverAppear.Dead)
             {
                 bReborn = false;
                 // Unlike the base driver, the death direction is not normalized here.
@@ -65,7 +64,7 @@ namespace Game.Brivotra
                 logic.m_Dead.bBreak = false;
                 logic.m_Dead.bTrigger = true;
             }
-            else if (intCmd == DriverReq.Reborn)
+            else if (intCmd == DriverAppear.ReBorn)
             {
                 bReborn = true;
                 logic.m_Dead.bBreak = true;
@@ -91,7 +90,7 @@ namespace Game.Brivotra
             SkillPerformConfigVo vo = SkillDataManager.Instance.GetSkillPerformConfig(intPerformId);
             // Control-career skills start their phase immediately and bypass m_Perf, so they get
             // no range callback.
-            if (vo.intCareer == ActorCareerEum.CONTROL)
+            if (vo.intCareer == SkillCareerType.GodSkill)
             {
                 ISpritePhasePerfrom objPhase = PerformFactory.CreateActorPhase(intPerformId, btPhase, fltDistance, true);
                 objPhase.OnStart(this.objSprite);
@@ -120,7 +119,7 @@ namespace Game.Brivotra
             for (int i = 0; i < listSpirit.Count; i++)
             {
                 spriteObj = listSpirit[i];
-                if (SpiritAppearId.Dead != spriteObj.logic<SpriteAppearLogic>(LogicName.kAppear).curStateId)
+                if (SpiritAppearId.Dead != spriteObj.logic<SpriteAppearLogic>(LogicGroup.Appear).curStateId)
                 {
                     if (info.m_bServerRange)
                     {
@@ -141,14 +140,14 @@ namespace Game.Brivotra
             if(info.m_bServerRange)
             	fightProxy.Send20001(intPerfromId, btPhase, listRangeSprite.ToArray());
             // hit action
-            int intCareer = this.objSprite.logic<SpriteViewLogic>(LogicName.kView).property.intCareer;
+            int intCareer = this.objSprite.logic<SpriteViewLogic>(LogicGroup.View).property.intCareer;
             // Targets already dead get the hit effect, knockback data and a fresh death trigger
             // with the new direction.
             for (int i = 0; i < listDeadSprite.Count; i++)
             {
                 spriteObj = listDeadSprite[i];
                 DoLocalAttackAction(this.objSprite, spriteObj, intCareer);
-                SpriteAppearLogic appearLogic = spriteObj.logic<SpriteAppearLogic>(LogicName.kAppear);
+                SpriteAppearLogic appearLogic = spriteObj.logic<SpriteAppearLogic>(LogicGroup.Appear);
                 appearLogic.m_Suff.header = (this.objSprite.position - spriteObj.position).normalized;
                 appearLogic.m_Suff.fltHorForce = info.m_fltSufHorFroce;
                 appearLogic.m_Suff.fltVerForce = info.m_fltSufVerFroce;
@@ -161,12 +160,12 @@ namespace Game.Brivotra
             for (int i = 0; i < listRangeLocalSprite.Count; i++)
             {
                 spriteObj = listRangeLocalSprite[i];
-                SpriteViewLogic viewLogic = spriteObj.logic<SpriteViewLogic>(LogicName.kView);
+                SpriteViewLogic viewLogic = spriteObj.logic<SpriteViewLogic>(LogicGroup.View);
                 if (viewLogic != null && viewLogic.property.bIsPerformType)
                 {
                     DoLocalAttackAction(this.objSprite, spriteObj, intCareer);
 
-                    SpriteAppearLogic appearLogic = spriteObj.logic<SpriteAppearLogic>(LogicName.kAppear);
+                    SpriteAppearLogic appearLogic = spriteObj.logic<SpriteAppearLogic>(LogicGroup.Appear);
                     appearLogic.m_Suff.header = (this.objSprite.position - spriteObj.position).normalized;
                     appearLogic.m_Suff.fltHorForce = info.m_fltSufHorFroce;
                     appearLogic.m_Suff.fltVerForce = info.m_fltSufVerFroce;
@@ -179,12 +178,12 @@ namespace Game.Brivotra
             for (int i = 0; i < listRangeSprite.Count; i++)
             {
                 spriteObj = listRangeSprite[i];
-                SpriteViewLogic viewLogic = spriteObj.logic<SpriteViewLogic>(LogicName.kView);
+                SpriteViewLogic viewLogic = spriteObj.logic<SpriteViewLogic>(LogicGroup.View);
                 if (viewLogic != null && viewLogic.property.bIsPerformType)
                 {
                     DoLocalAttackAction(this.objSprite, spriteObj, intCareer);
 
-                    SpriteAppearLogic appearLogic = spriteObj.logic<SpriteAppearLogic>(LogicName.kAppear);
+                    SpriteAppearLogic appearLogic = spriteObj.logic<SpriteAppearLogic>(LogicGroup.Appear);
                     appearLogic.m_Suff.header = (this.objSprite.position - spriteObj.position).normalized;
                     appearLogic.m_Suff.fltHorForce = info.m_fltSufHorFroce;
                     appearLogic.m_Suff.fltVerForce = info.m_fltSufVerFroce;

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 
-using Game.Event;
 using PureMVC.Interfaces;
 using PureMVC.Patterns;
 
@@ -33,50 +32,50 @@ namespace Game.Brivotra
         /// not depend on it.
         /// </summary>
         public bool bRecordFight = false;
-        public SpritePlayerRobotDriver() : base(CmdConstDefine.Robot, DriverName.kRobot) { }
+        public SpritePlayerRobotDriver() : base(DriverGroup.Robot, LogicGroup.Robot) { }
 
         public override void OnStart()
         {
             // Only the local player subscribes to events and restores saved auto-play.
-            if (this.objSprite.strGroupTag == SpriteTypeEum.MINE_PLAYER)
+            if (this.objSprite.strGroupTag == SpriteGroup.SelfPlayer)
             {
                 SceneManager.Instance.mapObjStatic.onAddSprite += OnAddSprite;
 
-                SpriteAppearLogic appearLogic = this.objSprite.logic<SpriteAppearLogic>(LogicName.kAppear);
+                SpriteAppearLogic appearLogic = this.objSprite.logic<SpriteAppearLogic>(LogicGroup.Appear);
                 appearLogic.RegisterEvent(this);
 
                 PlayerRobotDataRecord record = PlayerRobotDataRecord.Instance;
                 if (SpiritRobotId.Auto == record.lastState)
                 {
-                    if (record.lastParttenKey == AutoPattenKey.Task)
+                    if (record.lastParttenKey == RobotAutoType.Task)
                     {
                         RequestArgs args = record.args;
                         // Action 29 restarts auto-play. The arguments must be read in the same
                         // order and with the same types as they are packed in OnEnd.
-                        LuaSpriteAction.Instance.DoAction(this.objSprite, 29, true, AutoPattenKey.Task, args.GetArg<int>(0, null), args.GetArg<int>(1, null), args.GetArg<int>(2, null), args.GetArg<int>(3, null));
+                        LuaSpriteAction.Instance.DoAction(this.objSprite, 29, true, RobotAutoType.Task, args.GetArg<int>(0, null), args.GetArg<int>(1, null), args.GetArg<int>(2, null), args.GetArg<int>(3, null));
                     }
-                    else if (record.lastParttenKey == AutoPattenKey.HangUp)
+                    else if (record.lastParttenKey == RobotAutoType.Hangup)
                     {
                         RequestArgs args = record.args;
-                        LuaSpriteAction.Instance.DoAction(this.objSprite, 29, true, AutoPattenKey.HangUp, args.GetArg<int>(0, null), args.GetArg<int>(1, null), args.GetArg<int>(2, null));
+                        LuaSpriteAction.Instance.DoAction(this.objSprite, 29, true, RobotAutoType.Hangup, args.GetArg<int>(0, null), args.GetArg<int>(1, null), args.GetArg<int>(2, null));
                     }
                     else if (record.lastParttenKey == 2)
                     {
                         int intAddExp = SceneManager.Instance.intSceneType;
-                        if (intAddExp == SceneTypeEum.ESCENE_HANGUP)
+                        if (intAddExp == SceneType.OUTSIDE)
                         {
                             LuaSpriteAction.Instance.DoAction(this.objSprite, 29, true, 2);
                         }
                     }
-                    else if (record.lastParttenKey == AutoPattenKey.Navi)
+                    else if (record.lastParttenKey == RobotAutoType.Navi)
                     {
                         RequestArgs args = record.args;
-                        LuaSpriteAction.Instance.DoAction(this.objSprite, 29, true, AutoPattenKey.Navi, args.GetArg<int>(0, null), args.GetArg<float>(1, null), args.GetArg<float>(2, null), args.GetArg<System.Action>(3, null), args.GetArg<int>(4, null));
+                        LuaSpriteAction.Instance.DoAction(this.objSprite, 29, true, RobotAutoType.Navi, args.GetArg<int>(0, null), args.GetArg<float>(1, null), args.GetArg<float>(2, null), args.GetArg<System.Action>(3, null), args.GetArg<int>(4, null));
                     }
-                    else if (record.lastParttenKey == AutoPattenKey.Tag)
+                    else if (record.lastParttenKey == RobotAutoType.Fight)
                     {
                         RequestArgs args = record.args;
-                        LuaSpriteAction.Instance.DoAction(this.objSprite, 29, true, AutoPattenKey.Tag, args.GetArg<bool>(0, null), args.GetArg<bool>(1, null));
+                        LuaSpriteAction.Instance.DoAction(this.objSprite, 29, true, RobotAutoType.Fight, args.GetArg<bool>(0, null), args.GetArg<bool>(1, null));
 
                     }
                 }
@@ -90,10 +89,10 @@ namespace Game.Brivotra
 
         public override void OnEnd()
         {
-            if (this.objSprite.strGroupTag == SpriteTypeEum.MINE_PLAYER)
+            if (this.objSprite.strGroupTag == SpriteGroup.SelfPlayer)
             {
                 SceneManager.Instance.mapObjStatic.onAddSprite -= OnAddSprite;
-                SpriteAppearLogic appearLogic = this.objSprite.logic<SpriteAppearLogic>(LogicName.kAppear);
+                SpriteAppearLogic appearLogic = this.objSprite.logic<SpriteAppearLogic>(LogicGroup.Appear);
                 appearLogic.RemoveEvent(this);
                 
                 PlayerRobotDataRecord record = PlayerRobotDataRecord.Instance;
@@ -103,37 +102,37 @@ namespace Game.Brivotra
                 if (SpiritRobotId.Auto == logic.curStateId && logic.m_auto.pattern != null)
                 {
                     IAutoPattern pattern = logic.m_auto.pattern;
-                    if (pattern.intPatternKey == AutoPattenKey.Task)
+                    if (pattern.intPatternKey == RobotAutoType.Task)
                     {
                         record.lastState = SpiritRobotId.Auto;
-                        record.lastParttenKey = AutoPattenKey.Task;
+                        record.lastParttenKey = RobotAutoType.Task;
                         TaskPatten taskPattern = (TaskPatten)logic.m_auto.pattern;
                         record.args = new RequestArgs(new object[] { taskPattern.intTaskId, taskPattern.intTaskState, taskPattern.intSpriteType, taskPattern.intSpriteGroup });
                     }
-                    else if (pattern.intPatternKey == AutoPattenKey.HangUp)
+                    else if (pattern.intPatternKey == RobotAutoType.Hangup)
                     {
                         record.lastState = SpiritRobotId.Auto;
-                        record.lastParttenKey = AutoPattenKey.HangUp;
+                        record.lastParttenKey = RobotAutoType.Hangup;
                         HangUpPatten hangupPattern = logic.m_auto.pattern as HangUpPatten;
                         record.args = new RequestArgs(new object[] { hangupPattern.intScenceId, hangupPattern.intConfigId, hangupPattern.intSpriteTag });
                     }
-                    else if (pattern.intPatternKey == AutoPattenKey.Navi)
+                    else if (pattern.intPatternKey == RobotAutoType.Navi)
                     {
                         record.lastState = SpiritRobotId.Auto;
-                        record.lastParttenKey = AutoPattenKey.Navi;
+                        record.lastParttenKey = RobotAutoType.Navi;
                         NaviPatten hangupPattern = logic.m_auto.pattern as NaviPatten;
                         record.args = new RequestArgs(new object[] { hangupPattern.intToSceneId, hangupPattern.targetPos.x, hangupPattern.targetPos.y, hangupPattern.cbOnArrive, hangupPattern.intToBlock });
                     }
-                    else if (pattern.intPatternKey == AutoPattenKey.Tag && bRecordFight)
+                    else if (pattern.intPatternKey == RobotAutoType.Fight && bRecordFight)
                     {
                         record.lastState = SpiritRobotId.Auto;
-                        record.lastParttenKey = AutoPattenKey.Tag;
+                        record.lastParttenKey = RobotAutoType.Fight;
                         FightPatten hangupPattern = logic.m_auto.pattern as FightPatten;
                         record.args = new RequestArgs(new object[] { hangupPattern.checkCollect, logic.m_auto.findClosest });
                     }
 
                     NxSpriteObj selfObj = SceneManager.Instance.player;
-                    PlayerRobotLogic myLogic = selfObj.logic<PlayerRobotLogic>(LogicName.kRobot);
+                    PlayerRobotLogic myLogic = selfObj.logic<PlayerRobotLogic>(LogicGroup.Robot);
                     // Switches the scene player's robot logic from auto to handle.
                     myLogic.OnStateChange(0, SpiritRobotId.Auto, SpiritRobotId.Handle);
                 }
@@ -143,24 +142,24 @@ namespace Game.Brivotra
 
         public void OnObjStateChange(SpriteStateLogic objLogic, float curTime, int fromState, int toState)
         {
-            if (objLogic.intLogicName == LogicName.kAppear)
+            if (objLogic.intLogicName == LogicGroup.Appear)
             {
                 if (toState == SpiritAppearId.Dead)
                 {
                     // On death, fight auto-play is saved so it can resume after revival.
                     if (logic.curStateId == SpiritRobotId.Auto && logic.m_auto.pattern != null
-                      && logic.m_auto.pattern.intPatternKey == AutoPattenKey.Tag)
+                      && logic.m_auto.pattern.intPatternKey == RobotAutoType.Fight)
                     {
                         FightPatten fightPattern = logic.m_auto.pattern as FightPatten;
                         PlayerRobotDataRecord record = PlayerRobotDataRecord.Instance;
                         record.lastState = logic.curStateId;
-                        record.lastParttenKey = AutoPattenKey.Tag;
+                        record.lastParttenKey = RobotAutoType.Fight;
                         record.args = new RequestArgs(new object[] { fightPattern.checkCollect, logic.m_auto.findClosest });
                     }
                 }
                 else if (fromState == SpiritAppearId.Dead)
                 {
-                    SpritePlayerAppearDriver playerAppearDriver = this.objSprite.driver<SpritePlayerAppearDriver>(CmdConstDefine.Appear);
+                    SpritePlayerAppearDriver playerAppearDriver = this.objSprite.driver<SpritePlayerAppearDriver>(DriverGroup.Appear);
                     // Fight auto-play is restored only when leaving death through an explicit
                     // Reborn, not through other state changes.
                     if (playerAppearDriver != null && playerAppearDriver.bReborn)
@@ -170,10 +169,10 @@ namespace Game.Brivotra
                         PlayerRobotDataRecord record = PlayerRobotDataRecord.Instance;
                         if (SpiritRobotId.Auto == record.lastState)
                         {
-                            if (record.lastParttenKey == AutoPattenKey.Tag)
+                            if (record.lastParttenKey == RobotAutoType.Fight)
                             {
                                 RequestArgs args = record.args;
-                                LuaSpriteAction.Instance.DoAction(this.objSprite, 29, true, AutoPattenKey.Tag, args.GetArg<bool>(0, null), args.GetArg<bool>(1, null));
+                                LuaSpriteAction.Instance.DoAction(this.objSprite, 29, true, RobotAutoType.Fight, args.GetArg<bool>(0, null), args.GetArg<bool>(1, null));
                             }
                         }
 

@@ -4,7 +4,6 @@ using UnityEngine;
 using PureMVC.Interfaces;
 using PureMVC.Patterns;
 
-using Game.Event;
 
 namespace Game.Brivotra
 {
@@ -17,7 +16,7 @@ namespace Game.Brivotra
 
         public override object OnRequest(int intCmd, RequestArgs args)
         {
-            if (intCmd == DriverReq.Kill)
+            if (intCmd == DriverAppear.NormalSkillPerform)
             {
                  Vector2 targetPos = args.GetArg<Vector2>(2, Vector2.zero);
                 float distance = 0;
@@ -59,7 +58,7 @@ namespace Game.Brivotra
             for (int i = 0; i < listSpirit.Count; i++)
             {
                 spriteObj = listSpirit[i];
-                if (SpiritAppearId.Dead != spriteObj.logic<SpriteAppearLogic>(LogicName.kAppear).curStateId)
+                if (SpiritAppearId.Dead != spriteObj.logic<SpriteAppearLogic>(LogicGroup.Appear).curStateId)
                 {
                     if (info.m_bServerRange)
                     {
@@ -76,16 +75,16 @@ namespace Game.Brivotra
                 }
             }
 
-            int intCareer = this.objSprite.logic<SpriteViewLogic>(LogicName.kView).property.intCareer;
+            int intCareer = this.objSprite.logic<SpriteViewLogic>(LogicGroup.View).property.intCareer;
 
 			// Hit effects use the attacker's career only for players. Other attackers use career
 			// 0.
-			int intPlayerCareer = (this.objSprite.strGroupTag == SpriteTypeEum.MINE_PLAYER || this.objSprite.strGroupTag == SpriteTypeEum.PLAYER) ? intCareer : 0;
+			int intPlayerCareer = (this.objSprite.strGroupTag == SpriteGroup.SelfPlayer || this.objSprite.strGroupTag == SpriteGroup.Player) ? intCareer : 0;
             for (int i = 0; i < listDeadSprite.Count; i++)
             {
                 spriteObj = listDeadSprite[i];
                 DoLocalAttackAction(this.objSprite, spriteObj, intPlayerCareer);
-                SpriteAppearLogic appearLogic = spriteObj.logic<SpriteAppearLogic>(LogicName.kAppear);
+                SpriteAppearLogic appearLogic = spriteObj.logic<SpriteAppearLogic>(LogicGroup.Appear);
                 // Dead targets get only a new death direction, with no knockback forces.
                 appearLogic.m_Dead.header = (this.objSprite.position - spriteObj.position).normalized;
                 appearLogic.m_Dead.bTrigger = true;
@@ -94,12 +93,12 @@ namespace Game.Brivotra
             for (int i = 0; i < listRangeLocalSprite.Count; i++)
             {
                 spriteObj = listRangeLocalSprite[i];
-                SpriteViewLogic viewLogic = spriteObj.logic<SpriteViewLogic>(LogicName.kView);
+                SpriteViewLogic viewLogic = spriteObj.logic<SpriteViewLogic>(LogicGroup.View);
                 if (viewLogic != null && viewLogic.property.bIsPerformType)
                 {
                     DoLocalAttackAction(this.objSprite, spriteObj, intPlayerCareer);
 
-                    SpriteAppearLogic appearLogic = spriteObj.logic<SpriteAppearLogic>(LogicName.kAppear);
+                    SpriteAppearLogic appearLogic = spriteObj.logic<SpriteAppearLogic>(LogicGroup.Appear);
                     appearLogic.m_Suff.header = (this.objSprite.position - spriteObj.position).normalized;
                     appearLogic.m_Suff.fltHorForce = info.m_fltSufHorFroce;
                     appearLogic.m_Suff.fltVerForce = info.m_fltSufVerFroce;
@@ -112,12 +111,12 @@ namespace Game.Brivotra
             for (int i = 0; i < listRangeSprite.Count; i++)
             {
                 spriteObj = listRangeSprite[i];
-                SpriteViewLogic viewLogic = spriteObj.logic<SpriteViewLogic>(LogicName.kView);
+                SpriteViewLogic viewLogic = spriteObj.logic<SpriteViewLogic>(LogicGroup.View);
                 if (viewLogic != null && viewLogic.property.bIsPerformType)
                 {
                     DoLocalAttackAction(this.objSprite, spriteObj, intPlayerCareer);
 
-                    SpriteAppearLogic appearLogic = spriteObj.logic<SpriteAppearLogic>(LogicName.kAppear);
+                    SpriteAppearLogic appearLogic = spriteObj.logic<SpriteAppearLogic>(LogicGroup.Appear);
                     appearLogic.m_Suff.header = (this.objSprite.position - spriteObj.position).normalized;
                     appearLogic.m_Suff.fltHorForce = info.m_fltSufHorFroce;
                     appearLogic.m_Suff.fltVerForce = info.m_fltSufVerFroce;

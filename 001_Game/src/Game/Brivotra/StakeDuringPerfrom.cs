@@ -1,5 +1,4 @@
 using UnityEngine;
-using Game.Start;
 
 namespace Game.Brivotra
 {
@@ -61,8 +60,8 @@ namespace Game.Brivotra
             // Set before the visibility checks, so a half or hidden view skips the effect for the
             // whole run instead of retrying.
             m_bHaveDone = true;
-            SpriteViewLogic spriteView = objSpirit.logic<SpriteViewLogic>(SpriteLogicType.View);
-            bool bPlayer = objSpirit.strGroupTag == VocationGroupTag.Player;
+            SpriteViewLogic spriteView = objSpirit.logic<SpriteViewLogic>(LogicGroup.View);
+            bool bPlayer = objSpirit.strGroupTag == SpriteGroup.SelfPlayer;
             // Players ignore the hide-skill-effect setting.
             bool bHideSkillEff = bPlayer ? false : QualitySetting.Instance.bHideSkillEffect;
             if (spriteView.IsHalf() || !spriteView.IsShow() || bHideSkillEff)
@@ -90,7 +89,7 @@ namespace Game.Brivotra
                 }
                 // The effect faces the header rotated anticlockwise by the offset angle.
                 Vector2 direction = UtilsV2Rotate.AntiClockWise(objSpirit.header, m_fltOffAngle);
-                MapSuffaceAnchor anchor = new MapSuffaceAnchor(objSpirit.mapObj, position, direction);
+                MapSuffaceAnchor anchor = new MapSuffaceAnchor(objSpirit.mapObj, position, direction, 0);
                 spriteView.AddAgentView(model, anchor, m_strActive, 1, QualitySetting.Instance.imageQuality);
             }
             else if (FollowModel == m_strFollowType)

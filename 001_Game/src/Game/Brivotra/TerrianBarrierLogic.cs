@@ -3,13 +3,8 @@ using System.Collections.Generic;
 using UnityEngine;
 using PureMVC.Interfaces;
 
-using Game.UI;
-using Game.UI.Tip;
-using Game.UI.Menu;
-using Game.UI.Login;
 namespace Game.Brivotra
 {
-    using SoundSystem;
 
     /// <summary>
     /// Ground barrier: blocks steps onto cells that cannot be stood on and slides blocked moves
@@ -61,7 +56,7 @@ namespace Game.Brivotra
             if (Vector2.zero == toStep)
                 return true;
 
-            SpriteMoveLogic mlogic = objSprite.logic<SpriteMoveLogic>((int)spriteLogicName.MoveLogic);
+            SpriteMoveLogic mlogic = objSprite.logic<SpriteMoveLogic>((int)LogicGroup.Move);
             // Paused sprites, flying and jumping sprites skip this check, so they are never
             // blocked here.
             if ((null != mlogic && mlogic.bPause) || objSprite.isPause())
@@ -81,7 +76,7 @@ namespace Game.Brivotra
 
         public bool CheckAdjustByBarrier(NxSpriteObj objSprite, Vector2 fromPostion, ref Vector2 toStep)
         {
-            SpriteMoveLogic mlogic = objSprite.logic<SpriteMoveLogic>((int)spriteLogicName.MoveLogic);
+            SpriteMoveLogic mlogic = objSprite.logic<SpriteMoveLogic>((int)LogicGroup.Move);
             if ((null != mlogic && mlogic.bPause) || objSprite.isPause())
                 return false;
             //飞行状态不能检查阻挡

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Game.Start;
 
 namespace Game.Brivotra
 {
@@ -28,7 +27,7 @@ namespace Game.Brivotra
         {
             // Players always transform. Others transform only when image quality is nonzero and
             // skill effects are shown.
-            if (objSpirit.strGroupTag == VocationGroupTag.Player)
+            if (objSpirit.strGroupTag == SpriteGroup.SelfPlayer)
             {
                 DoStake(objSpirit);
             }
@@ -50,7 +49,7 @@ namespace Game.Brivotra
             m_bHaveDone = false;
             if (m_agentElement != null)
             {
-                SpriteViewLogic spriteView = objSpirit.logic<SpriteViewLogic>(SpriteLogicType.View);
+                SpriteViewLogic spriteView = objSpirit.logic<SpriteViewLogic>(LogicGroup.View);
                 if (spriteView != null && !spriteView.IsHalf() && spriteView.IsShow())
                 {
                     // Removal is skipped when the view is half or hidden, but the element
@@ -64,7 +63,7 @@ namespace Game.Brivotra
         private void DoStake(NxSpriteObj objSpirit)
         {
             m_bHaveDone = true;
-            SpriteViewLogic spriteView = objSpirit.logic<SpriteViewLogic>(SpriteLogicType.View);
+            SpriteViewLogic spriteView = objSpirit.logic<SpriteViewLogic>(LogicGroup.View);
             if (spriteView == null || spriteView.IsHalf() || !spriteView.IsShow())
             {
                 return;
@@ -88,7 +87,7 @@ namespace Game.Brivotra
         {
             if (m_objSpirit != null)
             {
-                SpriteViewLogic spriteView = m_objSpirit.logic<SpriteViewLogic>(SpriteLogicType.View);
+                SpriteViewLogic spriteView = m_objSpirit.logic<SpriteViewLogic>(LogicGroup.View);
                 if (spriteView != null)
                 {
                     spriteView.visible = true;
