@@ -283,7 +283,7 @@ namespace Game.Brivotra
                 if (ResourceUtils.Instance.IsResourceExist(soundUrl))
                 {
                     string[] strArray = strSoundName.Split(new char[] { '/' });
-                    SettingProxy m_xmlProxy = Facade.Instance.RetrieveProxy("Setting") as SettingProxy;
+                    SettingProxy m_xmlProxy = PureMVC.Patterns.Facade.Instance.RetrieveProxy("Setting") as SettingProxy;
                     if (EFFECT == strArray[0])
                     {
                         // The stored setting is a disable flag: true means effects are off, and
