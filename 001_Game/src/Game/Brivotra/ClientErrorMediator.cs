@@ -1,0 +1,12 @@
+namespace Game.Brivotra
+{
+    /// <summary>
+    /// 客户端错误提示: the mediator registered under AppFacade.ClientError.
+    /// </summary>
+    public class ClientErrorMediator : BaseMediator
+    {
+        public ClientErrorMediator() : base(AppFacade.ClientError)
+        {
+        }
+    }
+}
