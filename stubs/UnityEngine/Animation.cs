@@ -7,7 +7,7 @@ namespace UnityEngine
 	public class Animation : Behaviour, IEnumerable
 	{
 		readonly List<AnimationState> states = new List<AnimationState>();
-		public string playing { get; private set; }
+		string playing;
 		public bool Play() { return true; }
 		public bool Play(string animation) { playing = animation; return true; }
 		public void Stop(string name) { if (playing == name) playing = null; }
@@ -15,7 +15,7 @@ namespace UnityEngine
 		public IEnumerator GetEnumerator() { return states.GetEnumerator(); }
 	}
 
-	public class AnimationState
+	public class AnimationState : TrackedReference
 	{
 		public float speed { get; set; } = 1f;
 	}
@@ -63,5 +63,25 @@ namespace UnityEngine
 	public struct AnimationInfo
 	{
 		public AnimationClip clip { get { return null; } }
+	}
+
+	public class TrackedReference
+	{
+	}
+
+	public enum AnimationBlendMode
+	{
+	}
+
+	public enum PlayMode
+	{
+	}
+
+	public enum QueueMode
+	{
+	}
+
+	public enum WrapMode
+	{
 	}
 }

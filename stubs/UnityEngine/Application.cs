@@ -67,4 +67,8 @@ namespace UnityEngine
 		IPhonePlayer = 8,
 		Android = 11
 	}
+
+	public enum NetworkReachability
+	{
+	}
 }

@@ -25,7 +25,6 @@ namespace UnityEngine
 		public bool isDone { get; internal set; }
 		public float progress { get; internal set; }
 		public bool allowSceneActivation { get; set; } = true;
-		public int priority { get; set; }
 		internal override bool Waiting { get { return !isDone; } }
 	}
 

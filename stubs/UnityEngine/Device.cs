@@ -10,13 +10,13 @@ namespace UnityEngine
 		public static int height { get { return h; } }
 		public static float dpi { get { return 96f; } }
 		public static int sleepTimeout { get; set; }
-		public static Resolution currentResolution { get { return new Resolution { width = w, height = h, refreshRate = 60 }; } }
+		public static Resolution currentResolution { get { return new Resolution { width = w, height = h }; } }
 		public static void SetResolution(int width, int height, bool fullscreen) { w = width; h = height; }
 	}
 
 	public struct Resolution
 	{
-		public int width, height, refreshRate;
+		public int width, height;
 	}
 
 	public static class SleepTimeout
@@ -43,17 +43,13 @@ namespace UnityEngine
 
 	public enum FullScreenMovieControlMode
 	{
-		Full,
-		Minimal,
-		CancelOnInput,
-		Hidden
 	}
 
 	public enum FullScreenMovieScalingMode
 	{
-		None,
-		AspectFit,
-		AspectFill,
-		Fill
+	}
+
+	public static class Profiler
+	{
 	}
 }

@@ -165,7 +165,6 @@ namespace UnityEngine
 	[Flags]
 	public enum HideFlags
 	{
-		None = 0,
 		HideInHierarchy = 1,
 		HideAndDontSave = 61
 	}

@@ -6,4 +6,16 @@ namespace UnityEngine
 		public float playbackSpeed { get; set; } = 1f;
 		public void Play() { }
 	}
+
+	public class ParticleEmitter : Component
+	{
+	}
+
+	public class ParticleAnimator : Component
+	{
+	}
+
+	public class ParticleRenderer : Renderer
+	{
+	}
 }

@@ -46,7 +46,6 @@ namespace UnityEngine
 
 	public enum RigidbodyConstraints
 	{
-		None = 0,
 		FreezePositionY = 4,
 		FreezeRotation = 112
 	}
@@ -80,5 +79,17 @@ namespace UnityEngine
 			path.corners = new Vector3[0];
 			return false;
 		}
+	}
+
+	public class SphereCollider : Collider
+	{
+	}
+
+	public struct RaycastHit2D
+	{
+	}
+
+	public static class Physics
+	{
 	}
 }

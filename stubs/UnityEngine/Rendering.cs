@@ -7,7 +7,6 @@ namespace UnityEngine
 	{
 		public virtual int width { get; set; }
 		public virtual int height { get; set; }
-		public FilterMode filterMode { get; set; }
 		public int anisoLevel { get; set; }
 	}
 
@@ -118,5 +117,25 @@ namespace UnityEngine
 	{
 		Cylinder = 2,
 		Cube = 3
+	}
+
+	public class SkinnedMeshRenderer : Renderer
+	{
+	}
+
+	public class Light : Behaviour
+	{
+	}
+
+	public enum BlendWeights
+	{
+	}
+
+	public static class QualitySettings
+	{
+	}
+
+	public static class RenderSettings
+	{
 	}
 }
