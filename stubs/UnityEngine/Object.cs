@@ -8,7 +8,7 @@ namespace UnityEngine
 	public class Object
 	{
 		static int nextId;
-		readonly int id = ++nextId;
+		int id = ++nextId;
 		string objName = "";
 		internal bool destroyed;
 		internal bool keepOnLoad;
@@ -84,7 +84,7 @@ namespace UnityEngine
 
 		internal void ResetIdentity()
 		{
-			typeof(Object).GetField("id", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(this, ++nextId);
+			id = ++nextId;
 			keepOnLoad = false;
 			destroyed = false;
 		}
