@@ -43,6 +43,7 @@ namespace UnityEngine
 
 			foreach (MonoBehaviour b in behaviours.ToArray())
 				if (!b.started && b.isActiveAndEnabled) b.RunStart();
+			if (Time.frameCount == 1) BroadcastAll("OnApplicationFocus", true);
 
 			fixedAccum += scaled;
 			while (fixedAccum >= Time.fixedDeltaTime && Time.fixedDeltaTime > 0f)
@@ -72,6 +73,8 @@ namespace UnityEngine
 		{
 			foreach (MonoBehaviour b in behaviours.ToArray())
 				if (!b.destroyed) b.Message("OnApplicationQuit");
+			foreach (GameObject go in objects.ToArray())
+				if (go.transform.parent is null) go.DestroyNow();
 		}
 
 		internal static void BroadcastAll(string message, params object[] args)
