@@ -1,5 +1,4 @@
 // Engine stand-in: replaces UnityEngine's Component and Behaviour for this project.
-using System;
 
 namespace UnityEngine
 {

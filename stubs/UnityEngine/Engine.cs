@@ -1,7 +1,6 @@
 // Engine stand-in: the frame loop the host runs (Start, FixedUpdate, Update, coroutines, Invoke, LateUpdate, end of frame, destroy).
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 
 namespace UnityEngine
 {

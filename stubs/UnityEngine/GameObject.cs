@@ -1,7 +1,6 @@
 // Engine stand-in: replaces UnityEngine's GameObject for this project.
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 
 namespace UnityEngine
 {
