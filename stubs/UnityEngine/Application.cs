@@ -74,4 +74,8 @@ namespace UnityEngine
 		IPhonePlayer = 8,
 		Android = 11
 	}
+
+	public enum NetworkReachability
+	{
+	}
 }

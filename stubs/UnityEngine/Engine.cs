@@ -1,7 +1,6 @@
 // Engine stand-in: the frame loop the host runs (Start, FixedUpdate, Update, coroutines, Invoke, LateUpdate, end of frame, destroy).
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -43,6 +42,7 @@ namespace UnityEngine
 
 			foreach (MonoBehaviour b in behaviours.ToArray())
 				if (!b.started && b.isActiveAndEnabled) b.RunStart();
+			if (Time.frameCount == 1) BroadcastAll("OnApplicationFocus", true);
 
 			fixedAccum += scaled;
 			while (fixedAccum >= Time.fixedDeltaTime && Time.fixedDeltaTime > 0f)
@@ -72,6 +72,8 @@ namespace UnityEngine
 		{
 			foreach (MonoBehaviour b in behaviours.ToArray())
 				if (!b.destroyed) b.Message("OnApplicationQuit");
+			foreach (GameObject go in objects.ToArray())
+				if (go.transform.parent is null) go.DestroyNow();
 		}
 
 		internal static void BroadcastAll(string message, params object[] args)
@@ -113,11 +115,6 @@ namespace UnityEngine
 		internal static void CancelInvokes(MonoBehaviour owner, string method)
 		{
 			invokes.RemoveAll(e => e.owner == (object)owner && (method == null || e.method == method));
-		}
-
-		internal static bool IsInvoking(MonoBehaviour owner, string method)
-		{
-			return invokes.Exists(e => e.owner == (object)owner && e.method == method);
 		}
 
 		static void RunInvokes()
