@@ -25,7 +25,7 @@ namespace Game.Brivotra
 
         public void Show(string content)
         {
-            NxUIOperateManager.Instance.OpenView(UIView.MSGText, content);
+            NxUIOperateManager.Instance.OpenView(ModulesViewDef.ComMSG, content);
         }
 
         public void ShowEffect(string effectName, float time = 1.0f)

@@ -9,7 +9,7 @@ namespace Game.Brivotra
         /// </summary>
         public static void Show(string strContent, SelectCallback call = null, string strOk = "Confirm", string strCancel = "Cancel")
         {
-            NxUIOperateManager.Instance.OpenView(UIView.AlertView, strContent, call, strOk, strCancel);
+            NxUIOperateManager.Instance.OpenView(ModulesViewDef.ComAlert, strContent, call, strOk, strCancel);
         }
     }
 }

@@ -1,0 +1,11 @@
+namespace Game.Brivotra
+{
+    /// <summary>
+    /// Kind of component a ComLoadAttribute marks.
+    /// </summary>
+    public enum ComType
+    {
+        Mediator,
+        Proxy,
+    }
+}

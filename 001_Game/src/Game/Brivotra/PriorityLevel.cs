@@ -1,0 +1,10 @@
+namespace Game.Brivotra
+{
+    /// <summary>
+    /// Load priority of a ComLoadAttribute component.
+    /// </summary>
+    public enum PriorityLevel
+    {
+        HIGH,
+    }
+}
