@@ -1,0 +1,4 @@
+// NGUI replacement: UIAtlas, a sprite atlas component (nothing is drawn).
+public class UIAtlas : UnityEngine.MonoBehaviour
+{
+}

@@ -1,0 +1,4 @@
+// NGUI replacement: UIFont, a bitmap font component (nothing is drawn).
+public class UIFont : UnityEngine.MonoBehaviour
+{
+}
