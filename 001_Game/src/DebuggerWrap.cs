@@ -1,0 +1,7 @@
+public class DebuggerWrap
+{
+	public static void Register(LuaInterface.LuaState L)
+	{
+		L.RegisterType(typeof(Debugger));
+	}
+}

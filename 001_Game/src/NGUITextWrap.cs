@@ -1,0 +1,7 @@
+public class NGUITextWrap
+{
+	public static void Register(LuaInterface.LuaState L)
+	{
+		L.RegisterType(typeof(NGUIText));
+	}
+}

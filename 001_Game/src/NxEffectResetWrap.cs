@@ -1,0 +1,7 @@
+public class NxEffectResetWrap
+{
+	public static void Register(LuaInterface.LuaState L)
+	{
+		L.RegisterType(typeof(NxEffectReset));
+	}
+}

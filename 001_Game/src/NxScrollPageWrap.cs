@@ -1,0 +1,7 @@
+public class NxScrollPageWrap
+{
+	public static void Register(LuaInterface.LuaState L)
+	{
+		L.RegisterType(typeof(NxScrollPage));
+	}
+}

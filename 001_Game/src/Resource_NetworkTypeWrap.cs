@@ -1,0 +1,7 @@
+public class Resource_NetworkTypeWrap
+{
+	public static void Register(LuaInterface.LuaState L)
+	{
+		L.RegisterType(typeof(Resource.NetworkType));
+	}
+}

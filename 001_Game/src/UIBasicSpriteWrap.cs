@@ -1,0 +1,7 @@
+public class UIBasicSpriteWrap
+{
+	public static void Register(LuaInterface.LuaState L)
+	{
+		L.RegisterType(typeof(UIBasicSprite));
+	}
+}

@@ -1,0 +1,7 @@
+public class UIBasicSprite_FlipWrap
+{
+	public static void Register(LuaInterface.LuaState L)
+	{
+		L.RegisterType(typeof(UIBasicSprite.Flip));
+	}
+}

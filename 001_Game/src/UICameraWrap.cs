@@ -1,0 +1,7 @@
+public class UICameraWrap
+{
+	public static void Register(LuaInterface.LuaState L)
+	{
+		L.RegisterType(typeof(UICamera));
+	}
+}

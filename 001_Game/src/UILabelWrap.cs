@@ -1,0 +1,7 @@
+public class UILabelWrap
+{
+	public static void Register(LuaInterface.LuaState L)
+	{
+		L.RegisterType(typeof(UILabel));
+	}
+}

@@ -1,0 +1,7 @@
+public class UIPanelWrap
+{
+	public static void Register(LuaInterface.LuaState L)
+	{
+		L.RegisterType(typeof(UIPanel));
+	}
+}

@@ -1,0 +1,7 @@
+public class UITextureWrap
+{
+	public static void Register(LuaInterface.LuaState L)
+	{
+		L.RegisterType(typeof(UITexture));
+	}
+}

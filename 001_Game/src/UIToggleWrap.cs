@@ -1,0 +1,7 @@
+public class UIToggleWrap
+{
+	public static void Register(LuaInterface.LuaState L)
+	{
+		L.RegisterType(typeof(UIToggle));
+	}
+}

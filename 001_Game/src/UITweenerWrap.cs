@@ -1,0 +1,7 @@
+public class UITweenerWrap
+{
+	public static void Register(LuaInterface.LuaState L)
+	{
+		L.RegisterType(typeof(UITweener));
+	}
+}

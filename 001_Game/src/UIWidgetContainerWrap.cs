@@ -1,0 +1,7 @@
+public class UIWidgetContainerWrap
+{
+	public static void Register(LuaInterface.LuaState L)
+	{
+		L.RegisterType(typeof(UIWidgetContainer));
+	}
+}

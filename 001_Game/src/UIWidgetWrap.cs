@@ -1,0 +1,7 @@
+public class UIWidgetWrap
+{
+	public static void Register(LuaInterface.LuaState L)
+	{
+		L.RegisterType(typeof(UIWidget));
+	}
+}

@@ -1,0 +1,7 @@
+public class UIWidget_PivotWrap
+{
+	public static void Register(LuaInterface.LuaState L)
+	{
+		L.RegisterType(typeof(UIWidget.Pivot));
+	}
+}

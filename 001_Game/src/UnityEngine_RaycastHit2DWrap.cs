@@ -1,0 +1,7 @@
+public class UnityEngine_RaycastHit2DWrap
+{
+	public static void Register(LuaInterface.LuaState L)
+	{
+		L.RegisterType(typeof(UnityEngine.RaycastHit2D));
+	}
+}
