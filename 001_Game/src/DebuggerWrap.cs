@@ -2,6 +2,6 @@ public class DebuggerWrap
 {
 	public static void Register(LuaInterface.LuaState L)
 	{
-		L.RegisterType(typeof(Debugger));
+		L.RegisterType(typeof(Game.Brivotra.Debugger));
 	}
 }

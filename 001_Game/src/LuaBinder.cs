@@ -324,7 +324,7 @@ public static class LuaBinder
 		
 		// The logged value is the elapsed time in seconds, as a float. For example, a start time
 		// of 1.20 and an end time of 1.35 log 0.15.
-		Debugger.Log("Register lua type cost time: {0}", UnityEngine.Time.realtimeSinceStartup - t);
+		Game.Brivotra.Debugger.Log("Register lua type cost time: {0}", UnityEngine.Time.realtimeSinceStartup - t);
     }
 
 	/// <summary>

@@ -3,7 +3,6 @@ using System.IO;
 using System.Net;
 using System.Text;
 using System.Xml;
-using Debugger;
 using SceneEditor;
 using UnityEngine;
 using Object = UnityEngine.Object;
@@ -67,7 +66,7 @@ public static class SceneEditorUtility
                 sr.Dispose();
                 if (res == "true")
                 {
-                    Debugger.Debugger.Log(string.Format("场景{0}导出到服务器成功", sceneId));
+                    Game.Brivotra.Debugger.Log(string.Format("场景{0}导出到服务器成功", sceneId));
                 }
                 else
                 {

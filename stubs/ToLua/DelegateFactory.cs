@@ -10,6 +10,14 @@ public static class DelegateFactory
 	public static Delegate CreateDelegate(Type t, LuaFunction func)
 	{
 		if (func == null) return null;
+		Delegate d;
+		var key = new System.Collections.Generic.KeyValuePair<Type, LuaFunction>(t, func);
+		if (!func.State.delegates.TryGetValue(key, out d)) func.State.delegates[key] = d = Create(t, func);
+		return d;
+	}
+
+	static Delegate Create(Type t, LuaFunction func)
+	{
 		MethodInfo invoke = t.GetMethod("Invoke");
 		ParameterExpression[] ps = invoke.GetParameters().Select(p => Expression.Parameter(p.ParameterType, p.Name)).ToArray();
 		Expression args = Expression.NewArrayInit(typeof(object), ps.Select(p => Expression.Convert(p, typeof(object))));

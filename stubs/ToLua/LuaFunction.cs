@@ -23,6 +23,27 @@ namespace LuaInterface
 			Reference = 0;
 		}
 
+		// Two references to one Lua value are equal, so a handler added and removed from Lua matches.
+		public override bool Equals(object o)
+		{
+			LuaBaseRef r = o as LuaBaseRef;
+			if (r == null || r.state != state || Reference == 0 || r.Reference == 0) return false;
+			PushSelf();
+			r.PushSelf();
+			bool same = lua.RawEqual(-1, -2);
+			lua.Pop(2);
+			return same;
+		}
+
+		public override int GetHashCode()
+		{
+			PushSelf();
+			int h = lua.ToPointer(-1).GetHashCode();
+			lua.Pop(1);
+			return h;
+		}
+
+		internal LuaState State { get { return state; } }
 		protected Lua lua { get { return state.lua; } }
 		protected void PushSelf() { state.PushRef(Reference); }
 	}
@@ -104,6 +125,18 @@ namespace LuaInterface
 			Array a = Array.CreateInstance(element, n);
 			for (int i = 0; i < n; i++) a.SetValue(ToLua.Convert(Get(i + 1), element), i);
 			return a;
+		}
+
+		// A struct such as Vector3 from a table with its field names ({x = 1, y = 2, z = 3}).
+		internal object ToStruct(Type t)
+		{
+			object o = Activator.CreateInstance(t);
+			foreach (System.Reflection.FieldInfo f in t.GetFields())
+			{
+				object v = Get(f.Name);
+				if (v != null && !f.IsStatic) f.SetValue(o, ToLua.Convert(v, f.FieldType));
+			}
+			return o;
 		}
 	}
 

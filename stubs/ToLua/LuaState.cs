@@ -59,6 +59,7 @@ return ERR, wrap, class, bindthis, searcher";
 		readonly Dictionary<int, Type> pendingBase = new Dictionary<int, Type>();
 		readonly int errRef, wrapRef, classRef, bindRef;
 		int depth;
+		internal readonly Dictionary<KeyValuePair<Type, LuaFunction>, Delegate> delegates = new Dictionary<KeyValuePair<Type, LuaFunction>, Delegate>();
 
 		public LuaState()
 		{
@@ -368,6 +369,7 @@ return ERR, wrap, class, bindthis, searcher";
 			lua.Close();
 			objs.Clear();
 			keep.Clear();
+			delegates.Clear();
 		}
 	}
 }

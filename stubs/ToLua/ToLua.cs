@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using KeraLua;
+using UnityEngine;
 
 namespace LuaInterface
 {
@@ -67,6 +68,7 @@ namespace LuaInterface
 			if (t == typeof(LuaInteger64)) return new LuaInteger64(System.Convert.ToInt64(v));
 			if (v is string && t == typeof(byte[])) return System.Text.Encoding.UTF8.GetBytes((string)v);
 			if (v is LuaTable && t.IsArray) return ((LuaTable)v).ToArray(t.GetElementType());
+			if (v is LuaTable && t.IsValueType) return ((LuaTable)v).ToStruct(t);
 			return System.Convert.ChangeType(v, t);
 		}
 
@@ -100,6 +102,9 @@ namespace LuaInterface
 		public static LuaInteger64 CheckLuaInteger64(IntPtr L, int idx) { return (LuaInteger64)CheckObject(L, idx, typeof(LuaInteger64)); }
 		public static byte[] CheckByteBuffer(IntPtr L, int idx) { return (byte[])CheckObject(L, idx, typeof(byte[])); }
 		public static T[] CheckNumberArray<T>(IntPtr L, int idx) { return (T[])CheckObject(L, idx, typeof(T[])); }
+		public static Vector2 ToVector2(IntPtr L, int idx) { return (Vector2)CheckObject(L, idx, typeof(Vector2)); }
+		public static Vector3 ToVector3(IntPtr L, int idx) { return (Vector3)CheckObject(L, idx, typeof(Vector3)); }
+		public static Quaternion ToQuaternion(IntPtr L, int idx) { return (Quaternion)CheckObject(L, idx, typeof(Quaternion)); }
 
 		public static object[] ToParamsObject(IntPtr L, int start, int count)
 		{
@@ -133,7 +138,7 @@ namespace LuaInterface
 				case LuaTypes.LUA_TBOOLEAN: return t == typeof(bool);
 				case LuaTypes.LUA_TNUMBER: return (t.IsPrimitive && t != typeof(bool)) || t.IsEnum || t == typeof(LuaInteger64) || t == typeof(decimal);
 				case LuaTypes.LUA_TSTRING: return t == typeof(string) || t == typeof(byte[]);
-				case LuaTypes.LUA_TTABLE: return t == typeof(LuaTable) || t.IsArray;
+				case LuaTypes.LUA_TTABLE: return t == typeof(LuaTable) || t.IsArray || (t.IsValueType && !t.IsPrimitive);
 				case LuaTypes.LUA_TFUNCTION: return t == typeof(LuaFunction) || typeof(Delegate).IsAssignableFrom(t);
 				case LuaTypes.LUA_TUSERDATA: return t.IsInstanceOfType(ToLua.ToObject(L, idx));
 				default: return false;

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Xml;
 using System.Collections.Generic;
-using Debugger;
 
 namespace SceneEditor
 {

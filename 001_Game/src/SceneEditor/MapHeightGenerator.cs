@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Debugger;
 using ProtoBuf;
 using System.IO;
 using Game.Brivotra;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using Game.Brivotra;
-using Debugger;
 
 namespace Game.Brivotra
 {

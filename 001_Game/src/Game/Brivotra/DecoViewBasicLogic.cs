@@ -1,4 +1,3 @@
-using Debugger;
 using UnityEngine;
 
 namespace Game.Brivotra

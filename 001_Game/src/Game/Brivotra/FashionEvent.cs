@@ -1,7 +1,6 @@
 using Resource;
 using UnityEngine;
 using PureMVC.Interfaces;
-using Debugger = Resource.Debugger;
 using PureMVC.Patterns;
 using Game.UI;
 

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using Game.Brivotra;
-using Debugger;
 
 namespace Game.Brivotra
 {

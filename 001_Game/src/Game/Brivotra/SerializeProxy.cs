@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using Debugger;
 using Resource;
 using LitJson;
 using NNet.Data;
