@@ -1,4 +1,8 @@
+using System.IO;
+using System.IO.Compression;
+using Game.Brivotra;
 using LuaInterface;
+using UnityEngine;
 using Xunit;
 
 namespace Game.Tests
@@ -40,6 +44,31 @@ namespace Game.Tests
             Assert.Equal(new object[] { true, false, "hit:a,early,late", false }, r[..4]);
             Assert.Contains("invalid arguments to ctor method", (string)r[4]);
             L.Dispose();
+        }
+
+        static void Script(ZipArchive zip, string name, string code)
+        {
+            using (StreamWriter w = new StreamWriter(zip.CreateEntry(name).Open())) w.Write(code);
+        }
+
+        [Fact]
+        public void LuaManagerRunsMainFromTheLuaBundleAndCallsItsFunctions()
+        {
+            string bundle = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            using (ZipArchive zip = ZipFile.Open(bundle, ZipArchiveMode.Create))
+            {
+                Script(zip, "Main.lua", "require 'Util'\nfunction Add(a, b) return Twice(a) + b end");
+                Script(zip, "Util.lua", "function Twice(x) return 2 * x end");
+            }
+            foreach (Object script in new WWW("file://" + bundle).assetBundle.LoadAll())
+                LuaLoader.InsertLuaScript(script.name, script);
+
+            LuaManager.Get().InitStart();
+            Assert.Equal(new object[] { 7.0 }, LuaManager.Instance.CallFunction("Add", 2, 3));
+            Assert.Null(LuaManager.Instance.CallFunction("Missing"));
+            LuaManager.Destroy();
+            Assert.Null(LuaManager.Instance);
+            File.Delete(bundle);
         }
     }
 }
