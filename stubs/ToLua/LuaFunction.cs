@@ -17,10 +17,17 @@ namespace LuaInterface
 			Reference = r;
 		}
 
+		// Refs dropped without Dispose are released by the state on the main thread.
+		~LuaBaseRef()
+		{
+			if (Reference != 0) state.Release(Reference);
+		}
+
 		public void Dispose()
 		{
 			if (Reference != 0) state.Unref(Reference);
 			Reference = 0;
+			GC.SuppressFinalize(this);
 		}
 
 		// Two references to one Lua value are equal, so a handler added and removed from Lua matches.

@@ -28,7 +28,7 @@ namespace LuaInterface
 			List<Type> own = new List<Type>();
 			for (Type b = t; b != null && b != typeof(object) && (b == t || !classes.ContainsKey(b)); b = b.BaseType) own.Add(b);
 			IEnumerable<MemberInfo> members = own.SelectMany(b => b.GetMembers(Members)).Where(m => !m.IsDefined(typeof(NoToLuaAttribute), true) && !m.IsDefined(typeof(ObsoleteAttribute), true));
-			foreach (IGrouping<string, MethodInfo> g in members.OfType<MethodInfo>().Where(m => !m.IsSpecialName && !m.IsGenericMethodDefinition).GroupBy(m => m.Name))
+			foreach (IGrouping<string, MethodInfo> g in members.OfType<MethodInfo>().Where(m => (!m.IsSpecialName || m.Name == "get_Item" || m.Name == "set_Item") && !m.IsGenericMethodDefinition).GroupBy(m => m.Name))
 			{
 				MethodBase[] ms = g.ToArray();
 				RegFunction(g.Key, Safe(L => Invoke(L, ms, t.Name + "." + g.Key)));

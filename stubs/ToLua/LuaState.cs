@@ -59,6 +59,7 @@ return ERR, wrap, class, bindthis, searcher";
 		readonly Dictionary<int, Type> pendingBase = new Dictionary<int, Type>();
 		readonly int errRef, wrapRef, classRef, bindRef;
 		int depth;
+		readonly System.Collections.Concurrent.ConcurrentQueue<int> released = new System.Collections.Concurrent.ConcurrentQueue<int>();
 		internal readonly Dictionary<KeyValuePair<Type, LuaFunction>, Delegate> delegates = new Dictionary<KeyValuePair<Type, LuaFunction>, Delegate>();
 
 		public LuaState()
@@ -93,7 +94,14 @@ return ERR, wrap, class, bindthis, searcher";
 			return kf;
 		}
 
-		internal int Ref() { return lua.Ref(LuaRegistry.Index); }
+		internal int Ref()
+		{
+			int r;
+			while (released.TryDequeue(out r)) lua.Unref(LuaRegistry.Index, r);
+			return lua.Ref(LuaRegistry.Index);
+		}
+
+		internal void Release(int r) { released.Enqueue(r); }
 		internal void PushRef(int r) { PushRef(lua, r); }
 		internal static void PushRef(Lua l, int r) { l.RawGetInteger(LuaRegistry.Index, r); }
 		internal void Unref(int r) { if (states.ContainsKey(lua.Handle)) lua.Unref(LuaRegistry.Index, r); }
@@ -136,11 +144,11 @@ return ERR, wrap, class, bindthis, searcher";
 				lua.PushGlobalTable();
 				return;
 			}
-			if (lua.GetField(-1, name) == LuaType.Table) return;
+			if (GetRaw(name) == LuaType.Table) return;
 			lua.Pop(1);
 			lua.NewTable();
 			lua.PushCopy(-1);
-			lua.SetField(-3, name);
+			SetRaw(-3, name);
 		}
 
 		public void EndModule()
@@ -153,14 +161,14 @@ return ERR, wrap, class, bindthis, searcher";
 		{
 			depth++;
 			name = name ?? t.Name;
-			if (lua.GetField(-1, name) != LuaType.Table)
+			if (GetRaw(name) != LuaType.Table)
 			{
 				lua.Pop(1);
 				lua.NewTable();
 			}
 			MakeClass(t);
 			lua.PushCopy(-1);
-			lua.SetField(-3, name);
+			SetRaw(-3, name);
 			if (baseType != null) pendingBase[classes[t]] = baseType;
 		}
 
@@ -180,7 +188,7 @@ return ERR, wrap, class, bindthis, searcher";
 		public void RegFunction(string name, LuaCSFunction f)
 		{
 			PushFunction(lua, f);
-			lua.SetField(-2, name);
+			SetRaw(-2, name);
 		}
 
 		public void RegVar(string name, LuaCSFunction get, LuaCSFunction set)
@@ -191,16 +199,31 @@ return ERR, wrap, class, bindthis, searcher";
 
 		void RegAccessor(string table, string name, LuaCSFunction f)
 		{
-			lua.GetField(-1, table);
+			GetRaw(table);
 			PushFunction(lua, f);
-			lua.SetField(-2, name);
+			SetRaw(-2, name);
 			lua.Pop(1);
 		}
 
 		public void RegConstant(string name, double d)
 		{
 			lua.PushNumber(d);
-			lua.SetField(-2, name);
+			SetRaw(-2, name);
+		}
+
+		// Registration reads and writes the open tables raw, past the class metamethods.
+		LuaType GetRaw(string name)
+		{
+			lua.PushString(name);
+			return lua.RawGet(-2);
+		}
+
+		// Sets t[name] = top (popped), for the table t at idx counted before the push of name.
+		void SetRaw(int idx, string name)
+		{
+			lua.PushString(name);
+			lua.Insert(-2);
+			lua.RawSet(idx - 1);
 		}
 
 		// Links each class to its nearest registered base once every class of a Bind is known.
@@ -213,7 +236,7 @@ return ERR, wrap, class, bindthis, searcher";
 				if (b == null || b == typeof(object)) continue;
 				PushRef(p.Key);
 				PushRef(classes[b]);
-				lua.SetField(-2, ".base");
+				SetRaw(-2, ".base");
 				lua.Pop(1);
 			}
 			pendingBase.Clear();
