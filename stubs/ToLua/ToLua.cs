@@ -19,7 +19,7 @@ namespace LuaInterface
 			else if (o is LuaBaseRef) LuaState.PushRef(l, ((LuaBaseRef)o).Reference);
 			else if (o is LuaInteger64) l.PushInteger((long)(LuaInteger64)o);
 			else if (o is float || o is double || o is decimal) l.PushNumber(System.Convert.ToDouble(o));
-			else if (o.GetType().IsPrimitive && !(o is char) && !(o is IntPtr) && !(o is UIntPtr)) l.PushInteger(System.Convert.ToInt64(o));
+			else if (o.GetType().IsPrimitive && !(o is IntPtr) && !(o is UIntPtr)) l.PushInteger(System.Convert.ToInt64(o));
 			else s.PushObject(l, o);
 		}
 
@@ -63,6 +63,7 @@ namespace LuaInterface
 			if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(Nullable<>)) t = t.GetGenericArguments()[0];
 			if (v == null) return t.IsValueType ? Activator.CreateInstance(t) : null;
 			if (t.IsInstanceOfType(v)) return v;
+			if (v is double && (t.IsEnum || (t.IsPrimitive && t != typeof(float)))) v = Math.Truncate((double)v);
 			if (t.IsEnum) return Enum.ToObject(t, System.Convert.ToInt64(v));
 			if (v is LuaFunction && typeof(Delegate).IsAssignableFrom(t)) return DelegateFactory.CreateDelegate(t, (LuaFunction)v);
 			if (t == typeof(LuaInteger64)) return new LuaInteger64(System.Convert.ToInt64(v));

@@ -63,17 +63,20 @@ namespace Game.Brivotra
 
         public LuaFunction GetFunction(string name)
         {
-            return m_lua.GetFunction(name);
+            return m_lua != null ? m_lua.GetFunction(name) : null;
         }
 
         public LuaTable GetTable(string name)
         {
-            return m_lua.GetTable(name);
+            return m_lua != null ? m_lua.GetTable(name) : null;
         }
 
         public void LuaGC()
         {
-            m_lua.LuaGC();
+            if (m_lua != null)
+            {
+                m_lua.LuaGC();
+            }
         }
 
         public void Close()
