@@ -35,13 +35,13 @@ namespace LuaInterface
 			}
 			ConstructorInfo[] ctors = t.IsAbstract ? new ConstructorInfo[0] : t.GetConstructors();
 			if (ctors.Length > 0 || t.IsValueType) RegFunction("New", Safe(L => t.IsValueType && LuaDLL.lua_gettop(L) == 0 ? Result(L, Activator.CreateInstance(t)) : Invoke(L, ctors, t.Name + ".New")));
-			foreach (PropertyInfo p in members.OfType<PropertyInfo>().Where(p => p.GetIndexParameters().Length == 0))
+			foreach (PropertyInfo p in members.OfType<PropertyInfo>().Where(p => p.GetIndexParameters().Length == 0).GroupBy(p => p.Name).Select(g => g.First()))
 			{
 				MethodInfo get = p.GetGetMethod(), set = p.GetSetMethod();
 				RegVar(p.Name, get == null ? null : Safe(L => Result(L, get.Invoke(Self(L, get), null))),
 					set == null ? null : Safe(L => { set.Invoke(Self(L, set), new object[] { ToLua.CheckObject(L, 2, p.PropertyType) }); return 0; }));
 			}
-			foreach (FieldInfo f in members.OfType<FieldInfo>())
+			foreach (FieldInfo f in members.OfType<FieldInfo>().GroupBy(f => f.Name).Select(g => g.First()))
 			{
 				RegVar(f.Name, Safe(L => Result(L, f.GetValue(f.IsStatic ? null : ToLua.CheckObject(L, 1, f.DeclaringType)))),
 					f.IsInitOnly || f.IsLiteral ? null : Safe(L => { f.SetValue(f.IsStatic ? null : ToLua.CheckObject(L, 1, f.DeclaringType), ToLua.CheckObject(L, 2, f.FieldType)); return 0; }));
