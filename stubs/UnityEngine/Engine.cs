@@ -43,6 +43,7 @@ namespace UnityEngine
 
 			foreach (MonoBehaviour b in behaviours.ToArray())
 				if (!b.started && b.isActiveAndEnabled) b.RunStart();
+			if (Time.frameCount == 1) BroadcastAll("OnApplicationFocus", true);
 
 			fixedAccum += scaled;
 			while (fixedAccum >= Time.fixedDeltaTime && Time.fixedDeltaTime > 0f)
@@ -72,6 +73,8 @@ namespace UnityEngine
 		{
 			foreach (MonoBehaviour b in behaviours.ToArray())
 				if (!b.destroyed) b.Message("OnApplicationQuit");
+			foreach (GameObject go in objects.ToArray())
+				if (go.transform.parent is null) go.DestroyNow();
 		}
 
 		internal static void BroadcastAll(string message, params object[] args)
@@ -113,11 +116,6 @@ namespace UnityEngine
 		internal static void CancelInvokes(MonoBehaviour owner, string method)
 		{
 			invokes.RemoveAll(e => e.owner == (object)owner && (method == null || e.method == method));
-		}
-
-		internal static bool IsInvoking(MonoBehaviour owner, string method)
-		{
-			return invokes.Exists(e => e.owner == (object)owner && e.method == method);
 		}
 
 		static void RunInvokes()
