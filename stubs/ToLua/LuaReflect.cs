@@ -101,7 +101,7 @@ namespace LuaInterface
 				if (i < count)
 				{
 					if (!TypeChecker.CheckType(L, first + i, t)) return null;
-					args[i] = ToLua.Convert(ToLua.ToObject(L, first + i), t);
+					args[i] = ToLua.CheckObject(L, first + i, t);
 				}
 				else if (ps[i].HasDefaultValue) args[i] = ps[i].DefaultValue;
 				else return null;
@@ -112,7 +112,7 @@ namespace LuaInterface
 			for (int i = 0; i < extra.Length; i++)
 			{
 				if (!TypeChecker.CheckType(L, first + fixedCount + i, element)) return null;
-				extra.SetValue(ToLua.Convert(ToLua.ToObject(L, first + fixedCount + i), element), i);
+				extra.SetValue(ToLua.CheckObject(L, first + fixedCount + i, element), i);
 			}
 			args[fixedCount] = extra;
 			return args;

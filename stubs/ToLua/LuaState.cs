@@ -65,6 +65,7 @@ return ERR, wrap, class, bindthis, searcher";
 		public LuaState()
 		{
 			lua = new Lua(true);
+			lua.Encoding = System.Text.Encoding.UTF8;
 			states[lua.Handle] = this;
 			lua.LoadString(Prelude, "tolua");
 			foreach (LuaCSFunction f in new LuaCSFunction[] { Collect, Equal, Describe }) lua.PushCFunction(Keep(f));
@@ -249,9 +250,16 @@ return ERR, wrap, class, bindthis, searcher";
 			if (freeSlots.Count > 0) objs[slot = freeSlots.Pop()] = o;
 			else { slot = objs.Count; objs.Add(o); }
 			Marshal.WriteInt32(l.NewUserData(4), slot);
-			Type t = o.GetType();
-			while (!classes.ContainsKey(t)) t = t.BaseType ?? typeof(object);
-			PushRef(l, classes[o.GetType()] = classes[t]);
+			int cls;
+			if (!classes.TryGetValue(o.GetType(), out cls))
+			{
+				// A type no wrap registered gets its class on first push, kept outside every module.
+				lua.NewTable();
+				RegisterType(o.GetType());
+				lua.Pop(1);
+				cls = classes[o.GetType()];
+			}
+			PushRef(l, cls);
 			l.SetMetaTable(-2);
 		}
 

@@ -48,6 +48,7 @@ namespace LuaInterface
 		public static object CheckObject(IntPtr L, int idx, Type t)
 		{
 			if (!TypeChecker.CheckType(L, idx, t)) throw ArgError(L, idx, t);
+			if (t == typeof(byte[]) && LuaDLL.lua_type(L, idx) == LuaTypes.LUA_TSTRING) return Lua.FromIntPtr(L).ToBuffer(idx, false);
 			return Convert(ToObject(L, idx), t);
 		}
 
