@@ -78,6 +78,5 @@ namespace LuaInterface
 		public LuaInteger64(long v) { i64 = v; }
 		public static explicit operator long(LuaInteger64 n) { return n.i64; }
 		public static explicit operator LuaInteger64(long n) { return new LuaInteger64(n); }
-		public override string ToString() { return i64.ToString(); }
 	}
 }

@@ -80,13 +80,19 @@ namespace LuaInterface
 		public object this[string key]
 		{
 			get { return Get(key); }
-			set { Set(key, value); }
+			set
+			{
+				PushSelf();
+				lua.PushString(key);
+				ToLua.Push(lua.Handle, value);
+				lua.SetTable(-3);
+				lua.Pop(1);
+			}
 		}
 
 		public object this[int key]
 		{
 			get { return Get(key); }
-			set { Set(key, value); }
 		}
 
 		object Get(object key)
@@ -97,15 +103,6 @@ namespace LuaInterface
 			object v = ToLua.ToObject(lua.Handle, -1);
 			lua.Pop(2);
 			return v;
-		}
-
-		void Set(object key, object value)
-		{
-			PushSelf();
-			ToLua.Push(lua.Handle, key);
-			ToLua.Push(lua.Handle, value);
-			lua.SetTable(-3);
-			lua.Pop(1);
 		}
 
 		public LuaFunction GetLuaFunction(string name) { return Get(name) as LuaFunction; }

@@ -339,14 +339,6 @@ return ERR, wrap, class, bindthis, searcher";
 			return PCall(new object[0]);
 		}
 
-		public object[] DoFile(string fileName)
-		{
-			byte[] code = Loader == null ? null : Loader(fileName);
-			if (code == null) throw new LuaException("cannot open " + fileName);
-			if (lua.LoadBuffer(code, "@" + fileName) != LuaStatus.OK) throw Fail();
-			return PCall(new object[0]);
-		}
-
 		public object[] Require(string fileName)
 		{
 			lua.GetGlobal("require");
