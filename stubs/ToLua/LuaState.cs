@@ -54,7 +54,7 @@ return ERR, wrap, class, bindthis, searcher";
 		public Func<string, byte[]> Loader;
 		readonly List<object> objs = new List<object>();
 		readonly Stack<int> freeSlots = new Stack<int>();
-		readonly List<Delegate> keep = new List<Delegate>();
+		readonly Dictionary<LuaCSFunction, KeraLua.LuaFunction> keep = new Dictionary<LuaCSFunction, KeraLua.LuaFunction>();
 		readonly Dictionary<Type, int> classes = new Dictionary<Type, int>();
 		readonly Dictionary<int, Type> pendingBase = new Dictionary<int, Type>();
 		readonly int errRef, wrapRef, classRef, bindRef;
@@ -90,8 +90,8 @@ return ERR, wrap, class, bindthis, searcher";
 
 		KeraLua.LuaFunction Keep(LuaCSFunction f)
 		{
-			KeraLua.LuaFunction kf = new KeraLua.LuaFunction(f);
-			keep.Add(kf);
+			KeraLua.LuaFunction kf;
+			if (!keep.TryGetValue(f, out kf)) keep[f] = kf = new KeraLua.LuaFunction(f);
 			return kf;
 		}
 
