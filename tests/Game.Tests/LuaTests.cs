@@ -57,7 +57,7 @@ namespace Game.Tests
             string bundle = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             using (ZipArchive zip = ZipFile.Open(bundle, ZipArchiveMode.Create))
             {
-                Script(zip, "Main.lua", "require 'Util'\nfunction Add(a, b) return Twice(a) + b end");
+                Script(zip, "Main.lua", "require 'Util'\nfunction Add(a, b) return Twice(a) + b end\nfunction Fail() error('no role') end");
                 Script(zip, "Util.lua", "function Twice(x) return 2 * x end");
             }
             foreach (Object script in new WWW("file://" + bundle).assetBundle.LoadAll())
@@ -66,6 +66,7 @@ namespace Game.Tests
             LuaManager.Get().InitStart();
             Assert.Equal(new object[] { 7.0 }, LuaManager.Instance.CallFunction("Add", 2, 3));
             Assert.Null(LuaManager.Instance.CallFunction("Missing"));
+            Assert.Contains("no role", Assert.Throws<LuaException>(() => LuaManager.Instance.CallFunction("Fail")).Message);
             LuaManager.Destroy();
             Assert.Null(LuaManager.Instance);
             File.Delete(bundle);
