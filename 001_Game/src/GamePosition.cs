@@ -1,6 +1,5 @@
 using UnityEngine;
 using Game.Brivotra;
-using Holoville.HOTween;
 using SceneEditor;
 
 /// <summary>

@@ -2,10 +2,8 @@ using System;
 using System.Xml;
 using Game.Brivotra;
 using System.Xml.Serialization;
-using Holoville.HOTween;
 using UnityEngine;
 using SceneEditor;
-using HighlightingSystem;
 
 namespace SceneEditor
 {

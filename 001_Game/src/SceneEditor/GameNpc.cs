@@ -1,6 +1,5 @@
 using System.Xml;
 using System.Xml.Serialization;
-using Holoville.HOTween;
 using UnityEngine;
 using SceneEditor;
 using Game.Brivotra;
