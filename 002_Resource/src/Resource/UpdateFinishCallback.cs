@@ -1,0 +1,4 @@
+namespace Resource
+{
+    public delegate void UpdateFinishCallback();
+}
