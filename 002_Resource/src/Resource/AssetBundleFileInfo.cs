@@ -41,7 +41,6 @@ namespace Resource
             {
                 obj = null;
             }
-            bytes = null;
         }
     }
 }

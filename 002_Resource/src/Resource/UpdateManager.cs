@@ -59,7 +59,7 @@ namespace Resource
         private IEnumerator CheckUpdate(UpdateFinishCallback callback)
         {
             isUpdate = true;
-            m_updateStateMVo.m_updateState = UpdateState.Connecting;
+            m_updateStateMVo = new UpdateStateMVo();
 
             AssetBundleFileInfo streamVersion = new AssetBundleFileInfo(versionFileName, true);
             yield return StartCoroutine(Download(ResourcePath.GetStreamPath(versionFileName), streamVersion, null, true, false, true));
