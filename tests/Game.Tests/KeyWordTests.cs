@@ -1,6 +1,9 @@
 using Game.Brivotra;
 using Xunit;
 
+// The engine stand-in, the facade and the Lua state are process-wide, as in the game: one test at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Game.Tests
 {
     public class KeyWordTests
