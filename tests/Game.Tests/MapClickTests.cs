@@ -43,6 +43,12 @@ namespace Game.Tests
             Vector2 target = player.logic<SpriteMoveLogic>(LogicGroup.Move).m_Active.posTarget;
             Assert.Equal(2.3f, target.x, 3);
             Assert.Equal(1.6f, target.y, 3);
+
+            // Only blocks with valid neighbours are picked (x, y below 3 here): a tap beyond them does nothing.
+            screen = Camera.main.WorldToScreenPoint(new Vector3(2.3f, 1.15f, 3.5f));
+            click.OnPress(0, screen, true);
+            click.OnPress(0, screen, false);
+            Assert.Equal(target, player.logic<SpriteMoveLogic>(LogicGroup.Move).m_Active.posTarget);
             Object.Destroy(camera);
         }
     }
