@@ -9,6 +9,13 @@ namespace UnityEngine
 		static string data = Path.GetFullPath("Assets");
 		static string persistent, temporary;
 
+		public delegate void LogCallback(string condition, string stackTrace, LogType type);
+		public static event LogCallback logMessageReceived;
+		internal static void Report(object message, string stackTrace, LogType type)
+		{
+			if (logMessageReceived != null) logMessageReceived(message == null ? "Null" : message.ToString(), stackTrace ?? "", type);
+		}
+
 		public static RuntimePlatform platform { get { return RuntimePlatform.WindowsPlayer; } }
 		public static int targetFrameRate { get; set; } = -1;
 		public static string dataPath { get { return data; } set { data = value; } }

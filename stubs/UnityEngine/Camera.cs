@@ -82,6 +82,15 @@ namespace UnityEngine
 			return new Ray(a, b - a);
 		}
 
+		public Vector3 ScreenToWorldPoint(Vector3 position)
+		{
+			float x = position.x / pixelWidth * 2f - 1f, y = position.y / pixelHeight * 2f - 1f;
+			Vector3 a = Quaternion.Inverse(transform.rotation) * (Unproject(x, y, -1f) - transform.position);
+			Vector3 b = Quaternion.Inverse(transform.rotation) * (Unproject(x, y, 1f) - transform.position);
+			float t = Mathf.Abs(b.z - a.z) < 1e-6f ? 0f : (position.z - a.z) / (b.z - a.z);
+			return transform.position + transform.rotation * (a + (b - a) * t);
+		}
+
 		Vector3 Unproject(float x, float y, float z)
 		{
 			Vector3 v = projectionMatrix.inverse.MultiplyPoint(new Vector3(x, y, z));

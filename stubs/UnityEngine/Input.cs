@@ -8,13 +8,20 @@ namespace UnityEngine
 		public static bool GetKeyUp(KeyCode key) { return false; }
 		public static int touchCount { get { return 0; } }
 		public static Touch[] touches { get { return new Touch[0]; } }
+		public static bool GetMouseButton(int button) { return false; }
+		public static bool GetMouseButtonDown(int button) { return false; }
+		public static Vector3 mousePosition { get { return Vector3.zero; } }
 	}
 
 	public struct Touch
 	{
 		public Vector2 position { get; set; }
 		public Vector2 rawPosition { get; set; }
+		public int fingerId { get; set; }
+		public TouchPhase phase { get; set; }
 	}
+
+	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
 	public enum KeyCode
 	{
