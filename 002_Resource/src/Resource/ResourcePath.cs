@@ -23,10 +23,9 @@ namespace Resource
             get { return Application.persistentDataPath + "/assetbundle/"; }
         }
 
-        // Names are hashed only by iPhone builds (hash_key); this build keeps them as they are.
         public static string GetHashFileName(string fileName)
         {
-            return fileName;
+            return Game.Brivotra.ResourceUtils.GetHashFileName(fileName);
         }
 
         public static string GetDecompressPath(string name)
