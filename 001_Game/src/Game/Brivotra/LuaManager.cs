@@ -7,7 +7,7 @@ namespace Game.Brivotra
     /// Owner of the Lua state: binds the C# API, runs the "Main" script fed by LuaLoader and calls
     /// Lua functions by name. Instance stays null until Get() creates the manager.
     /// </summary>
-    public partial class LuaManager : MonoBehaviour
+    public class LuaManager : MonoBehaviour
     {
         private static LuaManager m_instance;
         private LuaState m_lua;
@@ -28,15 +28,12 @@ namespace Game.Brivotra
             return m_instance;
         }
 
-        // LuaBinder.Bind, in LuaManager.Bind.cs while LuaBinder builds apart.
-        partial void Bind(LuaState lua);
-
         public void InitStart()
         {
             Close();
             m_lua = new LuaState();
             m_lua.Loader = LuaLoader.ReadFile;
-            Bind(m_lua);
+            LuaBinder.Bind(m_lua);
             m_lua.Require("Main");
         }
 
