@@ -1,11 +1,61 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.IO.Compression;
 using Game.Brivotra;
 using PureMVC.Patterns;
+using Resource;
+using UnityEngine;
 using Xunit;
 
 namespace Game.Tests
 {
     public class PureMvcTests
     {
+        static void WriteBundle(string file, string asset, object config)
+        {
+            using (var zip = new ZipArchive(File.Create(file), ZipArchiveMode.Create))
+            using (Stream s = zip.CreateEntry(asset).Open()) ProtoBuf.Serializer.NonGeneric.Serialize(s, config);
+        }
+
+        [Fact]
+        public void StartNotificationMakesTheLoginMediatorLoadTheBundleConfigsThenGoToScene97()
+        {
+            string dir = Directory.CreateTempSubdirectory().FullName;
+            Application.persistentDataPath = Directory.CreateDirectory(Path.Combine(dir, "persistent")).FullName;
+            Application.streamingAssetsPath = Directory.CreateDirectory(Path.Combine(dir, "streaming", "Config")).Parent.FullName;
+            var dep = new BundleDepConfigVo();
+            dep.depDic["Test/Only"] = new List<BundleDepInfoConfigVo> { new BundleDepInfoConfigVo { type = "UI", resId = "Only", dep = "Test/Common.assetbundle" } };
+            var merge = new MergeResConfig();
+            merge.dicMerge["Test/Only"] = "Test/Merged";
+            WriteBundle(Path.Combine(dir, "streaming", "Config", "bundle_dep.assetbundle"), "bundle_dep.bytes", dep);
+            WriteBundle(Path.Combine(dir, "streaming", "Config", "data_mergeRes.assetbundle"), "data_mergeRes.bytes", merge);
+            string scene = null;
+            LuaMediatorListener.Instance.RegisterObserver("Scene", (name, body, type) => scene = scene ?? type + ":" + body);
+
+            if (Loom.Instance == null) Loom.Create();
+            AppFacade.Instance.Init();
+            Facade.Instance.SendNotification("Login", null, "START_LOADLOGINSCENE");
+            var clock = Stopwatch.StartNew();
+            while (scene == null && clock.Elapsed.TotalSeconds < 10) Engine.RunFrame(0.02f);
+
+            Assert.Equal("Test/Common.assetbundle", ResourceManager.Instance.bundleDepDic["Test/Only"][0].dep);
+            Assert.Equal("Test/Merged", ResourceManager.Instance.bundleMergeDic["Test/Only"]);
+            Assert.Equal("GotoScene:97", scene);
+            LuaMediatorListener.Instance.RemoveObserver("Scene", null);
+        }
+
+        [Fact]
+        public void ProxyRequestAnswersFromItsRegisteredHandlerAndIsNullWithoutOne()
+        {
+            ChargeProxy charge = new ChargeProxy();
+            Assert.Null(charge.Request("RequestChargeName", 5));
+            charge.RegRequest("RequestChargeName", args => "goods" + args.GetArg<int>(0) + "/" + args.ArgCount);
+            Assert.Equal("goods5/1", charge.Request("RequestChargeName", 5));
+            Assert.Equal(SystemInfo.deviceModel, new SettingProxy().Request("GetDeviceModel"));
+        }
+
         [Fact]
         public void LuaObserverGetsTheStartNotificationUntilRemoved()
         {
