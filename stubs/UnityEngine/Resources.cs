@@ -3,7 +3,9 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
+using System.Reflection;
 using System.Text;
+using System.Text.Json;
 
 namespace UnityEngine
 {
@@ -52,11 +54,34 @@ namespace UnityEngine
 			if (want != null && !want.IsAssignableFrom(kind)) return null;
 			Object o;
 			if (kind == typeof(TextAsset)) o = new TextAsset(bytes);
-			else if (kind == typeof(GameObject)) o = new GameObject(name, true, true);
+			else if (kind == typeof(GameObject)) o = Prefab(name, bytes);
 			else if (typeof(Object).IsAssignableFrom(kind) && !kind.IsAbstract && !typeof(Component).IsAssignableFrom(kind)) o = (Object)Activator.CreateInstance(kind, true);
 			else return null;
 			o.name = name;
 			return o;
+		}
+
+		// A prefab file is JSON: {"<component type's full name>": {"<public field>": value, ...}, ...}; an asset gets no messages.
+		static GameObject Prefab(string name, byte[] bytes)
+		{
+			var go = new GameObject(name, true, true);
+			if (bytes.Length == 0) return go;
+			using (JsonDocument doc = JsonDocument.Parse(bytes))
+				foreach (JsonProperty p in doc.RootElement.EnumerateObject())
+				{
+					Type type = null;
+					foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
+						type = type ?? a.GetType(p.Name);
+					var c = (Component)Activator.CreateInstance(type, true);
+					c.go = go;
+					go.components.Add(c);
+					foreach (JsonProperty f in p.Value.EnumerateObject())
+					{
+						FieldInfo field = type.GetField(f.Name);
+						field.SetValue(c, f.Value.Deserialize(field.FieldType));
+					}
+				}
+			return go;
 		}
 	}
 
