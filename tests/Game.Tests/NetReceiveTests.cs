@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
@@ -11,12 +12,48 @@ namespace Game.Tests
 {
     public class NetReceiveTests
     {
-        [Fact]
-        public void ZippedAndPlainFrameBodiesReachTheHandlerWhole()
+        static TcpListener listener;
+        static TcpSocketClient client;
+        static List<string> got = new List<string>();
+
+        static Socket Connect()
         {
             Loom.Create();
-            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
+            TcpSocketClient.SetConverIPv6(false);
+            client = new TcpSocketClient("game");
+            got.Clear();
+            client.onMessage = (cmd, buffer) =>
+            {
+                if (cmd != Protocal.Connect)
+                    got.Add(cmd + ":" + buffer.ReadString() + (cmd == Protocal.Exception ? ":" + buffer.ReadString() : ""));
+            };
+            client.SendConnect("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
+            return listener.AcceptSocket();
+        }
+
+        static void Pump(Func<bool> done)
+        {
+            for (int i = 0; i < 500 && !done(); i++)
+            {
+                client.Update(0, 0);
+                Thread.Sleep(10);
+            }
+        }
+
+        static byte[] Frame(byte[] body, bool zip)
+        {
+            int len = body.Length + TcpSocketClient.intHeadSLen;
+            MemoryStream s = new MemoryStream();
+            s.Write(new byte[] { (byte)(len >> 24), (byte)(len >> 16), (byte)(len >> 8), (byte)len, 20001 >> 8, 20001 & 0xff, (byte)(zip ? 1 : 0) });
+            s.Write(body, 0, body.Length);
+            return s.ToArray();
+        }
+
+        [Fact]
+        public void ZippedAndPlainFrameBodiesReachTheHandlerWholeAcrossPartialReads()
+        {
             string text = new string('x', 500) + "end";
             ByteBuffer body = new ByteBuffer();
             body.WriteString(text);
@@ -24,38 +61,37 @@ namespace Game.Tests
             MemoryStream zipped = new MemoryStream();
             using (ZLibStream zlib = new ZLibStream(zipped, CompressionLevel.Optimal))
                 zlib.Write(plain, 0, plain.Length);
+            byte[] first = Frame(zipped.ToArray(), true);
 
-            TcpSocketClient.SetConverIPv6(false);
-            TcpSocketClient client = new TcpSocketClient("game");
-            List<string> got = new List<string>();
-            client.onMessage = (cmd, buffer) =>
+            using (Socket peer = Connect())
             {
-                if (cmd == 20001)
-                    got.Add(buffer.ReadString());
-            };
-            client.SendConnect("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
-            using (Socket peer = listener.AcceptSocket())
-            {
-                MemoryStream frames = new MemoryStream();
-                WriteFrame(frames, zipped.ToArray(), true);
-                WriteFrame(frames, plain, false);
-                peer.Send(frames.ToArray());
-                for (int i = 0; i < 500 && got.Count < 2; i++)
-                {
-                    client.Update(0, 0);
-                    Thread.Sleep(10);
-                }
+                Pump(() => client.bConnected);
+                peer.Send(first, 0, first.Length - 5, SocketFlags.None);
+                Thread.Sleep(50);
+                client.Update(0, 0);
+                peer.Send(first, first.Length - 5, 5, SocketFlags.None);
+                peer.Send(Frame(plain, false));
+                Pump(() => got.Count == 2);
             }
             client.Close();
             listener.Stop();
-            Assert.Equal(new[] { text, text }, got);
+            Assert.Equal(new[] { "20001:" + text, "20001:" + text }, got);
         }
 
-        static void WriteFrame(MemoryStream s, byte[] body, bool zip)
+        [Fact]
+        public void AFrameLengthShorterThanItsHeaderDropsTheConnectionWithAnException()
         {
-            int len = body.Length + TcpSocketClient.intHeadSLen;
-            s.Write(new byte[] { (byte)(len >> 24), (byte)(len >> 16), (byte)(len >> 8), (byte)len, 20001 >> 8, 20001 & 0xff, (byte)(zip ? 1 : 0) });
-            s.Write(body, 0, body.Length);
+            using (Socket peer = Connect())
+            {
+                Pump(() => client.bConnected);
+                peer.Send(new byte[] { 0, 0, 0, 3, 0, 1, 0 });
+                Pump(() => got.Count == 1);
+            }
+            listener.Stop();
+            Assert.StartsWith("102:game:socketId:", got[0]);
+            Assert.EndsWith("invalid packet length:-4", got[0]);
+            Assert.Equal(TcpSocketClient.ConnectState.OffLine, client.connectState);
+            Assert.False(client.bConnected);
         }
     }
 }
