@@ -16,12 +16,18 @@ namespace Game.Tests
         static TcpSocketClient client;
         static List<string> got = new List<string>();
 
-        static Socket Connect()
+        static int Listen()
         {
             Loom.Create();
             listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             TcpSocketClient.SetConverIPv6(false);
+            return ((IPEndPoint)listener.LocalEndpoint).Port;
+        }
+
+        static Socket Connect()
+        {
+            int port = Listen();
             client = new TcpSocketClient("game");
             got.Clear();
             client.onMessage = (cmd, buffer) =>
@@ -29,7 +35,7 @@ namespace Game.Tests
                 if (cmd != Protocal.Connect)
                     got.Add(cmd + ":" + buffer.ReadString() + (cmd == Protocal.Exception ? ":" + buffer.ReadString() : ""));
             };
-            client.SendConnect("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
+            client.SendConnect("127.0.0.1", port);
             return listener.AcceptSocket();
         }
 
@@ -92,6 +98,50 @@ namespace Game.Tests
             Assert.EndsWith("invalid packet length:-4", got[0]);
             Assert.Equal(TcpSocketClient.ConnectState.OffLine, client.connectState);
             Assert.False(client.bConnected);
+        }
+
+        // GameNetWork and NxTimer pumped as MainApp.FixedUpdate does.
+        [Fact]
+        public void GameNetWorkRunsTheConnectCallbackFeedsLuaProtosAndHoldsSendsUntilLogin()
+        {
+            bool connected = false;
+            List<string> lua = new List<string>();
+            GameNetWork net = GameNetWork.Instance;
+            net.ConnectGame("127.0.0.1", Listen(), () => connected = true);
+            float time = 0f;
+            Action<Func<bool>> run = (done) =>
+            {
+                for (int i = 0; i < 500 && !done(); i++, time += 0.02f)
+                {
+                    net.Update(time, 0.02f);
+                    NxTimer.Instance.Update(time, 0.02f);
+                    Thread.Sleep(10);
+                }
+            };
+            using (Socket peer = listener.AcceptSocket())
+            {
+                NetLuaInterface.AddProto(20001, (cmd, data) => lua.Add(cmd + ":" + ((ByteBuffer)data).ReadString()));
+                ByteBuffer hello = new ByteBuffer();
+                hello.WriteString("hi");
+                NetLuaInterface.SendMessage(20002, hello);
+                run(() => connected);
+                ByteBuffer body = new ByteBuffer();
+                body.WriteString("role");
+                peer.Send(Frame(body.ToBytes(), false));
+                run(() => lua.Count == 1);
+                Assert.Equal(0, peer.Available);
+
+                net.bLoginGameSus = true;
+                run(() => peer.Available >= 8);
+                byte[] sent = new byte[peer.Available];
+                peer.Receive(sent);
+                ByteBuffer reply = new ByteBuffer(sent);
+                Assert.Equal(new object[] { sent.Length, 20002, "hi" }, new object[] { (int)reply.ReadUShort(), (int)reply.ReadUShort(), reply.ReadString() });
+            }
+            net.bLoginGameSus = false;
+            net.Disconnect();
+            listener.Stop();
+            Assert.Equal(new[] { "20001:role" }, lua);
         }
     }
 }
