@@ -1,0 +1,55 @@
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.IO.Compression;
+using Resource;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class ResourceLoadTests
+    {
+        static void Bundle(string dir, string path, params string[] assets)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(dir, path)));
+            using (ZipArchive zip = ZipFile.Open(Path.Combine(dir, path + ".assetbundle"), ZipArchiveMode.Create))
+                foreach (string asset in assets)
+                    using (StreamWriter w = new StreamWriter(zip.CreateEntry(asset + ".txt").Open())) w.Write(asset);
+        }
+
+        // The two tables LoginMediator fills from bundle_dep and data_mergeRes.
+        [Fact]
+        public void DependenciesComeWithTheirAssetAndMergedAssetsFromTheirSharedBundle()
+        {
+            string dir = Directory.CreateTempSubdirectory().FullName;
+            Application.streamingAssetsPath = Application.persistentDataPath = dir;
+            Bundle(dir, "UI/Main", "Main");
+            Bundle(dir, "UI/Atlas", "Atlas");
+            Bundle(dir, "UI/Icons", "Icon", "Other");
+            ResourceManager rm = ResourceManager.Instance;
+            rm.bundleDepDic["UI/Main"] = new List<BundleDepInfoConfigVo> { new BundleDepInfoConfigVo { dep = "UI/Atlas.assetbundle" } };
+            rm.bundleMergeDic["UI/Icon"] = "UI/Icons";
+            rm.bundleMergeDic["UI/Pack"] = "UI/Icons";
+            Dictionary<string, string> got = new Dictionary<string, string>();
+            foreach (string path in new[] { "UI/Main", "UI/Icon", "UI/Pack/Other" })
+                rm.Load(path, (obj, param) => got[path] = obj == null ? null : ((TextAsset)obj).text);
+            Stopwatch clock = Stopwatch.StartNew();
+            while (got.Count < 3 && clock.Elapsed.TotalSeconds < 10)
+                Engine.RunFrame(0.02f);
+            Assert.Equal(new[] { "Main", "Icon", "Other" }, new[] { got["UI/Main"], got["UI/Icon"], got["UI/Pack/Other"] });
+
+            bool atOnce = false;
+            rm.Load("UI/Atlas", (obj, param) => atOnce = ((TextAsset)obj).text == "Atlas");
+            Assert.True(atOnce);
+            rm.UnloadAsset("UI/Atlas");
+            rm.UnloadAsset("UI/Main");
+            atOnce = false;
+            rm.Load("UI/Atlas", (obj, param) => atOnce = true);
+            Assert.False(atOnce);
+            while (!atOnce && clock.Elapsed.TotalSeconds < 10)
+                Engine.RunFrame(0.02f);
+            Assert.True(atOnce);
+        }
+    }
+}
