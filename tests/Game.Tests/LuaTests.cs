@@ -9,30 +9,31 @@ namespace Game.Tests
 {
     public class LuaTests
     {
-        static void Script(ZipArchive zip, string name, string code)
+        // Feeds the scripts as the "Lua/Lua" bundle reaches LuaLoader.
+        internal static void Feed(params string[] nameThenCode)
         {
-            using (StreamWriter w = new StreamWriter(zip.CreateEntry(name).Open())) w.Write(code);
+            string bundle = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            using (ZipArchive zip = ZipFile.Open(bundle, ZipArchiveMode.Create))
+                for (int i = 0; i < nameThenCode.Length; i += 2)
+                    using (StreamWriter w = new StreamWriter(zip.CreateEntry(nameThenCode[i]).Open())) w.Write(nameThenCode[i + 1]);
+            foreach (Object script in new WWW("file://" + bundle).assetBundle.LoadAll())
+                LuaLoader.InsertLuaScript(script.name, script);
+            File.Delete(bundle);
         }
 
         // NxData has a generated wrap, NxEvent a reflection-registered one; both come from LuaBinder.Bind.
         [Fact]
         public void LuaManagerRunsMainFromTheLuaBundleAndItsFunctionsCallTheWraps()
         {
-            string bundle = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            using (ZipArchive zip = ZipFile.Open(bundle, ZipArchiveMode.Create))
-            {
-                Script(zip, "Main.lua", @"require 'Util'
-                    function Tally(name, times)
-                        local data, e = Game.Brivotra.NxData.New(name), Game.Brivotra.NxEvent.New()
-                        e:AddNotify('hit', function(ev, ctx) data:SetInt(ctx, data:Get(ctx, 0) + Twice(1)) end, 'hits')
-                        for i = 1, times do e:ToNotify('hit') end
-                        return data
-                    end
-                    function Fail() error('no role') end");
-                Script(zip, "Util.lua", "function Twice(x) return 2 * x end");
-            }
-            foreach (Object script in new WWW("file://" + bundle).assetBundle.LoadAll())
-                LuaLoader.InsertLuaScript(script.name, script);
+            Feed("Main.lua", @"require 'Util'
+                function Tally(name, times)
+                    local data, e = Game.Brivotra.NxData.New(name), Game.Brivotra.NxEvent.New()
+                    e:AddNotify('hit', function(ev, ctx) data:SetInt(ctx, data:Get(ctx, 0) + Twice(1)) end, 'hits')
+                    for i = 1, times do e:ToNotify('hit') end
+                    return data
+                end
+                function Fail() error('no role') end",
+                "Util.lua", "function Twice(x) return 2 * x end");
 
             LuaManager.Get().InitStart();
             NxData data = (NxData)LuaManager.Instance.CallFunction("Tally", "role", 3)[0];
@@ -41,7 +42,6 @@ namespace Game.Tests
             Assert.Null(LuaManager.Instance.CallFunction("Missing"));
             Assert.Contains("no role", Assert.Throws<LuaException>(() => LuaManager.Instance.CallFunction("Fail")).Message);
             LuaManager.Destroy();
-            File.Delete(bundle);
         }
     }
 }

@@ -62,5 +62,16 @@ namespace Game.Tests
             Assert.Null(tools.Request("GetDeviceModel"));
             Assert.Null(SoundNameDef.GetSceneBgMusic(97, 1));
         }
+
+        [Fact]
+        public void SceneStagesReachTheLuaSceneEventsThroughLuaMediator()
+        {
+            LuaTests.Feed("Main.lua", "function SceneEventInit(id) seen = id end function SceneEventEnd(id) seen = seen + id end function Seen() return seen end");
+            LuaManager.Get().InitStart();
+            Facade.Instance.SendNotification("Scene", 97, "SceneActive");
+            Facade.Instance.SendNotification("Scene", 3, "SCENE_OUT_END");
+            Assert.Equal(100, System.Convert.ToInt32(LuaManager.Instance.CallFunction("Seen")[0]));
+            LuaManager.Destroy();
+        }
     }
 }
