@@ -43,5 +43,24 @@ namespace Game.Tests
             Assert.Contains("no role", Assert.Throws<LuaException>(() => LuaManager.Instance.CallFunction("Fail")).Message);
             LuaManager.Destroy();
         }
+
+        [Fact]
+        public void ALuaProxyAnswersRequestsTableFirstAndANewOneOfItsNameRemovesIt()
+        {
+            Feed("Main.lua", @"log = {}
+                local function make(tag)
+                    local t = { OnRegister = function() log[#log + 1] = 'reg' .. tag end, OnRemove = function() log[#log + 1] = 'rem' .. tag end }
+                    return Game.Brivotra.ProxyLuaIterface.New('Bag', t), t
+                end
+                local bag, t = make(1)
+                bag:RegRequest('Count', function(args) return args:GetArg(1) + args.ArgCount end)
+                local r = { bag:Request('Count', t, 5), bag:RequestSimple('Count', 'x', 7), bag:Request('None', t) == nil }
+                local again = make(2)
+                function Get() return table.concat(log, ','), r[1], r[2], r[3], bag:RequestSimple('Count', 'x', 7), Game.Brivotra.ProxyLuaIterface.RetrieveProxy('Bag') == again end");
+            LuaManager.Get().InitStart();
+            object[] r = LuaManager.Instance.CallFunction("Get");
+            LuaManager.Destroy();
+            Assert.Equal(new object[] { "reg1,rem1,reg2", 7.0, 9.0, true, null, true }, r);
+        }
     }
 }
