@@ -32,13 +32,15 @@ namespace Game.Tests
                     for i = 1, times do e:ToNotify('hit') end
                     return data
                 end
-                function Fail() error('no role') end",
+                function Fail() error('no role') end
+                function Misuse(data) return pcall(data.SetInt, data, 'hits') end",
                 "Util.lua", "function Twice(x) return 2 * x end");
 
             LuaManager.Get().InitStart();
             NxData data = (NxData)LuaManager.Instance.CallFunction("Tally", "role", 3)[0];
             Assert.Equal("role", data.name);
             Assert.Equal(6, data.Get<int>("hits"));
+            Assert.Equal(false, LuaManager.Instance.CallFunction("Misuse", data)[0]);
             Assert.Null(LuaManager.Instance.CallFunction("Missing"));
             Assert.Contains("no role", Assert.Throws<LuaException>(() => LuaManager.Instance.CallFunction("Fail")).Message);
             LuaManager.Destroy();
