@@ -41,5 +41,22 @@ namespace Game.Tests
             Assert.True(!move.m_Active.bTrigger && move.m_Active.bBreak);
             Assert.Equal(new Vector2(6f, 0f), move.m_Active.posTarget);
         }
+
+        // Lua numbers reach the actions as doubles; LuaElements converts them to the wanted types.
+        [Fact]
+        public void LuaActsOnAPlayerThroughItsLuaSpriteObj()
+        {
+            LuaSpriteObj other = new HallScene().AddLuaSprite(new ServerSpriteConstruct(SpriteGroup.Player, new SpriteConstructSceneData(Vector2.zero, new Vector2(0f, 1f), 0, new NxData("other"), null)));
+            LuaTests.Feed("Main.lua", "function Act(s) s:DoAction(38, true) s:DoAction(32, 1, s, 2.5) return s:DoAction(25, true) end");
+            LuaManager.Get().InitStart();
+            Assert.Equal(true, LuaManager.Instance.CallFunction("Act", other)[0]);
+            LuaManager.Destroy();
+            NxSpriteObj sprite = other.GetSpriteObj();
+            SpriteAppearLogic appear = sprite.logic<SpriteAppearLogic>(LogicGroup.Appear);
+            Assert.True(appear.m_sit.bTrigger);
+            Assert.Equal(2.5f, appear.m_Colt.fltKeepTime);
+            Assert.Equal(2, appear.m_Colt.collectState);
+            Assert.True(sprite.logic<SpriteMoveLogic>(LogicGroup.Move).m_Frozen.bForceFrozen);
+        }
     }
 }
