@@ -143,5 +143,31 @@ namespace Game.Tests
             listener.Stop();
             Assert.Equal(new[] { "20001:role" }, lua);
         }
+
+        [Fact]
+        public void GameNetWorkConnectsAgainAfterARefusedConnect()
+        {
+            int port = Listen();
+            listener.Stop();
+            int calls = 0;
+            GameNetWork net = GameNetWork.Instance;
+            net.ConnectGame("127.0.0.1", port, () => calls++);
+            for (int i = 0; i < 500 && net.gameSocket.connectState != TcpSocketClient.ConnectState.ConnectFail; i++)
+                Thread.Sleep(10);
+            Assert.Equal(1, net.gameSocket.intFailConnectCount);
+
+            listener = new TcpListener(IPAddress.Loopback, port);
+            listener.Start();
+            net.ConnectGame("127.0.0.1", port, null);
+            using (Socket peer = listener.AcceptSocket())
+                for (int i = 0; i < 500 && calls == 0; i++)
+                {
+                    net.Update(0f, 0.02f);
+                    Thread.Sleep(10);
+                }
+            net.Disconnect();
+            listener.Stop();
+            Assert.Equal(1, calls);
+        }
     }
 }
