@@ -70,7 +70,7 @@ namespace Game.Brivotra
                                     scene.ClearSceneObj();
                                 SendNotification(AppProxyName.Scene, SceneManager.Instance.enterSceneType, SceneNotifyDef.SCENE_OUT_END);
                                 sceneInfo = sInfo;
-                                SceneManager.Instance.GetSceneTerrainData(string.Format("sceneData/{0}", sInfo.strMapData), (TerrainData data) =>
+                                SceneManager.Instance.GetSceneTerrainData(sInfo.strMapData, (TerrainData data) =>
                                 {
                                     // Terrain data is cached by map data name, and only the first
                                     // load is kept.

@@ -1,0 +1,57 @@
+using Game.Brivotra;
+using GameServer;
+using PureMVC.Patterns;
+using Resource;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class SceneTests
+    {
+        static LoginSceneProxy LoginScene(int id, int type, string resId)
+        {
+            SceneManager.Instance.dicSceneConfigInfo[id] = new SceneInfoConfigVo { intSceneId = id, intSceneType = type, strResId = resId };
+            UpdateManager.isUpdate = false;
+            ResourceUtils.Instance.Init();
+            Facade.Instance.RemoveProxy(AppProxyName.Lua);
+            LoginSceneProxy login = new LoginSceneProxy();
+            Facade.Instance.RegisterProxy(login);
+            // A reply of 0 ends any switch an earlier test left open.
+            login.GotoScene(0);
+            return login;
+        }
+
+        [Fact]
+        public void CreateRoleSceneReplacesTheLoginSceneProxy()
+        {
+            LoginScene(98, 101, "createrole").GotoCreateRoleScene();
+            BaseSceneProxy scene = (BaseSceneProxy)Facade.Instance.RetrieveProxy(AppProxyName.Scene);
+            Assert.IsType<CreateRoleSceneProxy>(scene);
+            Assert.IsType<CreateRoleScenes>(scene.scene);
+            Assert.Equal(98, scene.sceneInfo.intSceneId);
+        }
+
+        [Fact]
+        public void SceneEnterRequestGoesToTheServerAndItsReplyLoadsTheHall()
+        {
+            LoginScene(1001, 1, "hall");
+            Facade.Instance.RegisterProxy(new FightingProxy());
+            Facade.Instance.RegisterMediator(new SceneMediator());
+            using (var server = new LoopbackServer())
+            {
+                GameNetWork net = NetTests.Connect(server);
+                net.bLoginGameSus = true;
+                Facade.Instance.SendNotification(AppProxyName.Scene, new RequestArgs(1001, 2, 1), SceneNotifyDef.SCENE_ENTER_REQUEST);
+                Assert.Equal(new byte[] { 0, 12, 0x2E, 0xE5, 0, 0, 0x03, 0xE9, 2, 1, 0, 0 }, server.Receive(12));
+
+                // int total length (with the 7 header bytes), ushort cmd, bool zipped; PtS12005 body.
+                server.Send(new byte[] { 0, 0, 0, 23, 0x2E, 0xE5, 0, 0, 0, 0x03, 0xE9, 0, 3, 0, 4, 0, 0, 0, 0, 0, 0, 0, 0 });
+                NetTests.RunUntil(() => { NetTests.Pump(); return Facade.Instance.RetrieveProxy(AppProxyName.Scene) is HallSceneProxy; });
+                BaseSceneProxy hall = (BaseSceneProxy)Facade.Instance.RetrieveProxy(AppProxyName.Scene);
+                Assert.IsType<HallScene>(hall.scene);
+                Assert.Equal(1001, SceneManager.Instance.intNextSceneId);
+                net.Disconnect();
+            }
+        }
+    }
+}
