@@ -4,6 +4,7 @@ using System.IO;
 using System.IO.Compression;
 using System.Security.Cryptography;
 using System.Text;
+using Game.Brivotra;
 using Resource;
 using UnityEngine;
 using UpdateServer;
@@ -65,6 +66,59 @@ namespace Game.Tests
                 RunUpdateCheck();
                 Assert.Equal("kept", File.ReadAllText(local));
             }
+        }
+        [Fact]
+        public void ApkCheckAsksLuaToUpdateWhenTheServerAppIsNewer()
+        {
+            string dir = Directory.CreateTempSubdirectory().FullName;
+            string served = Directory.CreateDirectory(Path.Combine(dir, "server")).FullName;
+            string data = Application.dataPath;
+            Application.dataPath = dir;
+            Application.streamingAssetsPath = Directory.CreateDirectory(Path.Combine(dir, "streaming")).FullName;
+            string resources = Directory.CreateDirectory(Path.Combine(dir, "Resources")).FullName;
+            File.WriteAllText(Path.Combine(resources, "plugin_config.txt"), "{}");
+            File.WriteAllText(Path.Combine(resources, "Main.txt"), "function UpdateVersion(c) channel = c end function Channel() return channel end");
+            File.WriteAllBytes(Path.Combine(Application.streamingAssetsPath, "version.assetbundle"), Bundle("version.txt", "apk:1\nasset:9"));
+            File.WriteAllBytes(Path.Combine(served, "version.assetbundle"), Bundle("version.txt", "apk:2\nasset:1"));
+            LuaLoader.InsertLuaScript("Main", Resources.Load("Main"));
+            LuaManager.Get().InitStart();
+
+            using (var server = new FileServer(served))
+            {
+                PlayerPrefs.SetString(ResourcePath.serverPathKey, server.Url);
+                CSToLuaInterManager.CheckApkVesion();
+                RunUntil(() => LuaManager.Instance.CallFunction("Channel")[0] != null);
+            }
+            Assert.Equal(ClientConfig.strChannelFlag, LuaManager.Instance.CallFunction("Channel")[0]);
+            Assert.True(CheckVersion.Instance.isChangeApk);
+            LuaManager.Destroy();
+            Application.dataPath = data;
+        }
+
+        [Fact]
+        public void LaterUpdateDownloadsTheListedFilesNotYetHere()
+        {
+            string dir = Directory.CreateTempSubdirectory().FullName;
+            string served = Directory.CreateDirectory(Path.Combine(dir, "server", "Extra")).Parent.FullName;
+            Application.persistentDataPath = Directory.CreateDirectory(Path.Combine(dir, "persistent")).FullName;
+            byte[] far = Bundle("Far.txt", "far away");
+            File.WriteAllBytes(Path.Combine(served, "Extra", "Far.assetbundle"), far);
+            File.WriteAllBytes(Path.Combine(served, "version.assetbundle"), Bundle("version.txt", "apk:1\nasset:3"));
+            File.WriteAllBytes(Path.Combine(served, "assetList.assetbundle"), Bundle("assetList.txt", "list"));
+            AssetListManager.AssetListUpdateType.Clear();
+            AssetListManager.serverFilesDic = AssetListManager.Parse($"Extra/Far.assetbundle:f00d:{far.Length}:0:0:1");
+            PlayerPrefs.SetString("Extra/Far.assetbundle__md5__", "old");
+            PlayerPrefs.SetInt("Extra/Far.assetbundle__restype__", 0);
+
+            using (var server = new FileServer(served))
+            {
+                PlayerPrefs.SetString(ResourcePath.serverPathKey, server.Url);
+                Game.Brivotra.LittleDownHelper.Instance.StartLaterUpdate();
+                RunUntil(() => Game.Brivotra.LittleDownHelper.Instance.isLittleDownFinish);
+            }
+            Assert.Equal(far, File.ReadAllBytes(ResourcePath.localPath + "Extra/Far.assetbundle"));
+            Assert.Equal("f00d", PlayerPrefs.GetString("Extra/Far.assetbundle__md5__"));
+            Assert.True(File.Exists(ResourcePath.GetDecompressPath("version")));
         }
     }
 }
