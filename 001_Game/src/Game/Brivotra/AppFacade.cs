@@ -163,6 +163,7 @@ namespace Game.Brivotra
             app.RegisterProxy(new CustomHeadProxy());
 
             app.RegisterProxy(new ChargeProxy());
+            app.RegisterProxy(new HttpRequstProxy());
 
             //------Lua调用
             app.RegisterProxy(new LuaProxy());

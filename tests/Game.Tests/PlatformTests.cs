@@ -1,0 +1,112 @@
+using System;
+using System.IO;
+using System.Security.Cryptography;
+using System.Text;
+using System.Web;
+using ApiServer;
+using Game.Brivotra;
+using LitJson;
+using PureMVC.Patterns;
+using Resource;
+using SDK;
+using UnityEngine;
+using UpdateServer;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class PlatformTests
+    {
+        static string Md5(string s)
+        {
+            return Convert.ToHexString(MD5.HashData(Encoding.UTF8.GetBytes(s))).ToLowerInvariant();
+        }
+
+        // An SDK build whose init data names the endpoint; a role on server "s7".
+        static void SdkBuild(string key, string url)
+        {
+            UpdateManager.isUseSDK = true;
+            UpdateManager.jsonData = JsonMapper.ToObject("{\"data\":{\"" + key + "\":\"" + url + "\"}}");
+            if (Facade.Instance.RetrieveProxy("RoleInfo") == null) Facade.Instance.RegisterProxy(new RoleInfoProxy());
+            if (Facade.Instance.RetrieveProxy("Login") == null) Facade.Instance.RegisterProxy(new LoginProxy());
+            ((LoginProxy)Facade.Instance.RetrieveProxy("Login")).data.Set(LoginNxdataDef.Curr_select_server, new LoginSerInfo { sSign = "s7" });
+            NxData role = RoleInfoModel.Instance.roleBasicInfo;
+            role.Set("stLv", 12);
+            role.Set("intRoleId", 501);
+            role.Set("strRoleName", "Ann");
+        }
+
+        static HttpRequstProxy HttpProxy()
+        {
+            Facade.Instance.RegisterProxy(new HttpRequstProxy());
+            return (HttpRequstProxy)Facade.Instance.RetrieveProxy(AppProxyName.HttpRequestProxy);
+        }
+
+        [Fact]
+        public void ChargeRequestPostsASignedOrderAndTheSdkLeavesItUnpaid()
+        {
+            using (var api = new LoopbackApi("{\"errorcode\":0,\"data\":{\"type\":3,\"pay_no\":\"P1\",\"money\":\"6\"}}"))
+            {
+                SdkBuild("GETORDERNO", api.Url);
+                NxSyvemexSDK.Instance.accId = "acc";
+                bool? paid = null;
+                NxSyvemexSDK.Instance.onPay = (ok, msg) => paid = ok;
+                ChargeProxy charge = new ChargeProxy();
+                Facade.Instance.RegisterProxy(charge);
+                int shop = 0;
+                charge.RegRequest("RequestChargeName", (args) => { shop = args.GetArg<int>(0); return "Gems"; });
+
+                HttpProxy().Request("RequestCharge", 6);
+                NetTests.RunUntil(() => shop == 3);
+                var form = HttpUtility.ParseQueryString(api.LastBody);
+                Assert.Equal(Md5("6" + form["time"] + "s7501" + "12Ann" + "acc" + ClientConfig.strChannelFlag + "YOUR_CHARGE_SIGN_KEY"), form["sign"]);
+                Engine.RunFrames(5, 0.02f);
+                Assert.Null(paid);
+            }
+            UpdateManager.isUseSDK = false;
+        }
+
+        [Fact]
+        public void WelfareNoticeFillsTheNoticeListFromTheReply()
+        {
+            using (var api = new LoopbackApi("{\"code\":200,\"data\":[{\"label\":\"New\",\"title\":\"Patch\",\"content\":\"Fixes\",\"sort\":\"1\"}]}"))
+            {
+                SdkBuild("UPDATENOTICE", api.Url);
+                HttpRequstProxy http = HttpProxy();
+                http.Request("RequestWelfareNotice");
+                NetTests.RunUntil(() => http.data.list["NoticeContentList"].Count == 1);
+                Assert.Equal("Patch", http.data.list["NoticeContentList"][0].Get<string>("NoticeTitle"));
+                var form = HttpUtility.ParseQueryString(api.LastBody);
+                Assert.Equal(Md5("s7" + form["time"] + "YOUR_NOTICE_TICKET"), form["sign"]);
+            }
+            UpdateManager.isUseSDK = false;
+        }
+
+        [Fact]
+        public void CustomHeadIsDownloadedCachedOnDiskAndShown()
+        {
+            string dir = Directory.CreateTempSubdirectory().FullName;
+            Application.persistentDataPath = Directory.CreateDirectory(Path.Combine(dir, "persistent")).FullName;
+            string served = Directory.CreateDirectory(Path.Combine(dir, "photo")).FullName;
+            File.WriteAllBytes(Path.Combine(served, "h501.jpg"), new byte[] { 0xFF, 0xD8, 1, 2 });
+            CustomHeadManager.Instance.ClearTexCache();
+            // The built FileTools.saveFile doesn't make folders: the cache folders are there (Lua has FileTools.createDirectory).
+            FileTools.createDirectory(Application.persistentDataPath + "/customimage/big");
+            FileTools.createDirectory(Application.persistentDataPath + "/customimage/small");
+            UITexture tex = new GameObject("Head").AddComponent<UITexture>();
+            using (var server = new FileServer(served))
+            {
+                SdkBuild("IMAGE", server.Url);
+                CustomHeadProxy proxy = new CustomHeadProxy();
+                Facade.Instance.RegisterProxy(proxy);
+                proxy.Request("GetCustomHeadName", 501, "h501.jpg", tex, -1, -1, true);
+                NetTests.RunUntil(() => tex.mainTexture != null);
+            }
+            Assert.Equal(new byte[] { 0xFF, 0xD8, 1, 2 }, File.ReadAllBytes(Application.persistentDataPath + "/customimage/big/h501.jpg"));
+            Assert.True(File.Exists(Application.persistentDataPath + "/customimage/small/h501.jpg"));
+            Assert.Equal("h501.jpg", PlayerPrefs.GetString("player_501_custom_image"));
+            UpdateManager.isUseSDK = false;
+            UnityEngine.Object.Destroy(tex.gameObject);
+        }
+    }
+}
