@@ -1,10 +1,12 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
 using System.Web;
 using ApiServer;
 using Game.Brivotra;
+using GameServer;
 using LitJson;
 using PureMVC.Patterns;
 using Resource;
@@ -83,7 +85,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void CustomHeadIsDownloadedCachedOnDiskAndShown()
+        public void CustomHeadNameComesFromTheServerThenTheImageIsDownloadedAndCached()
         {
             string dir = Directory.CreateTempSubdirectory().FullName;
             Application.persistentDataPath = Directory.CreateDirectory(Path.Combine(dir, "persistent")).FullName;
@@ -94,13 +96,21 @@ namespace Game.Tests
             FileTools.createDirectory(Application.persistentDataPath + "/customimage/big");
             FileTools.createDirectory(Application.persistentDataPath + "/customimage/small");
             UITexture tex = new GameObject("Head").AddComponent<UITexture>();
-            using (var server = new FileServer(served))
+            using (var game = new LoopbackServer())
+            using (var photos = new FileServer(served))
             {
-                SdkBuild("IMAGE", server.Url);
+                SdkBuild("IMAGE", photos.Url);
+                GameNetWork net = NetTests.Connect(game);
+                net.bLoginGameSus = true;
                 CustomHeadProxy proxy = new CustomHeadProxy();
                 Facade.Instance.RegisterProxy(proxy);
-                proxy.Request("GetCustomHeadName", 501, "h501.jpg", tex, -1, -1, true);
-                NetTests.RunUntil(() => tex.mainTexture != null);
+                proxy.Request("GetCustomHead", 501, tex, -1, -1, true);
+                Assert.Equal(new byte[] { 0, 8, 0x33, 0x0C, 0, 0, 0x01, 0xF5 }, game.Receive(8));
+                // PtS13068 { roleId, imageName, state }
+                byte[] body = new byte[] { 0, 0, 0x01, 0xF5, 0, 8 }.Concat(Encoding.ASCII.GetBytes("h501.jpg")).Append((byte)0).ToArray();
+                game.Send(new byte[] { 0, 0, 0, (byte)(7 + body.Length), 0x33, 0x0C, 0 }.Concat(body).ToArray());
+                NetTests.RunUntil(() => { NetTests.Pump(); return tex.mainTexture != null; });
+                net.Disconnect();
             }
             Assert.Equal(new byte[] { 0xFF, 0xD8, 1, 2 }, File.ReadAllBytes(Application.persistentDataPath + "/customimage/big/h501.jpg"));
             Assert.True(File.Exists(Application.persistentDataPath + "/customimage/small/h501.jpg"));

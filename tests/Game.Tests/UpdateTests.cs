@@ -120,5 +120,25 @@ namespace Game.Tests
             Assert.Equal("f00d", PlayerPrefs.GetString("Extra/Far.assetbundle__md5__"));
             Assert.True(File.Exists(ResourcePath.GetDecompressPath("version")));
         }
+        [Fact]
+        public void ListDownloaderSavesEachFileAndReportsEachThenAll()
+        {
+            string dir = Directory.CreateTempSubdirectory().FullName;
+            File.WriteAllText(Path.Combine(dir, "a.txt"), "first");
+            File.WriteAllText(Path.Combine(dir, "b.txt"), "second");
+            var each = new System.Collections.Generic.List<string>();
+            bool all = false;
+            using (var server = new FileServer(dir))
+            {
+                ThreadDownHelper.Instance.DownLoad(new[]
+                {
+                    new ThreadDownData { name = "a", url = server.Url + "a.txt", savepath = dir + "/got/a.txt" },
+                    new ThreadDownData { name = "b", url = server.Url + "b.txt", savepath = dir + "/got/b.txt" },
+                }, () => all = true, each.Add);
+                RunUntil(() => all);
+            }
+            Assert.Equal(new[] { "a", "b" }, each);
+            Assert.Equal("second", File.ReadAllText(dir + "/got/b.txt"));
+        }
     }
 }
