@@ -14,6 +14,8 @@ namespace Game.Tests
             UpdateManager.isUpdate = false;
             ResourceUtils.Instance.Init();
             Facade.Instance.RemoveProxy(AppProxyName.Lua);
+            Facade.Instance.RemoveMediator("LuaMediator");
+            Facade.Instance.RegisterProxy(new FightingProxy());
             LoginSceneProxy login = new LoginSceneProxy();
             Facade.Instance.RegisterProxy(login);
             // A reply of 0 ends any switch an earlier test left open.
@@ -35,7 +37,6 @@ namespace Game.Tests
         public void SceneEnterRequestGoesToTheServerAndItsReplyLoadsTheHall()
         {
             LoginScene(1001, 1, "hall");
-            Facade.Instance.RegisterProxy(new FightingProxy());
             Facade.Instance.RegisterMediator(new SceneMediator());
             using (var server = new LoopbackServer())
             {
