@@ -22,7 +22,7 @@ namespace Game.Brivotra
 
 		private static float determinant(float f1, float f2, float f3, float f4)
 		{
-			return f1 * f3 - f2 * f4;
+			return f1 * f4 - f2 * f3;
 		}
 
 		/// <summary>
