@@ -1,0 +1,42 @@
+using Game.Brivotra;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class MovementTests
+    {
+        internal static NxMapObj FlatMap(int size)
+        {
+            TerrainData.cellSize = 1f;
+            TerrainData data = new TerrainData { intXCount = size, intYCount = size, standardMultiple = 1f };
+            data.m_mapTerrainValid = new bool[size * size];
+            for (int i = 0; i < size * size; i++) data.m_mapTerrainValid[i] = true;
+            data.m_terrainListHeight = new float[size * size];
+            data.m_specialPointHeight = new System.Collections.Generic.Dictionary<int, float[]>();
+            data.m_terrainBlock = new int[size * size];
+            NxMapObj map = new NxMapObj(1);
+            map.terrain = new TerrainCache(data, map);
+            map.nxData = new NxData("map");
+            return map;
+        }
+
+        [Fact]
+        public void StickWalkMovesTheSpriteAtItsSpeedEachFrame()
+        {
+            NxMapObj map = FlatMap(20);
+            NxObjectManager.Instance.RemoveAllNxObject();
+            NxSpriteObj monster = (NxSpriteObj)NxObjectManager.Instance.AddNxObject(new SpriteObjectVO(SpriteGroup.Monster, 0, new NxData("walker")));
+            monster.AddObjLogic(new SpriteMoveLogic(4f));
+            map.AddSpiritObj(monster, new Vector2(2f, 5f), new Vector2(0f, 1f));
+
+            new LuaSpriteObj(monster).DoAction(LuaSpriteAction.WalkPos, new Vector2(1f, 0f), true);
+            for (int i = 0; i < 5; i++) NxObjectManager.Instance.UpdateAll(i * 0.1f, 0.1f);
+
+            Assert.Equal(2f + 4f * 0.4f, monster.position.x, 3);
+            Assert.Equal(5f, monster.position.y, 3);
+            Assert.Equal(new Vector2(1f, 0f), monster.header);
+            NxObjectManager.Instance.RemoveAllNxObject();
+        }
+    }
+}

@@ -1,0 +1,40 @@
+using Game.Brivotra;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class WorldTests
+    {
+        [Fact]
+        public void SpritesJoinAndLeaveTheMapThroughTheObjectManagerQueues()
+        {
+            NxObjectManager.Instance.RemoveAllNxObject();
+            TerrainData data = MovementTests.FlatMap(10).terrain.data;
+            data.strKey = "world";
+            NxMapObj map = (NxMapObj)NxObjectManager.Instance.AddNxObject(new MapObjectVO("world", data, SceneManager.Instance.mapNxData));
+            HallScene scene = new HallScene();
+            NxData monsterData = new NxData("monster1");
+            monsterData.Set<int>("intConfigId", 3001);
+            ScenceSpriteConstruct construct = new ScenceSpriteConstruct(new SpriteConstructSceneData(new Vector2(3f, 3f), new Vector2(1f, 0f), 0, monsterData, map));
+            construct.strGroupTag = SpriteGroup.Monster;
+            NxSpriteObj monster = scene.AddSprite(construct);
+            map.AddSpiritObj(monster, new Vector2(3f, 3f), new Vector2(1f, 0f));
+            NxObjectManager.Instance.UpdateAll(0f, 0.1f);
+
+            Assert.Same(monster, SceneManager.Instance.GetSpriteObj("monster1"));
+            Assert.Equal(CampGroup.Evil, monster.strGroupCamp);
+            Assert.Contains(monster, map.GetSpiritObj(SpriteGroup.Monster));
+            Assert.Contains(monster, map.GetSpiritObj(3001, FilterName.MonSpriteFilter));
+
+            scene.RemoveSprite(monster);
+            Assert.True(monster.valid);
+            NxObjectManager.Instance.UpdateAll(0.1f, 0.1f);
+
+            Assert.False(monster.valid);
+            Assert.Null(monster.mapObj);
+            Assert.Empty(map.GetSpiritObj(SpriteGroup.Monster));
+            NxObjectManager.Instance.RemoveAllNxObject();
+        }
+    }
+}
