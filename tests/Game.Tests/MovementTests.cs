@@ -38,5 +38,27 @@ namespace Game.Tests
             Assert.Equal(new Vector2(1f, 0f), monster.header);
             NxObjectManager.Instance.RemoveAllNxObject();
         }
+
+        [Fact]
+        public void ServerMovesWalkSmallStepsTeleportLongJumpsAndIgnoreJitter()
+        {
+            NxMapObj map = FlatMap(40);
+            NxSpriteObj other = new NxSpriteObj(NxObjIDGenerator.nextId);
+            other.Create(new SpriteObjectVO(SpriteGroup.Player, CampGroup.Justice, new NxData("remote")));
+            other.AddObjLogic(new SpriteMoveLogic(5f));
+            other.AddDriver(new SpriteServerMoveDriver());
+            map.AddSpiritObj(other, new Vector2(5f, 5f), new Vector2(1f, 0f));
+
+            other.Request(DriverGroup.Move, DriverMove.Move, new Vector2(5f, 5f), new Vector2(5.05f, 5f));
+            for (int i = 0; i < 3; i++) other.Process(i * 0.1f, 0.1f);
+            Assert.Equal(new Vector2(5f, 5f), other.position);
+
+            other.Request(DriverGroup.Move, DriverMove.Move, new Vector2(5f, 5f), new Vector2(7f, 5f));
+            for (int i = 0; i < 3; i++) other.Process(i * 0.1f, 0.1f);
+            Assert.True(other.position.x > 5.4f && other.position.x < 7f);
+
+            other.Request(DriverGroup.Move, DriverMove.Move, new Vector2(7f, 5f), new Vector2(20f, 30f));
+            Assert.Equal(new Vector2(20f, 30f), other.position);
+        }
     }
 }
