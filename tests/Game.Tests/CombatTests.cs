@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Game.Brivotra;
+using PureMVC.Patterns;
 using UnityEngine;
 using Xunit;
 
@@ -41,6 +42,52 @@ namespace Game.Tests
             Assert.Null(hit);
             perform.OnProcess(player, 0.1f, 0.2f, 0.1f);
             Assert.Equal(new[] { near }, hit);
+        }
+
+        [Fact]
+        public void PlayerCastsSpendChargesAndSendTheNearTargetUntilARechargeReturnsOne()
+        {
+            SkillPhasePerformConfigVo phase = new SkillPhasePerformConfigVo { fltKeepTime = 0.5f };
+            SkillDataConfig config = new SkillDataConfig();
+            config.dicSkill[2001] = new SkillPerformConfigVo { fltCD = 2f, btCacheCount = 2, btSkillActionType = 1 };
+            config.dicSkill[2001].listPhaseSkill.Add(phase);
+            config.dicInfo[2001] = new SkillInfoConfigVo();
+            SkillDataManager.Instance.InitConfigs(config);
+            FightingProxy fight = new FightingProxy();
+            Facade.Instance.RemoveProxy("Fight");
+            Facade.Instance.RegisterProxy(fight);
+            SettingProxy setting = new SettingProxy();
+            Facade.Instance.RemoveProxy("Setting");
+            Facade.Instance.RegisterProxy(setting);
+            setting.data.Set<bool>(SettingNxDataDef.SoundEffect, true);
+            List<object[]> sent = new List<object[]>();
+            fight.RegRequest("Send20000", args => { sent.Add(args.m_args); return null; });
+
+            NxMapObj map = MovementTests.FlatMap(20);
+            NxSpriteObj player = new NxSpriteObj(NxObjIDGenerator.nextId);
+            player.Create(new SpriteObjectVO(SpriteGroup.SelfPlayer, CampGroup.Justice, new NxData("caster")));
+            player.AddObjLogic(new SpriteAppearLogic());
+            player.AddObjLogic(new SpriteViewLogic());
+            player.AddObjLogic(new SpriteSkillArmLogic());
+            player.AddDriver(new SpritePlayerTargetDriver());
+            player.AddDriver(new SpritePlayerSkillArmDriver());
+            map.AddSpiritObj(player, new Vector2(5f, 5f), new Vector2(1f, 0f));
+            NxSpriteObj target = Put(map, SpriteGroup.Monster, CampGroup.Evil, 8f, 5f);
+            player.driver<SpritePlayerTargetDriver>(DriverGroup.PlayerTarget).objTarget = target;
+            SpritePlayerSkillArmDriver arm = player.driver<SpritePlayerSkillArmDriver>(DriverGroup.SkillArm);
+            arm.AddSkillInfo(2001, 1);
+
+            for (int cast = 0; cast < 3; cast++)
+            {
+                arm.ReleaseSkill(2001);
+                for (int i = 0; i < 6; i++) player.Process(i * 0.1f, 0.1f);
+            }
+            Assert.Equal(2, sent.Count);
+            Assert.Equal(8f, (float)sent[0][4]);
+            for (int i = 0; i < 10; i++) player.Process(i * 0.1f, 0.1f);
+            arm.ReleaseSkill(2001);
+            Assert.Equal(3, sent.Count);
+            Facade.Instance.RemoveProxy("Fight");
         }
     }
 }
