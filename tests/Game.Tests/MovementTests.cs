@@ -60,5 +60,28 @@ namespace Game.Tests
             other.Request(DriverGroup.Move, DriverMove.Move, new Vector2(7f, 5f), new Vector2(20f, 30f));
             Assert.Equal(new Vector2(20f, 30f), other.position);
         }
+
+        [Fact]
+        public void WalkIntoABarrierCellSlidesAlongIt()
+        {
+            NxMapObj map = FlatMap(12);
+            map.mapVo = new MapConfigVo();
+            System.Collections.Generic.List<MapGridConfigVo> wall = new System.Collections.Generic.List<MapGridConfigVo>();
+            for (uint y = 0; y < 11; y++) wall.Add(new MapGridConfigVo { type = 2, index = new SerializeUInt2 { x = 5, y = y } });
+            map.mapVo.specialGridDic["wall"] = wall;
+            SceneMapConstruct.MapCellInit(map);
+            map.AddObjLogic(new TerrianBarrierLogic());
+            map.StartLogic();
+            NxSpriteObj walker = new NxSpriteObj(NxObjIDGenerator.nextId);
+            walker.Create(new SpriteObjectVO(SpriteGroup.Monster, CampGroup.Evil, new NxData("slider")));
+            walker.AddObjLogic(new SpriteMoveLogic(2f));
+            map.AddSpiritObj(walker, new Vector2(4.5f, 2.5f), new Vector2(1f, 0f));
+
+            new LuaSpriteObj(walker).DoAction(LuaSpriteAction.WalkPos, new Vector2(1f, 1f).normalized, true);
+            for (int i = 0; i < 10; i++) walker.Process(i * 0.1f, 0.1f);
+
+            Assert.True(walker.position.x < 5f);
+            Assert.True(walker.position.y > 3.5f);
+        }
     }
 }
