@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Game.Brivotra;
 using UnityEngine;
 using Xunit;
@@ -35,6 +36,25 @@ namespace Game.Tests
             Assert.Null(monster.mapObj);
             Assert.Empty(map.GetSpiritObj(SpriteGroup.Monster));
             NxObjectManager.Instance.RemoveAllNxObject();
+        }
+
+        [Fact]
+        public void ObjectTimersRunOnTheSpeedScaledClockAndCountedOnesStop()
+        {
+            NxSpriteObj sprite = new NxSpriteObj(NxObjIDGenerator.nextId);
+            sprite.Create(new SpriteObjectVO(SpriteGroup.Npc, CampGroup.Neutral, new NxData("timed")));
+            sprite.speed = 0.5f;
+            List<string> fired = new List<string>();
+            cbOnObjTimer note = (obj, tag, left) => fired.Add(tag + left);
+            Assert.True(sprite.SetTimer("twice", note, 1f, 2));
+            Assert.True(sprite.SetTimer("always", note, 2f, 0));
+            Assert.False(sprite.SetTimer("twice", note, 5f));
+
+            for (int i = 0; i < 12; i++) sprite.Process(i * 0.5f, 0.5f);
+
+            Assert.Equal(new[] { "twice1", "twice0", "always0" }, fired);
+            Assert.False(sprite.IsHaveTimer("twice"));
+            Assert.True(sprite.IsHaveTimer("always"));
         }
     }
 }
