@@ -44,5 +44,33 @@ namespace Game.Tests
             Facade.Instance.RemoveMediator("HangUpWatch");
             player.Destroy();
         }
+
+        [Fact]
+        public void AutoFightChasesTheClosestLivingEnemyInItsBlock()
+        {
+            NxMapObj map = MovementTests.FlatMap(30);
+            NxSpriteObj player = new NxSpriteObj(NxObjIDGenerator.nextId);
+            player.Create(new SpriteObjectVO(SpriteGroup.SelfPlayer, CampGroup.Justice, new NxData("auto")));
+            player.AddObjLogic(new SpriteAppearLogic());
+            player.AddObjLogic(new SpriteMoveLogic(5f));
+            player.AddObjLogic(new PlayerTargetLogic());
+            player.AddObjLogic(new PlayerRobotLogic());
+            map.AddSpiritObj(player, new Vector2(10f, 10f), new Vector2(1f, 0f));
+            NxSpriteObj[] others = new NxSpriteObj[3];
+            float[][] spots = { new[] { 20f, 10f }, new[] { 13f, 12f }, new[] { 11f, 10f } };
+            int[] camps = { CampGroup.Evil, CampGroup.Evil, CampGroup.Justice };
+            for (int i = 0; i < 3; i++)
+            {
+                others[i] = new NxSpriteObj(NxObjIDGenerator.nextId);
+                others[i].Create(new SpriteObjectVO(SpriteGroup.Monster, camps[i], new NxData("m" + i)));
+                others[i].AddObjLogic(new SpriteAppearLogic());
+                map.AddSpiritObj(others[i], new Vector2(spots[i][0], spots[i][1]), new Vector2(1f, 0f));
+            }
+
+            new LuaSpriteObj(player).DoAction(LuaSpriteAction.RobotAuto, true, 1);
+            for (int i = 0; i < 3; i++) player.Process(i * 0.1f, 0.1f);
+
+            Assert.Same(others[1], player.logic<PlayerTargetLogic>(LogicGroup.PlayerTarget).m_Chase.objChase);
+        }
     }
 }
