@@ -72,5 +72,32 @@ namespace Game.Tests
 
             Assert.Same(others[1], player.logic<PlayerTargetLogic>(LogicGroup.PlayerTarget).m_Chase.objChase);
         }
+
+        [Fact]
+        public void GuardPetChasesItsOwnHostNotTheLocalPlayer()
+        {
+            NxMapObj map = MovementTests.FlatMap(30);
+            for (int i = 0; i < 900; i++) map.terrain.data.m_terrainBlock[i] = 1;
+            NxSpriteObj player = SceneManager.Instance.player;
+            player.Destroy();
+            player.Create(new SpriteObjectVO(SpriteGroup.SelfPlayer, CampGroup.Justice, new NxData("me")));
+            map.AddSpiritObj(player, new Vector2(2f, 2f), new Vector2(1f, 0f));
+            NxSpriteObj host = new NxSpriteObj(NxObjIDGenerator.nextId);
+            host.Create(new SpriteObjectVO(SpriteGroup.Player, CampGroup.Justice, new NxData("host")));
+            host.AddObjLogic(new SpriteMoveLogic(4f));
+            map.AddSpiritObj(host, new Vector2(20f, 10f), new Vector2(1f, 0f));
+            NxSpriteObj pet = new NxSpriteObj(NxObjIDGenerator.nextId);
+            pet.Create(new SpriteObjectVO(SpriteGroup.Pet, CampGroup.Justice, new NxData("pet")));
+            pet.AddObjLogic(new SpriteMoveLogic(5f));
+            pet.AddObjLogic(new SpriteAIGuardLogic(), 0.1f);
+            map.AddSpiritObj(pet, new Vector2(17f, 10f), new Vector2(1f, 0f));
+            pet.logic<SpriteAIGuardLogic>(LogicGroup.AIGuard).StartAIGuard(host, 2f);
+
+            for (int i = 0; i < 10; i++) pet.Process(i * 0.1f, 0.1f);
+
+            Assert.True(pet.position.x > 17.5f);
+            Assert.Equal(10f, pet.position.y, 3);
+            player.Destroy();
+        }
     }
 }

@@ -131,8 +131,7 @@ namespace Game.Brivotra
             }
 
             MoveAMVo move = objSprite.logic<SpriteMoveLogic>(0).m_Active;
-            // The target is the scene player, not objHost.
-            move.posTarget = SceneManager.Instance.player.position;
+            move.posTarget = activeLogic.objHost.position;
             move.bNaviMove = false;
             move.cbOnArrive = null;
             move.bTrigger = true;
