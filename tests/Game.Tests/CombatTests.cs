@@ -89,5 +89,33 @@ namespace Game.Tests
             Assert.Equal(3, sent.Count);
             Facade.Instance.RemoveProxy("Fight");
         }
+
+        [Fact]
+        public void OffsizeActionPushesTheCasterAlongOrAgainstItsHeading()
+        {
+            SkillDataConfig config = new SkillDataConfig();
+            foreach (int id in new[] { 3001, 3002 })
+            {
+                SkillPerformActionData offsize = new SkillPerformActionData { strType = PerFormActionType.Offsize };
+                offsize.listFltData.AddRange(new[] { 0f, id == 3001 ? 3f : -3f, 0.5f });
+                SkillPhasePerformConfigVo phase = new SkillPhasePerformConfigVo { fltKeepTime = 1f };
+                phase.listAction.Add(offsize);
+                config.dicSkill[id] = new SkillPerformConfigVo();
+                config.dicSkill[id].listPhaseSkill.Add(phase);
+            }
+            SkillDataManager.Instance.InitConfigs(config);
+            NxMapObj map = MovementTests.FlatMap(20);
+
+            foreach (int id in new[] { 3001, 3002 })
+            {
+                NxSpriteObj caster = new NxSpriteObj(NxObjIDGenerator.nextId);
+                caster.Create(new SpriteObjectVO(SpriteGroup.Monster, CampGroup.Evil, new NxData("c" + id)));
+                caster.AddObjLogic(new SpriteMoveLogic(4f));
+                map.AddSpiritObj(caster, new Vector2(10f, 10f), new Vector2(1f, 0f));
+                PerformFactory.CreateActorPhase(id, 1).OnStart(caster);
+                for (int i = 0; i < 10; i++) caster.Process(i * 0.1f, 0.1f);
+                Assert.Equal(id == 3001 ? 13f : 7f, caster.position.x, 0);
+            }
+        }
     }
 }

@@ -54,7 +54,7 @@ namespace Game.Brivotra
                 header = -header;
             }
             // Each probe step is one fixed physics step of travel at that speed.
-            Vector2 vecOff = header.normalized * Time.fixedDeltaTime * m_fltSpeed;
+            Vector2 vecOff = header.normalized * Time.fixedDeltaTime * Mathf.Abs(m_fltSpeed);
             Vector2 posTarget;
             // Advances until the terrain is no longer standable or the distance from the caster
             // reaches the offset, so the end point can fall up to one step short.
