@@ -15,9 +15,9 @@ namespace Game.Tests
             data.m_terrainListHeight = new float[size * size];
             data.m_specialPointHeight = new System.Collections.Generic.Dictionary<int, float[]>();
             data.m_terrainBlock = new int[size * size];
-            NxMapObj map = new NxMapObj(1);
-            map.terrain = new TerrainCache(data, map);
-            map.nxData = new NxData("map");
+            data.strKey = "flat" + size;
+            NxMapObj map = new NxMapObj(NxObjIDGenerator.nextId);
+            map.Create(new MapObjectVO(data.strKey, data, new NxData("map")));
             return map;
         }
 
@@ -82,6 +82,22 @@ namespace Game.Tests
 
             Assert.True(walker.position.x < 5f);
             Assert.True(walker.position.y > 3.5f);
+        }
+
+        [Fact]
+        public void GravityDropsASpriteToTheGroundAndKeepsItThere()
+        {
+            NxMapObj map = FlatMap(10);
+            NxSpriteObj sprite = new NxSpriteObj(NxObjIDGenerator.nextId);
+            sprite.Create(new SpriteObjectVO(SpriteGroup.Monster, CampGroup.Evil, new NxData("falling")));
+            sprite.AddObjLogic(new SpriteGravtiyLogic(false, new RectRegion(1f, 1f)));
+            map.AddSpiritObj(sprite, new Vector2(4f, 4f), new Vector2(1f, 0f), 3f);
+
+            sprite.Process(0f, 0.1f);
+            sprite.Process(0.1f, 0.1f);
+            Assert.True(sprite.height > 2f && sprite.height < 3f);
+            for (int i = 2; i < 20; i++) sprite.Process(i * 0.1f, 0.1f);
+            Assert.Equal(0f, sprite.height);
         }
     }
 }

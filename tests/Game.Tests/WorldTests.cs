@@ -12,7 +12,6 @@ namespace Game.Tests
         {
             NxObjectManager.Instance.RemoveAllNxObject();
             TerrainData data = MovementTests.FlatMap(10).terrain.data;
-            data.strKey = "world";
             NxMapObj map = (NxMapObj)NxObjectManager.Instance.AddNxObject(new MapObjectVO("world", data, SceneManager.Instance.mapNxData));
             HallScene scene = new HallScene();
             NxData monsterData = new NxData("monster1");
