@@ -1,0 +1,50 @@
+using System.Collections.Generic;
+using Game.Brivotra;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class DataTests
+    {
+        [Fact]
+        public void SetStoresTheValueAndTellsEachListenerOldAndNew()
+        {
+            NxData data = new NxData("role");
+            List<string> seen = new List<string>();
+            data.AddEvent("hp", (key, from, to, context, args) => seen.Add(key + ":" + from + ">" + to + ":" + context + args), "bar", 1);
+            data.Set("hp", 10);
+            data.Set("hp", 7);
+            data.SetLong("hp", new LuaInterface.LuaInteger64(5));
+
+            Assert.Equal(5L, data.GetLong("hp").i64);
+            Assert.Equal(0, data.Get<int>("hp", 0));
+            Assert.Equal(new[] { "hp:>10:bar1", "hp:10>7:bar1", "hp:7>5:bar1" }, seen);
+            data.Set("hp", null);
+            Assert.True(data.IsEmpty("hp"));
+            Assert.Equal("hp:5>:bar1", seen[3]);
+        }
+
+        [Fact]
+        public void CommitCopiesTaggedFieldsAndUpdateReadsThemBack()
+        {
+            NxAttribute source = new NxAttribute { strTest = "kept" };
+            source.node.intQuality = 3;
+            source.list.Add(new TestNode { intCustom = 4 });
+            source.table["a"] = new TestNode { intQuality = 5 };
+            NxData data = new NxData();
+            List<int> cleared = new List<int>();
+            data.list["list1"].AddDelEvent((index, row, context, args) => cleared.Add(index));
+
+            data.Commit(source);
+            data.Commit(source);
+            NxAttribute copy = new NxAttribute();
+            data.Update(ref copy);
+
+            Assert.Equal(new[] { NxListData.ClearEvent, NxListData.ClearEvent }, cleared);
+            Assert.Equal("kept", copy.strTest);
+            Assert.Equal(3, copy.node.intQuality);
+            Assert.Equal(4, Assert.Single(copy.list).intCustom);
+            Assert.Equal(5, copy.table["a"].intQuality);
+        }
+    }
+}
