@@ -11,7 +11,7 @@ namespace Game.Tests
 {
     public class ChatTests
     {
-        static void Pump(Func<bool> done)
+        internal static void Pump(Func<bool> done)
         {
             for (int i = 0; i < 300 && !done(); i++)
             {
@@ -21,7 +21,7 @@ namespace Game.Tests
             Assert.True(done());
         }
 
-        static byte[] Read(Socket peer, int count)
+        internal static byte[] Read(Socket peer, int count)
         {
             byte[] data = new byte[count];
             for (int got = 0; got < count; ) got += peer.Receive(data, got, count - got, SocketFlags.None);
