@@ -144,7 +144,7 @@ namespace Game.Brivotra
                     // Here the class is appended with "_" and no prefix.
                     spriteView.StartActiveList(fltSpeed, quality, active, "_", string.Empty, intCareer);
                 }
-                else if (active == "rideup" && !spriteView.IsActiving("rideup"))
+                else if (active == "rideup" && !spriteView.IsActiving("ride_up"))
                 {
                     spriteView.StartActiveList(fltSpeed, quality, "ride_up", string.Empty, string.Empty, -1);
                 }
