@@ -1,5 +1,7 @@
 using System.Collections.Generic;
 using Game.Brivotra;
+using PureMVC.Patterns;
+using UnityEngine;
 using Xunit;
 
 namespace Game.Tests
@@ -45,6 +47,25 @@ namespace Game.Tests
             Assert.Equal(3, copy.node.intQuality);
             Assert.Equal(4, Assert.Single(copy.list).intCustom);
             Assert.Equal(5, copy.table["a"].intQuality);
+        }
+    
+        [Fact]
+        public void RoleRecoveryTicksEverySecondUntilThePropertyIsFull()
+        {
+            Facade.Instance.RegisterProxy(new RoleInfoProxy());
+            NxData role = RoleInfoModel.Instance.roleBasicInfo;
+            role.Set("intEnergy", 0);
+            RoleInfoModel.Instance.AddPropertyRecover("intEnergy", 2, 10, 1, (data) => role.Set("intEnergy", role.Get<int>("intEnergy", 0) + 1));
+            RoleInfoModel.Instance.OnStartPropertyRecover();
+            for (int i = 0; i < 4; i++)
+            {
+                Engine.RunFrame(1f);
+                NxTimer.Instance.Update(Time.time, 1f);
+            }
+            RoleInfoModel.Instance.OnEndPropertyRecover();
+            RoleInfoModel.Instance.RemovePropertyRecover("intEnergy");
+            NxTimer.Instance.Update(Time.time, 0f);
+            Assert.Equal(2, role.Get<int>("intEnergy", 0));
         }
     }
 }

@@ -146,7 +146,7 @@ namespace Game.Brivotra
         /// Reusing a key updates the existing or pending timer in place; data and bRealTime are
         /// only used when a new timer is created.
         /// </summary>
-        public NxTimmerData AddTimer(string key, float fltDelay, OnTimmer onCall, int intCount = 1, object data = null, bool bRealTime = true)
+        public NxTimmerData AddTimer(string key, float fltDelay, OnTimmer onCall, int intCount = -1, object data = null, bool bRealTime = true)
         {
             NxTimmerData timmerData = this.GetTimer(key);
             if (timmerData == null) { timmerData = this.GetAddTimer(key); }
