@@ -5,6 +5,7 @@ using System.Text;
 using System.Threading;
 using Game.Brivotra;
 using PureMVC.Patterns;
+using UnityEngine;
 using Xunit;
 
 namespace Game.Tests
@@ -15,30 +16,50 @@ namespace Game.Tests
         {
             for (int i = 0; i < 300 && !done(); i++)
             {
-                GameNetWork.Instance.Update(0, 0);
-                Thread.Sleep(10);
+                Engine.RunFrame(0.05f);
+                GameNetWork.Instance.Update(Time.time, 0.05f);
+                NxTimer.Instance.Update(Time.time, 0.05f);
+                Thread.Sleep(5);
             }
             Assert.True(done());
         }
 
-        internal static byte[] Read(Socket peer, int count)
+        internal static T Read<T>(Socket peer, int cmd)
+        {
+            byte[] head = Read(peer, 4);
+            Assert.Equal(cmd, head[2] << 8 | head[3]);
+            return (T)ByteBufferHelper.BufferToObj(new ByteBuffer(Read(peer, (head[0] << 8 | head[1]) - 4)), typeof(T).FullName);
+        }
+
+        static byte[] Read(Socket peer, int count)
         {
             byte[] data = new byte[count];
             for (int got = 0; got < count; ) got += peer.Receive(data, got, count - got, SocketFlags.None);
             return data;
         }
 
+        static void Send(Socket peer, int cmd, object msg)
+        {
+            ByteBuffer body = new ByteBuffer();
+            ByteBufferHelper.ObjToBuffer(body, msg);
+            byte[] bytes = body.ToBytes();
+            int len = bytes.Length + TcpSocketClient.intHeadSLen;
+            peer.Send(new byte[] { (byte)(len >> 24), (byte)(len >> 16), (byte)(len >> 8), (byte)len, (byte)(cmd >> 8), (byte)cmd, 0 });
+            peer.Send(bytes);
+        }
+
         [Fact]
-        public void RecordedVoiceGoesZippedOnTheChatSocketAndAFetchedOnePlays()
+        public void RecordedVoiceGoesZippedToTheChatServerAndAHeardOneIsFetchedAndPlayedOnce()
         {
             Loom.Create();
-            UnityEngine.Application.persistentDataPath = System.IO.Directory.CreateTempSubdirectory().FullName;
-            System.IO.Directory.CreateDirectory(UnityEngine.Application.persistentDataPath + "/tmp");
+            Application.persistentDataPath = System.IO.Directory.CreateTempSubdirectory().FullName;
+            System.IO.Directory.CreateDirectory(Application.persistentDataPath + "/tmp");
             TcpSocketClient.SetConverIPv6(false);
             Facade.Instance.RegisterProxy(new SettingProxy());
+            Facade.Instance.RegisterProxy(new RoleInfoProxy());
             ChatVoiceProxy proxy = new ChatVoiceProxy();
             Facade.Instance.RegisterProxy(proxy);
-            proxy.data.Set(ChatVoiceNameDef.CurrentChatChannel, 2);
+            proxy.data.Set(ChatVoiceNameDef.CurrentChatChannel, ChatChannel.System);
             CSToLuaInterManager.SetSoundVolume(1f, 0.8f);
             // Stands in for the chat server, on loopback.
             TcpListener server = new TcpListener(IPAddress.Loopback, 0);
@@ -49,24 +70,20 @@ namespace Game.Tests
                 Pump(() => GameNetWork.Instance.chatSocket.bConnected);
                 GameNetWork.Instance.bLoginChatSus = true;
                 ChatVoiceManager.Instance.SetRecordState("Stop");
-
-                byte[] head = Read(peer, 4);
-                Assert.Equal(11017, head[2] << 8 | head[3]);
-                ByteBuffer body = new ByteBuffer(Read(peer, (head[0] << 8 | head[1]) - 4));
-                PtC11017 sent = (PtC11017)ByteBufferHelper.BufferToObj(body, typeof(PtC11017).FullName);
-                Assert.Equal(2, sent.channel);
+                PtC11017 sent = Read<PtC11017>(peer, 11017);
+                Assert.Equal(ChatChannel.System, sent.channel);
                 Assert.Equal("This is a voice test", Encoding.UTF8.GetString(ZlibCompress.DecompressBytes(Convert.FromBase64String(sent.voice))));
 
-                ByteBuffer reply = new ByteBuffer();
-                ByteBufferHelper.ObjToBuffer(reply, new PtS11018 { result = 1, channel = 2, voiceId = 5, voice = sent.voice, time = 1 });
-                byte[] bytes = reply.ToBytes();
-                int len = bytes.Length + 3;
-                peer.Send(new byte[] { (byte)(len >> 24), (byte)(len >> 16), (byte)(len >> 8), (byte)len, 11018 >> 8, 11018 & 0xff, 0 });
-                peer.Send(bytes);
+                Send(peer, 11017, new PtS11017 { result = 1, channel = ChatChannel.World, time = 1, voiceId = 5, roleId = 9, roleName = "", image = "" });
+                Pump(() => peer.Available > 0);
+                PtC11018 asked = Read<PtC11018>(peer, 11018);
+                Assert.Equal(5, asked.voiceId);
+                Send(peer, 11018, new PtS11018 { result = 1, channel = ChatChannel.World, voiceId = 5, voice = sent.voice, time = 1 });
                 Pump(() => SoundManager.Instance.fltSoundVolume == 0f);
+                Pump(() => SoundManager.Instance.fltSoundVolume == 1f);
+                Assert.Equal(0, peer.Available);
             }
             ChatVoiceManager.Instance.ClearAutoPlayVoice();
-            Assert.Equal(1f, SoundManager.Instance.fltSoundVolume);
             GameNetWork.Instance.bLoginChatSus = false;
             GameNetWork.Instance.Disconnect();
             server.Stop();

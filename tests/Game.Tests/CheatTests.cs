@@ -25,10 +25,7 @@ namespace Game.Tests
                 GameNetWork.Instance.bLoginGameSus = true;
                 AppFacade.Instance.SendNotification("Cheat", "level 60", "SEND_MIJI");
 
-                byte[] head = ChatTests.Read(peer, 4);
-                Assert.Equal(11001, head[2] << 8 | head[3]);
-                ByteBuffer body = new ByteBuffer(ChatTests.Read(peer, (head[0] << 8 | head[1]) - 4));
-                Assert.Equal("level 60", ((PtC11001)ByteBufferHelper.BufferToObj(body, typeof(PtC11001).FullName)).content);
+                Assert.Equal("level 60", ChatTests.Read<PtC11001>(peer, 11001).content);
             }
             GameNetWork.Instance.bLoginGameSus = false;
             GameNetWork.Instance.Disconnect();
