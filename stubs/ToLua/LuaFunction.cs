@@ -52,7 +52,11 @@ namespace LuaInterface
 
 		internal LuaState State { get { return state; } }
 		protected Lua lua { get { return state.lua; } }
-		protected void PushSelf() { state.PushRef(Reference); }
+		protected void PushSelf()
+		{
+			if (state.closed) throw new LuaException("the Lua state of this reference is closed");
+			state.PushRef(Reference);
+		}
 	}
 
 	public class LuaFunction : LuaBaseRef

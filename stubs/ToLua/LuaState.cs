@@ -51,6 +51,7 @@ return ERR, wrap, class, bindthis, searcher";
 
 		static readonly Dictionary<IntPtr, LuaState> states = new Dictionary<IntPtr, LuaState>();
 		internal readonly Lua lua;
+		internal bool closed;
 		public Func<string, byte[]> Loader;
 		readonly List<object> objs = new List<object>();
 		readonly Stack<int> freeSlots = new Stack<int>();
@@ -390,6 +391,7 @@ return ERR, wrap, class, bindthis, searcher";
 			foreach (KeyValuePair<IntPtr, LuaState> p in states) if (p.Value == this) gone.Add(p.Key);
 			foreach (IntPtr p in gone) states.Remove(p);
 			lua.Close();
+			closed = true;
 			objs.Clear();
 			keep.Clear();
 			delegates.Clear();

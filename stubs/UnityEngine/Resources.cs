@@ -69,9 +69,7 @@ namespace UnityEngine
 			using (JsonDocument doc = JsonDocument.Parse(bytes))
 				foreach (JsonProperty p in doc.RootElement.EnumerateObject())
 				{
-					Type type = null;
-					foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
-						type = type ?? a.GetType(p.Name);
+					Type type = typeof(GameObject).Assembly.GetType(p.Name);
 					var c = (Component)Activator.CreateInstance(type, true);
 					c.go = go;
 					go.components.Add(c);

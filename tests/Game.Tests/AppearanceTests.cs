@@ -9,6 +9,7 @@ namespace Game.Tests
         [Fact]
         public void ScriptAddsAnchoredBodyViewOnceAndRemovesIt()
         {
+            if (World.Isolated(GetType())) return;
             NxMapObj map = MovementTests.FlatMap(10);
             NxSpriteObj npc = new NxSpriteObj(NxObjIDGenerator.nextId);
             npc.Create(new SpriteObjectVO(SpriteGroup.Npc, CampGroup.Neutral, new NxData("npc")));

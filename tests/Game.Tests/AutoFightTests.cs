@@ -20,6 +20,7 @@ namespace Game.Tests
         [Fact]
         public void HangUpIsSuggestedAfterThreeHundredIdleSecondsUnlessAutoFightIsOn()
         {
+            if (World.Isolated(GetType())) return;
             NxMapObj map = MovementTests.FlatMap(10);
             NxSpriteObj player = SceneManager.Instance.player;
             player.Destroy();
@@ -48,6 +49,7 @@ namespace Game.Tests
         [Fact]
         public void AutoFightChasesTheClosestLivingEnemyInItsBlock()
         {
+            if (World.Isolated(GetType())) return;
             NxMapObj map = MovementTests.FlatMap(30);
             NxSpriteObj player = new NxSpriteObj(NxObjIDGenerator.nextId);
             player.Create(new SpriteObjectVO(SpriteGroup.SelfPlayer, CampGroup.Justice, new NxData("auto")));
@@ -76,6 +78,7 @@ namespace Game.Tests
         [Fact]
         public void GuardPetChasesItsOwnHostNotTheLocalPlayer()
         {
+            if (World.Isolated(GetType())) return;
             NxMapObj map = MovementTests.FlatMap(30);
             for (int i = 0; i < 900; i++) map.terrain.data.m_terrainBlock[i] = 1;
             NxSpriteObj player = SceneManager.Instance.player;

@@ -14,6 +14,7 @@ namespace Game.Tests
         [Fact]
         public void BootObjectReportsErrorsAndOutlivesALevelLoad()
         {
+            if (World.Isolated(GetType())) return;
             GameObject boot = new GameObject("Main");
             boot.AddComponent<Dalmedex.NX.Main>().enabled = false;
             GameObject levelObject = new GameObject("Level object");
@@ -42,6 +43,7 @@ namespace Game.Tests
         [Fact]
         public void MainAppBootsWithTheShippedDataIntoTheLoginScene()
         {
+            if (World.Isolated(GetType())) return;
             string root = System.AppContext.BaseDirectory;
             while (!File.Exists(Path.Combine(root, "Game.csproj"))) root = Path.GetDirectoryName(root);
             Application.dataPath = Path.Combine(root, "Assets");

@@ -9,6 +9,7 @@ namespace Game.Tests
         [Fact]
         public void FaceStrategyEasesTheCameraInAndBackToTheTruckAtItsSpeed()
         {
+            if (World.Isolated(GetType())) return;
             GameObject cameraObject = new GameObject("Main Camera");
             cameraObject.tag = "MainCamera";
             cameraObject.AddComponent<Camera>();

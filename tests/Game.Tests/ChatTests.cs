@@ -51,6 +51,7 @@ namespace Game.Tests
         [Fact]
         public void RecordedVoiceGoesZippedToTheChatServerAndAHeardOneIsFetchedAndPlayedOnce()
         {
+            if (World.Isolated(GetType())) return;
             Loom.Create();
             Application.persistentDataPath = System.IO.Directory.CreateTempSubdirectory().FullName;
             System.IO.Directory.CreateDirectory(Application.persistentDataPath + "/tmp");

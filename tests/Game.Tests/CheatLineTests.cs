@@ -10,6 +10,7 @@ namespace Game.Tests
         [Fact]
         public void CheatRowFindsItsButtonsByPathAndSendsTheClickedPreset()
         {
+            if (World.Isolated(GetType())) return;
             GameObject row = new GameObject("Line");
             for (int i = 0; i < 5; i++)
             {

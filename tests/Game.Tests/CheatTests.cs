@@ -11,6 +11,7 @@ namespace Game.Tests
         [Fact]
         public void SendMijiNotificationSendsTheCheatLineToTheGameServer()
         {
+            if (World.Isolated(GetType())) return;
             Loom.Create();
             TcpSocketClient.SetConverIPv6(false);
             AppFacade.Instance.RegisterMediator(new CheatMediator());

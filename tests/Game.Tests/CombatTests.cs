@@ -19,6 +19,7 @@ namespace Game.Tests
         [Fact]
         public void TimedCircleRangeHitsEnemiesInFrontOnceItsTimeComes()
         {
+            if (World.Isolated(GetType())) return;
             SkillPerformRangeData range = new SkillPerformRangeData { strType = PerformRangeType.TimeType, strRangeType = PerformRangeFilterType.CircleType };
             range.listRegionData.Add(3f);
             range.listRangeData.AddRange(new[] { 0.2f, 2f, 0f });
@@ -47,6 +48,7 @@ namespace Game.Tests
         [Fact]
         public void PlayerCastsSpendChargesAndSendTheNearTargetUntilARechargeReturnsOne()
         {
+            if (World.Isolated(GetType())) return;
             SkillPhasePerformConfigVo phase = new SkillPhasePerformConfigVo { fltKeepTime = 0.5f };
             SkillDataConfig config = new SkillDataConfig();
             config.dicSkill[2001] = new SkillPerformConfigVo { fltCD = 2f, btCacheCount = 2, btSkillActionType = 1 };
@@ -93,6 +95,7 @@ namespace Game.Tests
         [Fact]
         public void OffsizeActionPushesTheCasterAlongOrAgainstItsHeading()
         {
+            if (World.Isolated(GetType())) return;
             SkillDataConfig config = new SkillDataConfig();
             foreach (int id in new[] { 3001, 3002 })
             {

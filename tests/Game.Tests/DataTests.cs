@@ -11,6 +11,7 @@ namespace Game.Tests
         [Fact]
         public void SetStoresTheValueAndTellsEachListenerOldAndNew()
         {
+            if (World.Isolated(GetType())) return;
             NxData data = new NxData("role");
             List<string> seen = new List<string>();
             data.AddEvent("hp", (key, from, to, context, args) => seen.Add(key + ":" + from + ">" + to + ":" + context + args), "bar", 1);
@@ -29,6 +30,7 @@ namespace Game.Tests
         [Fact]
         public void CommitCopiesTaggedFieldsAndUpdateReadsThemBack()
         {
+            if (World.Isolated(GetType())) return;
             NxAttribute source = new NxAttribute { strTest = "kept" };
             source.node.intQuality = 3;
             source.list.Add(new TestNode { intCustom = 4 });
@@ -52,6 +54,7 @@ namespace Game.Tests
         [Fact]
         public void RoleRecoveryTicksEverySecondUntilThePropertyIsFull()
         {
+            if (World.Isolated(GetType())) return;
             Facade.Instance.RegisterProxy(new RoleInfoProxy());
             NxData role = RoleInfoModel.Instance.roleBasicInfo;
             role.Set("intEnergy", 0);

@@ -9,6 +9,7 @@ namespace Game.Tests
         [Fact]
         public void PickToolRecordsAndCopiesEachLoadedBundleOnce()
         {
+            if (World.Isolated(GetType())) return;
             string dir = Directory.CreateTempSubdirectory().FullName;
             Application.dataPath = Directory.CreateDirectory(Path.Combine(dir, "Data")).FullName;
             Application.streamingAssetsPath = Path.Combine(dir, "StreamingAssets");

@@ -17,6 +17,7 @@ namespace Game.Tests
         [Fact]
         public void SdkLoginCallbackKeepsTheAccountAndLogoutClearsIt()
         {
+            if (World.Isolated(GetType())) return;
             NxSyvemexSDK sdk = NxSyvemexSDK.Instance;
             int logins = 0;
             sdk.onLoginSuccess = () => logins++;
@@ -30,6 +31,7 @@ namespace Game.Tests
         [Fact]
         public void DesktopVoiceRecordingSendsItsTextAsAChatVoiceMessage()
         {
+            if (World.Isolated(GetType())) return;
             if (Loom.Instance == null) Loom.Create();
             ChatVoiceProxy chat = new ChatVoiceProxy();
             Facade.Instance.RegisterProxy(chat);

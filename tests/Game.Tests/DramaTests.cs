@@ -9,6 +9,7 @@ namespace Game.Tests
         [Fact]
         public void OpeningTheDramaLayerTakesTheRootTabFromTheNormalLayer()
         {
+            if (World.Isolated(GetType())) return;
             GameObject camera = new GameObject("Main Camera");
             camera.tag = "MainCamera";
             camera.AddComponent<Camera>();

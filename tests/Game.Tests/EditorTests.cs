@@ -12,6 +12,7 @@ namespace Game.Tests
         [Fact]
         public void SceneExportWritesTheSampledHeightsAndBlockedCells()
         {
+            if (World.Isolated(GetType())) return;
             string dir = Directory.CreateTempSubdirectory().FullName;
             Directory.CreateDirectory(Path.Combine(dir, "Assets/Resources/Config/sceneData"));
             string cwd = Directory.GetCurrentDirectory();
@@ -59,6 +60,7 @@ namespace Game.Tests
         [Fact]
         public void DramaExportNumbersItsPartsAndWritesEachAsXml()
         {
+            if (World.Isolated(GetType())) return;
             GameDrama.CreateGameDrama();
             GameObject root = GameDramaManager.GetInstance().GetGameDrama();
             Drama.CreateDrama(root);

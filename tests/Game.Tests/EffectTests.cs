@@ -11,6 +11,7 @@ namespace Game.Tests
         [Fact]
         public void KinematicShadowTakesThePhysicsAndTheBonesFollowIt()
         {
+            if (World.Isolated(GetType())) return;
             GameObject world = new GameObject("World");
             GameObject skeleton = new GameObject("Skeleton");
             skeleton.transform.parent = world.transform;
@@ -39,6 +40,7 @@ namespace Game.Tests
         [Fact]
         public void GreyScaleActivesShareOneImageEffectOnTheMainCamera()
         {
+            if (World.Isolated(GetType())) return;
             GameObject camera = new GameObject("Main Camera");
             camera.tag = "MainCamera";
             camera.AddComponent<Camera>();

@@ -10,6 +10,7 @@ namespace Game.Tests
         [Fact]
         public void HurtLogicShowsTheNewestNumberPerDelayWhenItsDelayRunsOut()
         {
+            if (World.Isolated(GetType())) return;
             GameObject camera = new GameObject("Main Camera");
             camera.tag = "MainCamera";
             camera.AddComponent<Camera>();

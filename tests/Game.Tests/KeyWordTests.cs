@@ -1,7 +1,7 @@
 using Game.Brivotra;
 using Xunit;
 
-// The engine stand-in, the facade and the Lua state are process-wide, as in the game: one test at a time.
+// One test at a time: each runs in a world of its own (World.cs), but they share ports and the console.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Game.Tests
@@ -11,6 +11,7 @@ namespace Game.Tests
         [Fact]
         public void ReplaceMasksTheLongestBannedWordAtEachPosition()
         {
+            if (World.Isolated(GetType())) return;
             KeyWordTools tools = KeyWordTools.Instance;
             tools.Insert("ab");
             tools.Insert("abc");

@@ -25,6 +25,7 @@ namespace Game.Tests
         [Fact]
         public void LuaManagerRunsMainFromTheLuaBundleAndItsFunctionsCallTheWraps()
         {
+            if (World.Isolated(GetType())) return;
             Feed("Main.lua", @"require 'Util'
                 function Tally(name, times)
                     local data, e = Game.Brivotra.NxData.New(name), Game.Brivotra.NxEvent.New()
@@ -49,6 +50,7 @@ namespace Game.Tests
         [Fact]
         public void ALuaProxyAnswersRequestsTableFirstAndANewOneOfItsNameRemovesIt()
         {
+            if (World.Isolated(GetType())) return;
             Feed("Main.lua", @"log = {}
                 local function make(tag)
                     local t = { OnRegister = function() log[#log + 1] = 'reg' .. tag end, OnRemove = function() log[#log + 1] = 'rem' .. tag end }

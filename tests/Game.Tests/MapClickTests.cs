@@ -10,6 +10,7 @@ namespace Game.Tests
         [Fact]
         public void TapOnTheGroundSendsThePlayerToTheTappedPoint()
         {
+            if (World.Isolated(GetType())) return;
             TerrainData.cellSize = 1f;
             TerrainData data = new TerrainData { intXCount = 5, intYCount = 5, standardMultiple = 1f };
             data.m_mapTerrainValid = new bool[25];

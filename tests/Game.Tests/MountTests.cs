@@ -9,6 +9,7 @@ namespace Game.Tests
         [Fact]
         public void RideNotificationAsksForTheMountOnlyWhenOneIsReadyAndNoneIsShown()
         {
+            if (World.Isolated(GetType())) return;
             MountProxy proxy = new MountProxy();
             Facade.Instance.RegisterProxy(proxy);
             Facade.Instance.RegisterMediator(new MountMediator());

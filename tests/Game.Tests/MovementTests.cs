@@ -24,6 +24,7 @@ namespace Game.Tests
         [Fact]
         public void StickWalkMovesTheSpriteAtItsSpeedEachFrame()
         {
+            if (World.Isolated(GetType())) return;
             NxMapObj map = FlatMap(20);
             NxObjectManager.Instance.RemoveAllNxObject();
             NxSpriteObj monster = (NxSpriteObj)NxObjectManager.Instance.AddNxObject(new SpriteObjectVO(SpriteGroup.Monster, 0, new NxData("walker")));
@@ -42,6 +43,7 @@ namespace Game.Tests
         [Fact]
         public void ServerMovesWalkSmallStepsTeleportLongJumpsAndIgnoreJitter()
         {
+            if (World.Isolated(GetType())) return;
             NxMapObj map = FlatMap(40);
             NxSpriteObj other = new NxSpriteObj(NxObjIDGenerator.nextId);
             other.Create(new SpriteObjectVO(SpriteGroup.Player, CampGroup.Justice, new NxData("remote")));
@@ -64,6 +66,7 @@ namespace Game.Tests
         [Fact]
         public void WalkIntoABarrierCellSlidesAlongIt()
         {
+            if (World.Isolated(GetType())) return;
             NxMapObj map = FlatMap(12);
             map.mapVo = new MapConfigVo();
             System.Collections.Generic.List<MapGridConfigVo> wall = new System.Collections.Generic.List<MapGridConfigVo>();
@@ -87,6 +90,7 @@ namespace Game.Tests
         [Fact]
         public void GravityDropsASpriteToTheGroundAndKeepsItThere()
         {
+            if (World.Isolated(GetType())) return;
             NxMapObj map = FlatMap(10);
             NxSpriteObj sprite = new NxSpriteObj(NxObjIDGenerator.nextId);
             sprite.Create(new SpriteObjectVO(SpriteGroup.Monster, CampGroup.Evil, new NxData("falling")));

@@ -10,6 +10,7 @@ namespace Game.Tests
         [Fact]
         public void PathOnTheMapGoesRoundABarrierWall()
         {
+            if (World.Isolated(GetType())) return;
             TerrainData.cellSize = 1f;
             TerrainData data = new TerrainData { intXCount = 6, intYCount = 6, standardMultiple = 1f };
             data.m_mapTerrainValid = new bool[36];
@@ -33,6 +34,7 @@ namespace Game.Tests
         [Fact]
         public void ScenePathListsThePortalsBlockByBlockAndNothingForUnreachableScenes()
         {
+            if (World.Isolated(GetType())) return;
             SceneInfoConfig config = new SceneInfoConfig();
             int[][] portals = { new[] { 101, 1, 2, 201 }, new[] { 201, 2, 1, 101 }, new[] { 202, 2, 3, 301 }, new[] { 301, 3, 2, 202 } };
             foreach (int[] p in portals)

@@ -60,6 +60,7 @@ namespace Game.Tests
         [Fact]
         public void ZippedAndPlainFrameBodiesReachTheHandlerWholeAcrossPartialReads()
         {
+            if (World.Isolated(GetType())) return;
             string text = new string('x', 500) + "end";
             ByteBuffer body = new ByteBuffer();
             body.WriteString(text);
@@ -87,6 +88,7 @@ namespace Game.Tests
         [Fact]
         public void AFrameLengthShorterThanItsHeaderDropsTheConnectionWithAnException()
         {
+            if (World.Isolated(GetType())) return;
             using (Socket peer = Connect())
             {
                 Pump(() => client.bConnected);
@@ -104,6 +106,7 @@ namespace Game.Tests
         [Fact]
         public void GameNetWorkRunsTheConnectCallbackFeedsLuaProtosAndHoldsSendsUntilLogin()
         {
+            if (World.Isolated(GetType())) return;
             bool connected = false;
             List<string> lua = new List<string>();
             GameNetWork net = GameNetWork.Instance;
@@ -147,6 +150,7 @@ namespace Game.Tests
         [Fact]
         public void GameNetWorkConnectsAgainAfterARefusedConnect()
         {
+            if (World.Isolated(GetType())) return;
             int port = Listen();
             listener.Stop();
             int calls = 0;

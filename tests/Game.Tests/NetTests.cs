@@ -38,6 +38,7 @@ namespace Game.Tests
         [Fact]
         public void GameSocketHoldsMessagesUntilLoginThenSendsThemFramed()
         {
+            if (World.Isolated(GetType())) return;
             using (var server = new LoopbackServer())
             {
                 GameNetWork net = Connect(server);
@@ -58,6 +59,7 @@ namespace Game.Tests
         [Fact]
         public void FailedGameConnectCanBeRetried()
         {
+            if (World.Isolated(GetType())) return;
             if (Loom.Instance == null) Loom.Create();
             var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
             probe.Start();

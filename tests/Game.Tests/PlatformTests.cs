@@ -47,6 +47,7 @@ namespace Game.Tests
         [Fact]
         public void ChargeRequestPostsASignedOrderAndTheSdkLeavesItUnpaid()
         {
+            if (World.Isolated(GetType())) return;
             using (var api = new LoopbackApi("{\"errorcode\":0,\"data\":{\"type\":3,\"pay_no\":\"P1\",\"money\":\"6\"}}"))
             {
                 SdkBuild("GETORDERNO", api.Url);
@@ -71,6 +72,7 @@ namespace Game.Tests
         [Fact]
         public void WelfareNoticeFillsTheNoticeListFromTheReply()
         {
+            if (World.Isolated(GetType())) return;
             using (var api = new LoopbackApi("{\"code\":200,\"data\":[{\"label\":\"New\",\"title\":\"Patch\",\"content\":\"Fixes\",\"sort\":\"1\"}]}"))
             {
                 SdkBuild("UPDATENOTICE", api.Url);
@@ -87,6 +89,7 @@ namespace Game.Tests
         [Fact]
         public void CustomHeadNameComesFromTheServerThenTheImageIsDownloadedAndCached()
         {
+            if (World.Isolated(GetType())) return;
             string dir = Directory.CreateTempSubdirectory().FullName;
             Application.persistentDataPath = Directory.CreateDirectory(Path.Combine(dir, "persistent")).FullName;
             string served = Directory.CreateDirectory(Path.Combine(dir, "photo")).FullName;

@@ -22,6 +22,7 @@ namespace Game.Tests
         [Fact]
         public void StartNotificationMakesTheLoginMediatorLoadTheBundleConfigsThenGoToScene97()
         {
+            if (World.Isolated(GetType())) return;
             string dir = Directory.CreateTempSubdirectory().FullName;
             Application.persistentDataPath = Directory.CreateDirectory(Path.Combine(dir, "persistent")).FullName;
             Application.streamingAssetsPath = Directory.CreateDirectory(Path.Combine(dir, "streaming", "Config")).Parent.FullName;
@@ -49,6 +50,7 @@ namespace Game.Tests
         [Fact]
         public void ProxyRequestAnswersFromItsRegisteredHandlerAndIsNullWithoutOne()
         {
+            if (World.Isolated(GetType())) return;
             ChargeProxy charge = new ChargeProxy();
             Assert.Null(charge.Request("RequestChargeName", 5));
             charge.RegRequest("RequestChargeName", args => "goods" + args.GetArg<int>(0) + "/" + args.ArgCount);
@@ -59,6 +61,7 @@ namespace Game.Tests
         [Fact]
         public void LuaObserverGetsTheStartNotificationUntilRemoved()
         {
+            if (World.Isolated(GetType())) return;
             string got = null;
             LuaMediatorListener.Instance.RegisterObserver("Login", (name, body, type) => got = name + "/" + body + "/" + type);
             Facade.Instance.SendNotification("Login", "lua", "START_LOADLOGINSCENE");
@@ -73,6 +76,8 @@ namespace Game.Tests
         [Fact]
         public void SceneStagesReachTheLuaSceneEventsThroughLuaMediator()
         {
+            if (World.Isolated(GetType())) return;
+            AppFacade.Instance.Init();
             LuaTests.Feed("Main.lua", "function SceneEventInit(id) seen = id end function SceneEventEnd(id) seen = seen + id end function Seen() return seen end");
             LuaManager.Get().InitStart();
             Facade.Instance.SendNotification("Scene", 97, "SceneActive");

@@ -22,6 +22,7 @@ namespace Game.Tests
         [Fact]
         public void DependenciesComeWithTheirAssetAndMergedAssetsFromTheirSharedBundle()
         {
+            if (World.Isolated(GetType())) return;
             string dir = Directory.CreateTempSubdirectory().FullName;
             Application.streamingAssetsPath = Application.persistentDataPath = dir;
             Bundle(dir, "UI/Main", "Main");

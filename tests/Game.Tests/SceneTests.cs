@@ -26,6 +26,7 @@ namespace Game.Tests
         [Fact]
         public void CreateRoleSceneReplacesTheLoginSceneProxy()
         {
+            if (World.Isolated(GetType())) return;
             LoginScene(98, 101, "createrole").GotoCreateRoleScene();
             BaseSceneProxy scene = (BaseSceneProxy)Facade.Instance.RetrieveProxy(AppProxyName.Scene);
             Assert.IsType<CreateRoleSceneProxy>(scene);
@@ -36,6 +37,7 @@ namespace Game.Tests
         [Fact]
         public void SceneEnterRequestGoesToTheServerAndItsReplyLoadsTheHall()
         {
+            if (World.Isolated(GetType())) return;
             LoginScene(1001, 1, "hall");
             Facade.Instance.RegisterMediator(new SceneMediator());
             using (var server = new LoopbackServer())

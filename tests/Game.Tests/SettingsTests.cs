@@ -9,6 +9,7 @@ namespace Game.Tests
         [Fact]
         public void QualitySetFromLuaIsStoredInTheSettingProxyAndReachesItsReaders()
         {
+            if (World.Isolated(GetType())) return;
             Facade.Instance.RegisterProxy(new SettingProxy());
             PlayerQualityLogic quality = new PlayerQualityLogic();
             quality.OnStart();
@@ -29,6 +30,7 @@ namespace Game.Tests
         [Fact]
         public void MutingSoundKeepsTheVolumeToRestoreItOnce()
         {
+            if (World.Isolated(GetType())) return;
             Facade.Instance.RegisterProxy(new SettingProxy());
             SoundManager sound = SoundManager.Instance;
             CSToLuaInterManager.SetSoundVolume(0.6f, 0.4f);

@@ -14,6 +14,7 @@ namespace Game.Tests
         [Fact]
         public void TheMainRoleFindsTheLogicsItWasBuiltWith()
         {
+            if (World.Isolated(GetType())) return;
             NxSpriteObj self = Build(SpriteGroup.SelfPlayer);
             self.RequestLogic(RequestCommand.WalkPos, new Vector2(0.6f, 0.8f));
             self.RequestLogic(RequestCommand.InvolveBeHurt);
@@ -26,6 +27,7 @@ namespace Game.Tests
         [Fact]
         public void AnotherPlayerWalksShortServerStepsOnlyOnceStartedBreaksOffLongOnesAndIgnoresJitter()
         {
+            if (World.Isolated(GetType())) return;
             NxSpriteObj other = Build(SpriteGroup.Player);
             SpriteMoveLogic move = other.logic<SpriteMoveLogic>(LogicGroup.Move);
             other.Request(DriverGroup.Move, DriverMove.Move, Vector2.zero, new Vector2(3f, 0f));
@@ -46,6 +48,7 @@ namespace Game.Tests
         [Fact]
         public void LuaActsOnAPlayerThroughItsLuaSpriteObj()
         {
+            if (World.Isolated(GetType())) return;
             LuaSpriteObj other = new HallScene().AddLuaSprite(new ServerSpriteConstruct(SpriteGroup.Player, new SpriteConstructSceneData(Vector2.zero, new Vector2(0f, 1f), 0, new NxData("other"), null)));
             LuaTests.Feed("Main.lua", "function Act(s) s:DoAction(38, true) s:DoAction(32, 1, s, 2.5) return s:DoAction(25, true) end");
             LuaManager.Get().InitStart();

@@ -10,6 +10,7 @@ namespace Game.Tests
         [Fact]
         public void LuaErrorHookGetsEngineErrorsOnlyWhileRegistered()
         {
+            if (World.Isolated(GetType())) return;
             LuaState L = new LuaState();
             L.BeginModule(null);
             L.BeginModule("Game");
@@ -34,6 +35,7 @@ namespace Game.Tests
         [Fact]
         public void ServerDaysCountFromTheOpeningDay()
         {
+            if (World.Isolated(GetType())) return;
             int open = 100 * 86400 + 43200;
             ServerTimeTools.SetServerOpenTime(open);
             ServerTimeTools.SetServerTime(open + 86400);

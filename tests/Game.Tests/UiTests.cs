@@ -8,6 +8,7 @@ namespace Game.Tests
         [Fact]
         public void RootLayersShareTheTabPanelAndTheLastClosedOneComesBack()
         {
+            if (World.Isolated(GetType())) return;
             new NxUIDefine();
             NxUIDefineStrategy outside = new OutSideUIDefineStrategy();
             outside.Destroy();

@@ -39,6 +39,7 @@ namespace Game.Tests
         [Fact]
         public void UpdateCheckDownloadsTheChangedBundleOnce()
         {
+            if (World.Isolated(GetType())) return;
             string dir = Directory.CreateTempSubdirectory().FullName;
             string served = Directory.CreateDirectory(Path.Combine(dir, "server", "UIPrefabs")).Parent.FullName;
             Application.persistentDataPath = Directory.CreateDirectory(Path.Combine(dir, "persistent")).FullName;
@@ -70,6 +71,7 @@ namespace Game.Tests
         [Fact]
         public void ApkCheckAsksLuaToUpdateWhenTheServerAppIsNewer()
         {
+            if (World.Isolated(GetType())) return;
             string dir = Directory.CreateTempSubdirectory().FullName;
             string served = Directory.CreateDirectory(Path.Combine(dir, "server")).FullName;
             string data = Application.dataPath;
@@ -98,6 +100,7 @@ namespace Game.Tests
         [Fact]
         public void LaterUpdateDownloadsTheListedFilesNotYetHere()
         {
+            if (World.Isolated(GetType())) return;
             string dir = Directory.CreateTempSubdirectory().FullName;
             string served = Directory.CreateDirectory(Path.Combine(dir, "server", "Extra")).Parent.FullName;
             Application.persistentDataPath = Directory.CreateDirectory(Path.Combine(dir, "persistent")).FullName;
@@ -123,6 +126,7 @@ namespace Game.Tests
         [Fact]
         public void ListDownloaderSavesEachFileAndReportsEachThenAll()
         {
+            if (World.Isolated(GetType())) return;
             string dir = Directory.CreateTempSubdirectory().FullName;
             File.WriteAllText(Path.Combine(dir, "a.txt"), "first");
             File.WriteAllText(Path.Combine(dir, "b.txt"), "second");

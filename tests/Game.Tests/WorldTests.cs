@@ -10,6 +10,7 @@ namespace Game.Tests
         [Fact]
         public void SpritesJoinAndLeaveTheMapThroughTheObjectManagerQueues()
         {
+            if (World.Isolated(GetType())) return;
             NxObjectManager.Instance.RemoveAllNxObject();
             TerrainData data = MovementTests.FlatMap(10).terrain.data;
             NxMapObj map = (NxMapObj)NxObjectManager.Instance.AddNxObject(new MapObjectVO("world", data, SceneManager.Instance.mapNxData));
@@ -40,6 +41,7 @@ namespace Game.Tests
         [Fact]
         public void ObjectTimersRunOnTheSpeedScaledClockAndCountedOnesStop()
         {
+            if (World.Isolated(GetType())) return;
             NxSpriteObj sprite = new NxSpriteObj(NxObjIDGenerator.nextId);
             sprite.Create(new SpriteObjectVO(SpriteGroup.Npc, CampGroup.Neutral, new NxData("timed")));
             sprite.speed = 0.5f;

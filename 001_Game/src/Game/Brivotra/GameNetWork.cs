@@ -102,7 +102,7 @@ namespace Game.Brivotra
                     // The name check keeps a second true from adding a second drain timer.
                     if (!NxTimer.Instance.HaseTimer(GameLoginSendMessageTimer))
                     {
-                        NxTimer.Instance.AddTimer(GameLoginSendMessageTimer, 0.1f, OnGameLoginSendMessage, -1);
+                        NxTimer.Instance.AddTimer(GameLoginSendMessageTimer, 0.1f, OnGameLoginSendMessage);
                     }
                 }
                 else
@@ -147,7 +147,7 @@ namespace Game.Brivotra
                 {
                     if (!NxTimer.Instance.HaseTimer(ChatLoginSendMessageTimer))
                     {
-                        NxTimer.Instance.AddTimer(ChatLoginSendMessageTimer, 0.1f, OnChatLoginSendMessage, -1);
+                        NxTimer.Instance.AddTimer(ChatLoginSendMessageTimer, 0.1f, OnChatLoginSendMessage);
                     }
                 }
                 else
