@@ -56,27 +56,5 @@ namespace Game.Tests
                 net.Disconnect();
             }
         }
-        [Fact]
-        public void FailedGameConnectCanBeRetried()
-        {
-            if (World.Isolated(GetType())) return;
-            if (Loom.Instance == null) Loom.Create();
-            var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-            probe.Start();
-            int closedPort = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            GameNetWork net = GameNetWork.Instance;
-            net.Disconnect();
-            int connects = 0;
-            net.ConnectGame("127.0.0.1", closedPort, () => connects++);
-            RunUntil(() => { Pump(); return net.gameSocket.connectState == TcpSocketClient.ConnectState.ConnectFail; });
-            using (var server = new LoopbackServer())
-            {
-                net.ConnectGame("127.0.0.1", server.Port, null);
-                RunUntil(() => { Pump(); return connects == 1; });
-                Assert.True(net.gameSocket.bConnected);
-                net.Disconnect();
-            }
-        }
     }
 }

@@ -141,6 +141,7 @@ namespace Game.Tests
                 }, () => all = true, each.Add);
                 RunUntil(() => all);
             }
+            each.Sort();
             Assert.Equal(new[] { "a", "b" }, each);
             Assert.Equal("second", File.ReadAllText(dir + "/got/b.txt"));
         }

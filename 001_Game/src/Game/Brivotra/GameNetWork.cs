@@ -513,6 +513,8 @@ namespace Game.Brivotra
         private void OnMessage(ushort cmd, ByteBuffer buffer)
         {
             m_cmd = cmd;
+            // The connect message comes from the connect thread: queue under Update's lock.
+            lock (m_listMeassge)
             if (m_protoHandlers.ContainsKey(cmd))
             {
                 try
