@@ -35,6 +35,7 @@ namespace Game.Tests
             NxSpriteObj near = Put(map, SpriteGroup.Monster, CampGroup.Evil, 7.5f, 6f);
             Put(map, SpriteGroup.Monster, CampGroup.Evil, 3f, 5f);
             Put(map, SpriteGroup.Monster, CampGroup.Justice, 7f, 5f);
+            NxSpriteObj robot = Put(map, SpriteGroup.RobotPlayer, CampGroup.Evil, 7.5f, 4f);
             List<NxSpriteObj> hit = null;
             CombinRangePerfrom perform = PerformFactory.CreateRange(1001, 1, (targets, info) => hit = targets);
 
@@ -42,7 +43,7 @@ namespace Game.Tests
             perform.OnProcess(player, 0f, 0.1f, 0.1f);
             Assert.Null(hit);
             perform.OnProcess(player, 0.1f, 0.2f, 0.1f);
-            Assert.Equal(new[] { near }, hit);
+            Assert.Equal(new[] { near, robot }, hit);
         }
 
         [Fact]

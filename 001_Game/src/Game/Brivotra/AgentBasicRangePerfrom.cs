@@ -80,7 +80,7 @@ namespace Game.Brivotra
                     && objActor.strGroupCamp == CampGroup.GetEnemyGroup(objSprite.strGroupCamp))
                 {
                     // Magic sprites are hit even inside safe cells.
-                    if (SpriteGroup.Monster == objSprite.strGroupTag || SpriteGroup.Monster == objSprite.strGroupTag)
+                    if (SpriteGroup.Monster == objSprite.strGroupTag || SpriteGroup.RobotPlayer == objSprite.strGroupTag)
                     {
                         if (m_region.IsInRegion(position + (header2.normalized * fltOffsize), header2, objSprite.position))
                         {

@@ -68,7 +68,7 @@ namespace Game.Brivotra
                 //同层
                 if (obj.valid && Mathf.Abs(obj.altitude - objActor.altitude) < 2f && objActor.strGroupCamp == CampGroup.GetEnemyGroup(obj.strGroupCamp))
                 {
-                    if (SpriteGroup.Monster == obj.strGroupTag || SpriteGroup.Monster == obj.strGroupTag)
+                    if (SpriteGroup.Monster == obj.strGroupTag || SpriteGroup.RobotPlayer == obj.strGroupTag)
                     {
                         if (m_region.IsInRegion(position + header_new.normalized * fltOffsize, header_new, obj.position))
                         {

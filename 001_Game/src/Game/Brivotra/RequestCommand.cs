@@ -729,7 +729,7 @@ namespace Game.Brivotra
             Vector2 vec2Header = nxData.Get<Vector2>("vec2Header", Vector2.one);
             float fltAltitude = nxData.Get<float>("fltAltitude", 0);
             NxSpriteObj spriteObj = SceneManager.Instance.scene.AddSprite(new ServerSpriteConstruct(intAppearBornId,
-                new SpriteConstructSceneData(vec2Position, vec2Header,(int)SpriteGroup.SelfPlayer , nxData , objMap , null , (fltAltitude - objMap.terrain.PositionToAltitude(vec2Position)))
+                new SpriteConstructSceneData(vec2Position, vec2Header,CampGroup.Justice , nxData , objMap , null , (fltAltitude - objMap.terrain.PositionToAltitude(vec2Position)))
                 )) as NxSpriteObj;
             return spriteObj;
         }
