@@ -145,5 +145,100 @@ namespace Game.Tests
             Assert.Equal(new[] { "a", "b" }, each);
             Assert.Equal("second", File.ReadAllText(dir + "/got/b.txt"));
         }
+        [Fact]
+        public void AnUpdateWithAFileMissingOnTheServerLeavesAPartialInstallOfTheUpToDateFiles()
+        {
+            if (World.Isolated(GetType())) return;
+            string served = Directory.CreateDirectory(Path.Combine(Directory.CreateTempSubdirectory().FullName, "UIPrefabs")).Parent.FullName;
+            Application.streamingAssetsPath = served + "/none";
+            byte[] bundle = Bundle("A.txt", "a");
+            string md5 = Convert.ToHexString(MD5.HashData(bundle)).ToLowerInvariant();
+            File.WriteAllBytes(Path.Combine(served, "UIPrefabs", "A.assetbundle"), bundle);
+            File.WriteAllBytes(Path.Combine(served, "version.assetbundle"), Bundle("version.txt", "apk:1\nasset:2"));
+            File.WriteAllBytes(Path.Combine(served, "assetList.assetbundle"), Bundle("assetList.txt",
+                $"UIPrefabs/A.assetbundle:{md5}:1:0:0:1\nScenes/far.assetbundle:beef:1:0:0:2\nSkip/s.assetbundle:cafe:1:5:0:3"));
+            AssetListManager.AssetListUpdateType.Add(5);
+
+            using (var server = new FileServer(served))
+            {
+                PlayerPrefs.SetString(ResourcePath.serverPathKey, server.Url);
+                RunUpdateCheck();
+            }
+            Assert.Equal("0.0", UpdateManager.Instance.GetCurrentVersion());
+            Assert.False(File.Exists(ResourcePath.GetDecompressPath("version")));
+            ResourceUtils.Instance.Init();
+            Assert.True(ResourceUtils.Instance.IsResourceExist("UIPrefabs/A.assetbundle"));
+            Assert.True(ResourceUtils.Instance.IsResourceExist("Skip/s.assetbundle"));
+            Assert.False(ResourceUtils.Instance.IsResourceExist("Scenes/far.assetbundle"));
+        }
+
+        [Fact]
+        public void LoadOrDownloadTakesTheDownloadedCopyThenThePackagedOneThenTheServerOnlyWhenAsked()
+        {
+            if (World.Isolated(GetType())) return;
+            string dir = Directory.CreateTempSubdirectory().FullName;
+            Application.streamingAssetsPath = Directory.CreateDirectory(Path.Combine(dir, "streaming")).FullName;
+            string served = Directory.CreateDirectory(Path.Combine(dir, "server")).FullName;
+            File.WriteAllBytes(Path.Combine(Application.streamingAssetsPath, "a.assetbundle"), Bundle("a.txt", "packed"));
+            File.WriteAllBytes(Path.Combine(Application.streamingAssetsPath, "b.assetbundle"), Bundle("b.txt", "packed"));
+            UpdateManager.CreateFile(ResourcePath.GetDecompressPath("a"), Bundle("a.txt", "downloaded"));
+            byte[] c = Bundle("c.txt", "served");
+            File.WriteAllBytes(Path.Combine(served, "c.assetbundle"), c);
+            AssetListManager.serverFilesDic = AssetListManager.Parse("c.assetbundle:c0de:1:0:0:1");
+            Func<string, bool, AssetBundleFileInfo> load = (name, download) =>
+            {
+                AssetBundleFileInfo got = null;
+                UpdateManager.Instance.LoadOrDownload(new AssetBundleFileInfo(name, true), (info) => got = info, true, download);
+                RunUntil(() => got != null);
+                return got;
+            };
+
+            using (var server = new FileServer(served))
+            {
+                PlayerPrefs.SetString(ResourcePath.serverPathKey, server.Url);
+                Assert.Equal("downloaded", ((TextAsset)load("a", false).obj).text);
+                Assert.Equal("packed", ((TextAsset)load("b", false).obj).text);
+                Assert.Null(load("c", false).bundle);
+                Assert.Equal("served", ((TextAsset)load("c", true).obj).text);
+            }
+            Assert.Equal(c, File.ReadAllBytes(ResourcePath.GetDecompressPath("c")));
+            Assert.Equal("c0de", PlayerPrefs.GetString("c.assetbundle__md5__"));
+        }
+
+        [Fact]
+        public void GameDataIsRequestedFromTheUrlInTheInitFileNamedByTheMd5OfTheFileKey()
+        {
+            if (World.Isolated(GetType())) return;
+            string dir = Directory.CreateTempSubdirectory().FullName;
+            Application.streamingAssetsPath = dir;
+            File.WriteAllText(Path.Combine(dir, "init.json"), "{\"zone\":7}");
+            ResourceUtils.hashFileKey = "k";
+            ResourceUtils.hashFullFileKey = "full";
+            string hashed = string.Concat(Array.ConvertAll(MD5.HashData(Encoding.UTF8.GetBytes("k_initurl")), (b) => b.ToString("x")));
+            bool done = false;
+            using (var server = new FileServer(dir))
+            {
+                File.WriteAllText(Path.Combine(dir, hashed + ".txt"), server.Url + "init.json\r\nbackup");
+                UpdateManager.Instance.RequestHttpGameData(() => done = true);
+                RunUntil(() => done);
+            }
+            Assert.Equal(7, (int)UpdateManager.jsonData["zone"]);
+        }
+
+        [Fact]
+        public void LzmaFilesKeepPropertiesAndSizeInTheirHeaderAndUnpackWhole()
+        {
+            if (World.Isolated(GetType())) return;
+            string dir = Directory.CreateTempSubdirectory().FullName;
+            byte[] data = Encoding.UTF8.GetBytes(string.Concat(System.Linq.Enumerable.Repeat("lua script ", 500)) + "end");
+            File.WriteAllBytes(dir + "/a.lua", data);
+            UpdateManager.LZMACompressFile(dir + "/a.lua", dir + "/a.lzma");
+            byte[] packed = File.ReadAllBytes(dir + "/a.lzma");
+            Assert.Equal(data.Length, BitConverter.ToInt64(packed, 5));
+            Assert.True(packed.Length < data.Length / 4);
+            Assert.Equal(data, UpdateManager.LZMADecompressBytes(packed));
+            UpdateManager.LZMADecompressFile(dir + "/a.lzma", dir + "/b.lua");
+            Assert.Equal(data, File.ReadAllBytes(dir + "/b.lua"));
+        }
     }
 }
