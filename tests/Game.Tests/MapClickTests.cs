@@ -52,5 +52,50 @@ namespace Game.Tests
             Assert.Equal(target, player.logic<SpriteMoveLogic>(LogicGroup.Move).m_Active.posTarget);
             Object.Destroy(camera);
         }
+        // The hit box is 45x75 UI units around the sprite, in pixels scaled by the screen's fit of 1280x720.
+        [Fact]
+        public void TapWithinASpritesScreenScaledBoxSelectsItInsteadOfWalking()
+        {
+            if (World.Isolated(GetType())) return;
+            Screen.SetResolution(1920, 1080, true);
+            NxMapObj map = MovementTests.FlatMap(20);
+            SpriteMapClickLogic click = new SpriteMapClickLogic();
+            map.AddObjLogic(click);
+            map.StartLogic();
+            NxSpriteObj player = SceneManager.Instance.player;
+            player.Create(new SpriteObjectVO(SpriteGroup.SelfPlayer, 0, new NxData("player")));
+            player.AddObjLogic(new SpriteAppearLogic());
+            player.AddObjLogic(new SpriteMoveLogic());
+            player.AddObjLogic(new PlayerTargetLogic());
+            player.AddObjLogic(new PlayerRobotLogic());
+            map.AddSpiritObj(player, new Vector2(5f, 5f), new Vector2(1f, 0f));
+            NxSpriteObj npc = new NxSpriteObj(NxObjIDGenerator.nextId);
+            npc.Create(new SpriteObjectVO(SpriteGroup.Monster, 0, new NxData("npc")));
+            npc.AddObjLogic(new SpriteAppearLogic());
+            npc.AddObjLogic(new SpriteViewLogic());
+            npc.AddDriver(new SpriteBoundsDriver());
+            map.AddSpiritObj(npc, new Vector2(8f, 8f), new Vector2(1f, 0f));
+            GameObject camera = new GameObject("Main Camera");
+            camera.tag = "MainCamera";
+            camera.AddComponent<Camera>();
+            camera.transform.position = new Vector3(8f, 10f, 2f);
+            camera.transform.rotation = Quaternion.LookRotation(new Vector3(0f, -10f, 6f));
+            Vector3 at = Camera.main.WorldToScreenPoint(new Vector3(8f, 0f, 8f));
+            Vector2 target = player.logic<SpriteMoveLogic>(LogicGroup.Move).m_Active.posTarget;
+            bool bubble = false;
+            System.Action<float> tap = (dx) =>
+            {
+                Vector3 pos = at + new Vector3(dx, 0f, 0f);
+                click.IsIntercept(0, pos, ref bubble);
+                click.OnPress(0, pos, true);
+                click.OnPress(0, pos, false);
+            };
+
+            tap(60f);
+            Assert.Equal(target, player.logic<SpriteMoveLogic>(LogicGroup.Move).m_Active.posTarget);
+            tap(75f);
+            Assert.NotEqual(target, player.logic<SpriteMoveLogic>(LogicGroup.Move).m_Active.posTarget);
+            Object.Destroy(camera);
+        }
     }
 }
