@@ -145,12 +145,14 @@ namespace Game.Tests
             Assert.Equal(new[] { "a", "b" }, each);
             Assert.Equal("second", File.ReadAllText(dir + "/got/b.txt"));
         }
+        // Type 5 is skipped by updating; a packaged file of that type counts unless flagged for update.
         [Fact]
-        public void AnUpdateWithAFileMissingOnTheServerLeavesAPartialInstallOfTheUpToDateFiles()
+        public void AnUpdateWithAFileMissingOnTheServerLeavesAPartialInstallOfTheUpToDateAndSkippedFiles()
         {
             if (World.Isolated(GetType())) return;
             string served = Directory.CreateDirectory(Path.Combine(Directory.CreateTempSubdirectory().FullName, "UIPrefabs")).Parent.FullName;
-            Application.streamingAssetsPath = served + "/none";
+            Application.streamingAssetsPath = Directory.CreateDirectory(served + "/packed").FullName;
+            File.WriteAllBytes(served + "/packed/assetList.assetbundle", Bundle("assetList.txt", "Pack/p.assetbundle:1:1:5:0:1\nPack/q.assetbundle:1:1:5:1:2"));
             byte[] bundle = Bundle("A.txt", "a");
             string md5 = Convert.ToHexString(MD5.HashData(bundle)).ToLowerInvariant();
             File.WriteAllBytes(Path.Combine(served, "UIPrefabs", "A.assetbundle"), bundle);
@@ -170,6 +172,8 @@ namespace Game.Tests
             Assert.True(ResourceUtils.Instance.IsResourceExist("UIPrefabs/A.assetbundle"));
             Assert.True(ResourceUtils.Instance.IsResourceExist("Skip/s.assetbundle"));
             Assert.False(ResourceUtils.Instance.IsResourceExist("Scenes/far.assetbundle"));
+            Assert.True(ResourceUtils.Instance.IsResourceExist("Pack/p.assetbundle"));
+            Assert.False(ResourceUtils.Instance.IsResourceExist("Pack/q.assetbundle"));
         }
 
         [Fact]
