@@ -56,5 +56,18 @@ namespace Game.Tests
                 net.Disconnect();
             }
         }
+        [Fact]
+        public void AGameServerOnlyOnIPv6IsReachedWithAnIPv6Socket()
+        {
+            if (World.Isolated(GetType())) return;
+            var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.IPv6Loopback, 0);
+            try { listener.Start(); } catch (System.Net.Sockets.SocketException) { return; }
+            if (Loom.Instance == null) Loom.Create();
+            bool connected = false;
+            GameNetWork.Instance.ConnectGame(System.Net.IPAddress.IPv6Loopback.ToString(), ((System.Net.IPEndPoint)listener.LocalEndpoint).Port, () => connected = true);
+            RunUntil(() => { Pump(); return connected; });
+            GameNetWork.Instance.Disconnect();
+            listener.Stop();
+        }
     }
 }
