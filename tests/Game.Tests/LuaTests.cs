@@ -66,5 +66,22 @@ namespace Game.Tests
             LuaManager.Destroy();
             Assert.Equal(new object[] { "reg1,rem1,reg2", 7.0, 9.0, true, null, true }, r);
         }
+        // strSystem reads ChannelConfig's strLanguage (the field's old name) by reflection, and the reverse.
+        [Fact]
+        public void LuaSavesTheAccountWithoutTheChannelFlagAndReadsTheChannelByReflection()
+        {
+            if (World.Isolated(GetType())) return;
+            Feed("Main.lua", @"function Login(name)
+                    local c = Game.Brivotra.ClientConfig
+                    c.strAccountName = name
+                    return c.strSystem .. ' ' .. c.strLanguage .. ' ' .. c.strChannelWholeStr
+                end");
+            LuaManager.Get().InitStart();
+            Assert.Equal("windows zh pc_windows", LuaManager.Instance.CallFunction("Login", "pcann")[0]);
+            Assert.Equal("ann", PlayerPrefs.GetString("login_accountName"));
+            LuaManager.Instance.CallFunction("Login", "guest");
+            Assert.Equal(("guest", "ann"), (ClientConfig.strAccountName, PlayerPrefs.GetString("login_accountName")));
+            LuaManager.Destroy();
+        }
     }
 }
