@@ -34,7 +34,7 @@ namespace Game.Tests
             Object.Destroy(boot);
         }
 
-        class SceneListener
+        internal class SceneListener
         {
             public List<string> types = new List<string>();
             public void HandleNotification(INotification n) { types.Add(n.Type); }

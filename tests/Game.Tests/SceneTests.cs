@@ -1,9 +1,7 @@
 using Game.Brivotra;
 using GameServer;
 using PureMVC.Core;
-using PureMVC.Interfaces;
 using PureMVC.Patterns;
-using UnityEngine;
 using Resource;
 using Xunit;
 
@@ -65,23 +63,17 @@ namespace Game.Tests
         {
             if (World.Isolated(GetType())) return;
             LoginScene(98, 101, "createrole").GotoCreateRoleScene();
-            int failed = 0;
-            View.Instance.RegisterObserver(AppProxyName.Scene, new Observer("HandleNotification", new Listener(() => failed++)));
+            var scene = new BootTests.SceneListener();
+            View.Instance.RegisterObserver(AppProxyName.Scene, new Observer("HandleNotification", scene));
+            System.Func<int> failed = () => scene.types.FindAll((t) => t == "SCENE_ENTER_NORES_FAILED").Count;
             using (var server = new LoopbackServer())
             {
                 GameNetWork net = NetTests.Connect(server);
                 server.Send(new byte[] { 0, 0, 0, 23, 0x2E, 0xE5, 0, 0, 0, 0x10, 0xE1, 0, 3, 0, 4, 0, 0, 0, 0, 0, 0, 0, 0 });
-                NetTests.RunUntil(() => { NetTests.Pump(); return failed > 0; });
+                NetTests.RunUntil(() => { NetTests.Pump(); return failed() > 0; });
                 net.Disconnect();
             }
-            Assert.Equal(1, failed);
-        }
-
-        public class Listener
-        {
-            readonly System.Action onFailed;
-            public Listener(System.Action onFailed) { this.onFailed = onFailed; }
-            public void HandleNotification(INotification n) { if (n.Type == "SCENE_ENTER_NORES_FAILED") onFailed(); }
+            Assert.Equal(1, failed());
         }
     }
 }
