@@ -1,4 +1,4 @@
-// Update-server stand-in: replaces the game's update (resource) server by serving a folder over HTTP on 127.0.0.1.
+// HTTP server stand-in: replaces the game's update (resource) server and platform API server by serving a folder over HTTP on 127.0.0.1; keeps the last request body.
 using System;
 using System.IO;
 using System.Net;
@@ -26,6 +26,7 @@ namespace UpdateServer
 		}
 
 		public string Url { get; }
+		public string LastBody { get; private set; }
 
 		async Task Serve()
 		{
@@ -34,6 +35,7 @@ namespace UpdateServer
 				HttpListenerContext ctx;
 				try { ctx = await listener.GetContextAsync(); }
 				catch (Exception) { return; }
+				using (var r = new StreamReader(ctx.Request.InputStream)) LastBody = r.ReadToEnd();
 				string file = Path.GetFullPath(Path.Combine(root, Uri.UnescapeDataString(ctx.Request.Url.AbsolutePath).TrimStart('/')));
 				if (file.StartsWith(root) && File.Exists(file))
 				{

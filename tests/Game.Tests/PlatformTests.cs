@@ -4,7 +4,6 @@ using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
 using System.Web;
-using ApiServer;
 using Game.Brivotra;
 using GameServer;
 using LitJson;
@@ -38,6 +37,14 @@ namespace Game.Tests
             role.Set("strRoleName", "Ann");
         }
 
+        // The platform API server's reply, served from a folder.
+        static FileServer Api(string reply)
+        {
+            string dir = Directory.CreateTempSubdirectory().FullName;
+            File.WriteAllText(Path.Combine(dir, "api"), reply);
+            return new FileServer(dir);
+        }
+
         static HttpRequstProxy HttpProxy()
         {
             Facade.Instance.RegisterProxy(new HttpRequstProxy());
@@ -48,9 +55,9 @@ namespace Game.Tests
         public void ChargeRequestPostsASignedOrderAndTheSdkLeavesItUnpaid()
         {
             if (World.Isolated(GetType())) return;
-            using (var api = new LoopbackApi("{\"errorcode\":0,\"data\":{\"type\":3,\"pay_no\":\"P1\",\"money\":\"6\"}}"))
+            using (var api = Api("{\"errorcode\":0,\"data\":{\"type\":3,\"pay_no\":\"P1\",\"money\":\"6\"}}"))
             {
-                SdkBuild("GETORDERNO", api.Url);
+                SdkBuild("GETORDERNO", api.Url + "api");
                 NxSyvemexSDK.Instance.accId = "acc";
                 bool? paid = null;
                 NxSyvemexSDK.Instance.onPay = (ok, msg) => paid = ok;
@@ -73,9 +80,9 @@ namespace Game.Tests
         public void WelfareNoticeFillsTheNoticeListFromTheReply()
         {
             if (World.Isolated(GetType())) return;
-            using (var api = new LoopbackApi("{\"code\":200,\"data\":[{\"label\":\"New\",\"title\":\"Patch\",\"content\":\"Fixes\",\"sort\":\"1\"}]}"))
+            using (var api = Api("{\"code\":200,\"data\":[{\"label\":\"New\",\"title\":\"Patch\",\"content\":\"Fixes\",\"sort\":\"1\"}]}"))
             {
-                SdkBuild("UPDATENOTICE", api.Url);
+                SdkBuild("UPDATENOTICE", api.Url + "api");
                 HttpRequstProxy http = HttpProxy();
                 http.Request("RequestWelfareNotice");
                 NetTests.RunUntil(() => http.data.list["NoticeContentList"].Count == 1);
