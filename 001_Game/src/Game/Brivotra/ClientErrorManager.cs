@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 
 namespace Game.Brivotra
 {
@@ -11,8 +10,7 @@ namespace Game.Brivotra
     {
         private static ClientErrorManager m_instance;
 
-        private List<string[]> m_listLog = new List<string[]>();
-        private Action<string, string, string> m_handLogFunc;
+        private HeldLog<string[]> m_log = new HeldLog<string[]>();
 
         public static ClientErrorManager Instance
         {
@@ -28,27 +26,12 @@ namespace Game.Brivotra
 
         public void AddClientErrorLog(string condition, string stackTrace, string type)
         {
-            if (m_handLogFunc != null)
-            {
-                m_handLogFunc(condition, stackTrace, type);
-            }
-            else
-            {
-                m_listLog.Add(new string[] { condition, stackTrace, type });
-            }
+            m_log.Add(new string[] { condition, stackTrace, type });
         }
 
         public void SetHandLogFunc(Action<string, string, string> func)
         {
-            m_handLogFunc = func;
-            if (m_handLogFunc != null)
-            {
-                for (int i = 0; i < m_listLog.Count; i++)
-                {
-                    m_handLogFunc(m_listLog[i][0], m_listLog[i][1], m_listLog[i][2]);
-                }
-                m_listLog.Clear();
-            }
+            m_log.SetHandLogFunc(func == null ? (Action<string[]>)null : log => func(log[0], log[1], log[2]));
         }
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 
 namespace Game.Brivotra
 {
@@ -10,8 +9,7 @@ namespace Game.Brivotra
     {
         private static LuaErrorManager m_instance;
 
-        private List<string> m_listLog = new List<string>();
-        private Action<string> m_handLogFunc;
+        private HeldLog<string> m_log = new HeldLog<string>();
 
         public static LuaErrorManager Instance
         {
@@ -27,27 +25,12 @@ namespace Game.Brivotra
 
         public void AddLuaErrorLog(string log)
         {
-            if (m_handLogFunc != null)
-            {
-                m_handLogFunc(log);
-            }
-            else
-            {
-                m_listLog.Add(log);
-            }
+            m_log.Add(log);
         }
 
         public void SetHandLogFunc(Action<string> func)
         {
-            m_handLogFunc = func;
-            if (m_handLogFunc != null)
-            {
-                for (int i = 0; i < m_listLog.Count; i++)
-                {
-                    m_handLogFunc(m_listLog[i]);
-                }
-                m_listLog.Clear();
-            }
+            m_log.SetHandLogFunc(func);
         }
     }
 }
