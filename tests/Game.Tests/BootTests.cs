@@ -54,9 +54,7 @@ namespace Game.Tests
             List<string> errors = new List<string>();
             Application.LogCallback onLog = (condition, stackTrace, type) => { if (type != LogType.Log && type != LogType.Warning) errors.Add(condition); };
             Application.logMessageReceived += onLog;
-            GameObject camera = new GameObject("Main Camera");
-            camera.tag = "MainCamera";
-            camera.AddComponent<Camera>();
+            GameObject camera = World.MainCamera();
             GameObject boot = new GameObject("Main");
             boot.AddComponent<Dalmedex.NX.Main>();
 

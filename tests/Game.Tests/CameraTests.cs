@@ -10,9 +10,7 @@ namespace Game.Tests
         public void FaceStrategyEasesTheCameraInAndBackToTheTruckAtItsSpeed()
         {
             if (World.Isolated(GetType())) return;
-            GameObject cameraObject = new GameObject("Main Camera");
-            cameraObject.tag = "MainCamera";
-            cameraObject.AddComponent<Camera>();
+            GameObject cameraObject = World.MainCamera();
             Transform camera = cameraObject.transform;
             CameraManager manager = CameraManager.Instance;
             manager.FreeBranchStrategy();

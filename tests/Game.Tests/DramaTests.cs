@@ -10,9 +10,7 @@ namespace Game.Tests
         public void OpeningTheDramaLayerTakesTheRootTabFromTheNormalLayer()
         {
             if (World.Isolated(GetType())) return;
-            GameObject camera = new GameObject("Main Camera");
-            camera.tag = "MainCamera";
-            camera.AddComponent<Camera>();
+            GameObject camera = World.MainCamera();
             new NxUIDefine();
             NxUIDefine.Instance.RegisterDefine(new NxUIDefineStrategy());
             NxUIDefine.Instance.InitDefine();

@@ -41,9 +41,7 @@ namespace Game.Tests
         public void GreyScaleActivesShareOneImageEffectOnTheMainCamera()
         {
             if (World.Isolated(GetType())) return;
-            GameObject camera = new GameObject("Main Camera");
-            camera.tag = "MainCamera";
-            camera.AddComponent<Camera>();
+            GameObject camera = World.MainCamera();
             GameObject main = Camera.main.gameObject;
             SpriteImageEffectActive other = new SpriteImageEffectActive(new ImageEffectItemConfigVo { name = "blur", param = "x" });
             other.OnStart(null);

@@ -11,9 +11,7 @@ namespace Game.Tests
         public void HurtLogicShowsTheNewestNumberPerDelayWhenItsDelayRunsOut()
         {
             if (World.Isolated(GetType())) return;
-            GameObject camera = new GameObject("Main Camera");
-            camera.tag = "MainCamera";
-            camera.AddComponent<Camera>();
+            GameObject camera = World.MainCamera();
             GameObject uiCamera = new GameObject("UI Camera");
             uiCamera.AddComponent<Camera>();
             uiCamera.AddComponent<UICamera>();

@@ -29,9 +29,7 @@ namespace Game.Tests
             player.AddObjLogic(new SpriteAppearLogic());
             player.mapObj = map;
 
-            GameObject camera = new GameObject("Main Camera");
-            camera.tag = "MainCamera";
-            camera.AddComponent<Camera>();
+            GameObject camera = World.MainCamera();
             camera.transform.position = new Vector3(1f, 6f, -3f);
             camera.transform.rotation = Quaternion.LookRotation(new Vector3(1.3f, -6f, 5f));
 
@@ -75,9 +73,7 @@ namespace Game.Tests
             npc.AddObjLogic(new SpriteViewLogic());
             npc.AddDriver(new SpriteBoundsDriver());
             map.AddSpiritObj(npc, new Vector2(8f, 8f), new Vector2(1f, 0f));
-            GameObject camera = new GameObject("Main Camera");
-            camera.tag = "MainCamera";
-            camera.AddComponent<Camera>();
+            GameObject camera = World.MainCamera();
             camera.transform.position = new Vector3(8f, 10f, 2f);
             camera.transform.rotation = Quaternion.LookRotation(new Vector3(0f, -10f, 6f));
             Vector3 at = Camera.main.WorldToScreenPoint(new Vector3(8f, 0f, 8f));

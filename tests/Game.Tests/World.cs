@@ -3,6 +3,7 @@ using System.IO;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Runtime.Loader;
+using UnityEngine;
 
 namespace Game.Tests
 {
@@ -49,9 +50,18 @@ namespace Game.Tests
             return true;
         }
 
+        // The boot scene's main camera, as the start builds it.
+        internal static GameObject MainCamera()
+        {
+            GameObject camera = new GameObject("Main Camera");
+            camera.tag = "MainCamera";
+            camera.AddComponent<Camera>();
+            return camera;
+        }
+
         static void Begin()
         {
-            UnityEngine.Application.persistentDataPath = Directory.CreateTempSubdirectory().FullName;
+            Application.persistentDataPath = Directory.CreateTempSubdirectory().FullName;
         }
     }
 }
