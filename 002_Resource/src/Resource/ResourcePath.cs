@@ -35,7 +35,15 @@ namespace Resource
 
         public static string GetStreamPath(string name)
         {
-            string path = Application.streamingAssetsPath + "/" + name + bundleExtension;
+            return GetStreamUrl(name + bundleExtension);
+        }
+
+        /// <summary>
+        /// A file of StreamingAssets as a WWW url (Android reads it as it is).
+        /// </summary>
+        public static string GetStreamUrl(string file)
+        {
+            string path = Application.streamingAssetsPath + "/" + file;
             return Application.platform == RuntimePlatform.Android ? path : "file://" + path;
         }
 

@@ -189,8 +189,7 @@ namespace Resource
 
         private IEnumerator RequestGameData(Action callback)
         {
-            string initPath = Application.streamingAssetsPath + "/" + ResourcePath.GetHashFileName("initurl") + ".txt";
-            WWW www = new WWW(Application.platform == RuntimePlatform.Android ? initPath : "file://" + initPath);
+            WWW www = new WWW(ResourcePath.GetStreamUrl(ResourcePath.GetHashFileName("initurl") + ".txt"));
             yield return www;
             if (string.IsNullOrEmpty(www.error))
             {
@@ -331,8 +330,7 @@ namespace Resource
 
         public void LoadStreamAssetTexture(string name, Action<Texture> callback)
         {
-            string path = Application.streamingAssetsPath + "/" + name;
-            StartCoroutine(HttpTexture(Application.platform == RuntimePlatform.Android ? path : "file://" + path, callback));
+            StartCoroutine(HttpTexture(ResourcePath.GetStreamUrl(name), callback));
         }
 
         private IEnumerator HttpTexture(string url, Action<Texture> callback)
