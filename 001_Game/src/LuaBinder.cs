@@ -191,6 +191,7 @@ public static class LuaBinder
 		Game_Brivotra_NxPanelWrap.Register(L);
 		Game_Brivotra_NxBasicWidgetWrap.Register(L);
 		Game_Brivotra_LuaSpriteDataObjWrap.Register(L);
+		Game_Brivotra_LoginSerInfoWrap.Register(L);
 		// RegFunction adds a plain function, not a type, to the open Game.Brivotra module. Its name
 		// matches the delegate type that the static method builds. A script calls
 		// Game.Brivotra.OnLuaSocketMessage(fn) to get a delegate that can be handed to C# code

@@ -47,24 +47,36 @@ namespace Game.Tests
             LuaManager.Destroy();
         }
 
+        // A Lua proxy of a new name is one the facade holds, replaced by the next of its name; one under the name
+        // of the game's own proxy reaches that proxy, whose requests its handlers answer.
         [Fact]
         public void ALuaProxyAnswersRequestsTableFirstAndANewOneOfItsNameRemovesIt()
         {
             if (World.Isolated(GetType())) return;
+            ChatVoiceProxy voice = new ChatVoiceProxy();
+            PureMVC.Patterns.Facade.Instance.RegisterProxy(voice);
             Feed("Main.lua", @"log = {}
-                local function make(tag)
+                local function make(name, tag)
                     local t = { OnRegister = function() log[#log + 1] = 'reg' .. tag end, OnRemove = function() log[#log + 1] = 'rem' .. tag end }
-                    return Game.Brivotra.ProxyLuaIterface.New('Bag', t), t
+                    return Game.Brivotra.ProxyLuaIterface.New(name, t), t
                 end
-                local bag, t = make(1)
+                local bag, t = make('Bag', 1)
                 bag:RegRequest('Count', function(args) return args:GetArg(1) + args.ArgCount end)
                 local r = { bag:Request('Count', t, 5), bag:RequestSimple('Count', 'x', 7), bag:Request('None', t) == nil }
-                local again = make(2)
-                function Get() return table.concat(log, ','), r[1], r[2], r[3], bag:RequestSimple('Count', 'x', 7), Game.Brivotra.ProxyLuaIterface.RetrieveProxy('Bag') == again end");
+                local again = make('Bag', 2)
+                local chat = make('ChatVoice', 3)
+                chat:RegRequest('AddToChat', function(args) heard = args:GetArg(1) end)
+                chat:Destroy()
+                function Get() return table.concat(log, ','), r[1], r[2], r[3], Game.Brivotra.ProxyLuaIterface.RetrieveProxy('Bag') == again end
+                function Heard() return heard end");
             LuaManager.Get().InitStart();
             object[] r = LuaManager.Instance.CallFunction("Get");
+            voice.AddToChat(1, "hello", 0, 9, "Wen", 40, 0, 0, 1, 2, 1, "head9");
+            Assert.Equal(new object[] { "reg1,rem1,reg2,reg3,rem3", 7.0, 9.0, true, true }, r);
+            Assert.Same(voice, PureMVC.Patterns.Facade.Instance.RetrieveProxy(AppFacade.ChatVoice));
+            Assert.Equal("hello", LuaManager.Instance.CallFunction("Heard")[0]);
+            Assert.IsType<ProxyLuaIterface>(PureMVC.Patterns.Facade.Instance.RetrieveProxy("Bag"));
             LuaManager.Destroy();
-            Assert.Equal(new object[] { "reg1,rem1,reg2", 7.0, 9.0, true, null, true }, r);
         }
         // strSystem reads ChannelConfig's strLanguage (the field's old name) by reflection, and the reverse.
         [Fact]

@@ -51,27 +51,36 @@ namespace Game.Tests
             return (HttpRequstProxy)Facade.Instance.RetrieveProxy(AppProxyName.HttpRequestProxy);
         }
 
+        // The game's proxies as AppFacade registers them; Lua keeps the chosen server, names the goods and asks for the charge.
         [Fact]
         public void ChargeRequestPostsASignedOrderAndTheSdkLeavesItUnpaid()
         {
             if (World.Isolated(GetType())) return;
             using (var api = Api("{\"errorcode\":0,\"data\":{\"type\":3,\"pay_no\":\"P1\",\"money\":\"6\"}}"))
             {
+                AppFacade.Instance.Init();
                 SdkBuild("GETORDERNO", api.Url + "api");
                 NxSyvemexSDK.Instance.accId = "acc";
                 bool? paid = null;
                 NxSyvemexSDK.Instance.onPay = (ok, msg) => paid = ok;
-                ChargeProxy charge = new ChargeProxy();
-                Facade.Instance.RegisterProxy(charge);
-                int shop = 0;
-                charge.RegRequest("RequestChargeName", (args) => { shop = args.GetArg<int>(0); return "Gems"; });
-
-                HttpProxy().Request("RequestCharge", 6);
-                NetTests.RunUntil(() => shop == 3);
+                LuaTests.Feed("Main.lua", @"local P = Game.Brivotra.ProxyLuaIterface
+                    function Charge(amount)
+                        local info = Game.Brivotra.LoginSerInfo.New()
+                        info.sSign = 's8'
+                        P.GetProxyNxData('Login'):Set('Curr_select_server', info)
+                        P.RetrieveProxy('Charge'):RegRequest('RequestChargeName', function(args) shop = args:GetArg(0) return 'Gems' end)
+                        P.RetrieveProxy('HttpRequestProxy'):RequestSimple('RequestCharge', amount)
+                    end
+                    function Shop() return shop end");
+                LuaManager.Get().InitStart();
+                LuaManager.Instance.CallFunction("Charge", 6);
+                NetTests.RunUntil(() => LuaManager.Instance.CallFunction("Shop")[0] != null);
+                Assert.Equal(3, (int)(double)LuaManager.Instance.CallFunction("Shop")[0]);
                 var form = HttpUtility.ParseQueryString(api.LastBody);
-                Assert.Equal(Md5("6" + form["time"] + "s7501" + "12Ann" + "acc" + ClientConfig.strChannelFlag + "YOUR_CHARGE_SIGN_KEY"), form["sign"]);
+                Assert.Equal(Md5("6" + form["time"] + "s8501" + "12Ann" + "acc" + ClientConfig.strChannelFlag + "YOUR_CHARGE_SIGN_KEY"), form["sign"]);
                 Engine.RunFrames(5, 0.02f);
                 Assert.Null(paid);
+                LuaManager.Destroy();
             }
             UpdateManager.isUseSDK = false;
         }

@@ -135,6 +135,7 @@ namespace Game.Brivotra
             app.RegisterMediator(new SceneMediator());
             app.RegisterProxy(new LoginSceneProxy());
             app.RegisterProxy(new TerrainProxy());
+            app.RegisterProxy(new BaseProxy(AppProxyName.Weather));
 
             RegisterMediator(new CheatMediator());
             app.RegisterProxy(new CheatProxy());

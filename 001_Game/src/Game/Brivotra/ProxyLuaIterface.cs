@@ -1,45 +1,49 @@
-using System.Collections.Generic;
 using LuaInterface;
+using PureMVC.Patterns;
 
 namespace Game.Brivotra
 {
     /// <summary>
-    /// A named proxy made by Lua: a script table, an NxData store and request handlers by name.
-    /// Creating one replaces the proxy of the same name.
+    /// Lua's way to the proxies the facade holds, found by name. One a script makes (a script table) under
+    /// the name of one of the game's own proxies reaches that proxy's data and requests; under any other
+    /// name it is a proxy of its own with an NxData store and requests, in place of the one of that name.
     /// </summary>
-    public class ProxyLuaIterface
+    public class ProxyLuaIterface : BaseProtoProxy
     {
-        private static Dictionary<string, ProxyLuaIterface> m_dicProxy = new Dictionary<string, ProxyLuaIterface>();
-
-        private Dictionary<string, OnDataRequest> m_dicRequest = new Dictionary<string, OnDataRequest>();
-        private string m_name;
         private object m_luaTable;
-        private NxData m_nxdata;
+        // The facade's proxy this one reaches: itself when a script made it.
+        private BaseProxy m_proxy;
 
         public ProxyLuaIterface(string name, object luaTable)
+            : base(name)
         {
-            m_name = name;
             m_luaTable = luaTable;
-            m_nxdata = new NxData(name);
+            m_proxy = Facade.Instance.RetrieveProxy(name) as BaseProxy;
+            if (m_proxy != null && !(m_proxy is ProxyLuaIterface))
+            {
+                OnRegister();
+                return;
+            }
+            m_proxy = this;
             RemoveProxy(name);
-            m_dicProxy[name] = this;
-            OnRegister();
+            Facade.Instance.RegisterProxy(this);
+        }
+
+        private ProxyLuaIterface(BaseProxy proxy)
+            : base(proxy.ProxyName)
+        {
+            m_proxy = proxy;
         }
 
         public static ProxyLuaIterface RetrieveProxy(string name)
         {
-            ProxyLuaIterface proxy;
-            m_dicProxy.TryGetValue(name, out proxy);
-            return proxy;
+            BaseProxy proxy = Facade.Instance.RetrieveProxy(name) as BaseProxy;
+            return proxy == null ? null : proxy as ProxyLuaIterface ?? new ProxyLuaIterface(proxy);
         }
 
         public static void RemoveProxy(string name)
         {
-            ProxyLuaIterface proxy = RetrieveProxy(name);
-            if (proxy != null)
-            {
-                proxy.Destroy();
-            }
+            Facade.Instance.RemoveProxy(name);
         }
 
         public static NxData GetProxyNxData(string name)
@@ -55,35 +59,38 @@ namespace Game.Brivotra
 
         public NxData nxdata
         {
-            get { return m_nxdata; }
+            get { return m_proxy.data; }
         }
 
         public void Destroy()
         {
-            if (RetrieveProxy(m_name) == this)
+            if (m_proxy != this)
             {
-                m_dicProxy.Remove(m_name);
                 OnRemove();
+            }
+            else if (Facade.Instance.RetrieveProxy(ProxyName) == this)
+            {
+                RemoveProxy(ProxyName);
             }
         }
 
         /// <summary>
         /// OnRegister and OnRemove call the script table's functions of the same name, if it has them.
         /// </summary>
-        public void OnRegister()
+        public override void OnRegister()
         {
             CallTable("OnRegister");
         }
 
-        public void OnRemove()
+        public override void OnRemove()
         {
+            base.OnRemove();
             CallTable("OnRemove");
-            m_dicRequest.Clear();
         }
 
-        public void RegRequest(string name, OnDataRequest onRequest)
+        public new void RegRequest(string name, OnDataRequest onRequest)
         {
-            m_dicRequest[name] = onRequest;
+            ((BaseProtoProxy)m_proxy).RegRequest(name, onRequest);
         }
 
         /// <summary>
@@ -99,12 +106,7 @@ namespace Game.Brivotra
 
         public object RequestSimple(string name, params object[] args)
         {
-            OnDataRequest onRequest;
-            if (m_dicRequest.TryGetValue(name, out onRequest))
-            {
-                return onRequest(new RequestArgs(args));
-            }
-            return null;
+            return ((BaseProtoProxy)m_proxy).Request(name, args);
         }
 
         private void CallTable(string funcName)
