@@ -47,6 +47,18 @@ local function bindthis(o, g, s)
 	return setmetatable({}, { __index = function(_, k) return g(o, k) end, __newindex = function(_, k, v) s(o, k, v) end })
 end
 local function searcher(load) table.insert(package.searchers, 2, wrap(load)) end
+-- Values a script makes (Vector3.New(1, 0, 2)): a table of the fields with its kind as metatable.
+local function kind(...)
+	local names, k = {...}, {}
+	k.__index = k
+	function k.New(...)
+		local v = {}
+		for i, n in ipairs(names) do v[n] = select(i, ...) or 0 end
+		return setmetatable(v, k)
+	end
+	return k
+end
+Vector2, Vector3, Quaternion = kind('x', 'y'), kind('x', 'y', 'z'), kind('x', 'y', 'z', 'w')
 return ERR, wrap, class, bindthis, searcher";
 
 		static readonly Dictionary<IntPtr, LuaState> states = new Dictionary<IntPtr, LuaState>();
@@ -57,6 +69,8 @@ return ERR, wrap, class, bindthis, searcher";
 		readonly Stack<int> freeSlots = new Stack<int>();
 		readonly Dictionary<LuaCSFunction, KeraLua.LuaFunction> keep = new Dictionary<LuaCSFunction, KeraLua.LuaFunction>();
 		readonly Dictionary<Type, int> classes = new Dictionary<Type, int>();
+		// The C# type of each class table and of each kind of value a script makes, by table.
+		readonly Dictionary<IntPtr, Type> types = new Dictionary<IntPtr, Type>();
 		readonly Dictionary<int, Type> pendingBase = new Dictionary<int, Type>();
 		readonly int errRef, wrapRef, classRef, bindRef;
 		int depth;
@@ -79,6 +93,15 @@ return ERR, wrap, class, bindthis, searcher";
 			errRef = Ref();
 			lua.NewTable();
 			MakeClass(typeof(object));
+			lua.Pop(1);
+			foreach (Type t in new[] { typeof(UnityEngine.Vector2), typeof(UnityEngine.Vector3), typeof(UnityEngine.Quaternion) })
+			{
+				lua.GetGlobal(t.Name);
+				types[lua.ToPointer(-1)] = t;
+				lua.Pop(1);
+			}
+			lua.PushGlobalTable();
+			RegFunction("typeof", TypeOf);
 			lua.Pop(1);
 		}
 
@@ -181,6 +204,27 @@ return ERR, wrap, class, bindthis, searcher";
 			lua.Call(1, 0);
 			lua.PushCopy(-1);
 			classes[t] = Ref();
+			types[lua.ToPointer(-1)] = t;
+		}
+
+		// typeof(UILabel): the C# type of a class table (or of Vector3...), nil for any other value.
+		int TypeOf(IntPtr L)
+		{
+			Lua l = Lua.FromIntPtr(L);
+			Type t;
+			types.TryGetValue(l.ToPointer(1), out t);
+			ToLua.Push(L, t);
+			return 1;
+		}
+
+		// The struct a table made by Vector2/Vector3/Quaternion.New stands for, or null.
+		internal Type KindOf(Lua l, int idx)
+		{
+			Type t;
+			if (l.Type(idx) != LuaType.Table || !l.GetMetaTable(idx)) return null;
+			types.TryGetValue(l.ToPointer(-1), out t);
+			l.Pop(1);
+			return t != null && t.IsValueType ? t : null;
 		}
 
 		public void EndClass() { EndModule(); }

@@ -43,7 +43,13 @@ namespace LuaInterface
 			}
 		}
 
-		public static object ToVarObject(IntPtr L, int idx) { return ToObject(L, idx); }
+		// As ToObject, but a value a script made (Vector3.New(1, 0, 2)) as its struct.
+		public static object ToVarObject(IntPtr L, int idx)
+		{
+			Lua l;
+			Type t = LuaState.Get(L, out l).KindOf(l, idx);
+			return t == null ? ToObject(L, idx) : Convert(ToObject(L, idx), t);
+		}
 
 		public static object CheckObject(IntPtr L, int idx, Type t)
 		{
@@ -111,7 +117,7 @@ namespace LuaInterface
 		public static object[] ToParamsObject(IntPtr L, int start, int count)
 		{
 			object[] r = new object[Math.Max(count, 0)];
-			for (int i = 0; i < r.Length; i++) r[i] = ToObject(L, start + i);
+			for (int i = 0; i < r.Length; i++) r[i] = ToVarObject(L, start + i);
 			return r;
 		}
 

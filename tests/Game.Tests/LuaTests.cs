@@ -66,6 +66,54 @@ namespace Game.Tests
             LuaManager.Destroy();
             Assert.Equal(new object[] { "reg1,rem1,reg2", 7.0, 9.0, true, null, true }, r);
         }
+
+        // The main role on a flat map with the logics its moves need; a script takes it from
+        // CSToLuaInterManager.GetPlayerLua and calls DoAction with the given arguments, then the frames run.
+        static NxSpriteObj PlayerAfter(Vector2 at, string action, int frames)
+        {
+            Feed("Main.lua", "function Act() Game.Brivotra.CSToLuaInterManager.GetPlayerLua():DoAction(" + action + ") end");
+            NxMapObj map = MovementTests.FlatMap(20);
+            NxSpriteObj player = SceneManager.Instance.player;
+            player.Create(new SpriteObjectVO(SpriteGroup.SelfPlayer, CampGroup.Justice, new NxData("me")));
+            player.AddObjLogic(new SpriteAppearLogic());
+            player.AddObjLogic(new SpriteMoveLogic(4f));
+            map.AddSpiritObj(player, at, new Vector2(1f, 0f));
+            LuaManager.Get().InitStart();
+            LuaManager.Instance.CallFunction("Act");
+            LuaManager.Destroy();
+            for (int i = 0; i < frames; i++) player.Process(i * 0.1f, 0.1f);
+            return player;
+        }
+
+        // The stick direction is a Vector2 the script makes; DoAction hands it on through its params.
+        [Fact]
+        public void AScriptWalksThePlayerAlongADirectionItMade()
+        {
+            if (World.Isolated(GetType())) return;
+            NxSpriteObj player = PlayerAfter(new Vector2(5f, 2f), "20, Vector2.New(0, 1), true", 5);
+            Assert.Equal(2f + 4f * 0.4f, player.position.y, 3);
+            Assert.Equal(5f, player.position.x, 3);
+        }
+
+        [Fact]
+        public void AScriptSendsThePlayerToAPointItMade()
+        {
+            if (World.Isolated(GetType())) return;
+            Assert.Equal(new Vector2(6.5f, 3.5f), PlayerAfter(new Vector2(2.5f, 3.5f), "21, Vector2.New(6.5, 3.5)", 20).position);
+        }
+
+        [Fact]
+        public void AScriptAddsAComponentByTypeof()
+        {
+            if (World.Isolated(GetType())) return;
+            Feed("Main.lua", "function Label(go) return go:AddComponent(typeof(UILabel)) end");
+            GameObject go = new GameObject("title");
+            LuaManager.Get().InitStart();
+            object label = LuaManager.Instance.CallFunction("Label", go)[0];
+            LuaManager.Destroy();
+            Assert.Same(go.GetComponent<UILabel>(), label);
+        }
+
         // strSystem reads ChannelConfig's strLanguage (the field's old name) by reflection, and the reverse.
         [Fact]
         public void LuaSavesTheAccountWithoutTheChannelFlagAndReadsTheChannelByReflection()
