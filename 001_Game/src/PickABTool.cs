@@ -21,13 +21,14 @@ public class PickABTool : MonoBehaviour {
 
     private void Awake()
     {
+        instance = this;
     }
 
 	public void AddABRecord(string path)
     {
-		// The full path is built from the streaming-assets root and the platform folder so it
-		// matches the slash-normalised paths from GetAllABPath.
-		string str = Application.streamingAssetsPath + GetPlatformStr() + path + ".assetbundle";
+		// The full path is built from the streaming-assets root, where the update part loads
+		// bundles from, so it matches the slash-normalised paths from GetAllABPath.
+		string str = Application.streamingAssetsPath + "/" + path + ".assetbundle";
 		str = str.Trim ();
         // Setup runs on the first record call, not in Awake, so isDeleteRecord and the other flags
         // set after creation still take effect.
@@ -101,14 +102,14 @@ public class PickABTool : MonoBehaviour {
             {
                 if (isContainFolder)
                 {
-                    // Keeps the path below StreamingAssets, platform folder included, and Remove
-                    // below drops the file name, leaving the target folder.
+                    // Keeps the path below StreamingAssets, and Remove below drops the file name,
+                    // leaving the target folder.
                     string folderName = tarPath + srcPath.Substring(srcPath.IndexOf("StreamingAssets")+ "StreamingAssets".Length + 1);
                     folderName = folderName.Remove(folderName.LastIndexOf('/') + 1);
                     string fileName = srcPath.Substring(srcPath.LastIndexOf('/') + 1);
                     if (!Directory.Exists(folderName))
                     {
-                        diretoryInfo.CreateSubdirectory(folderName);
+                        diretoryInfo.CreateSubdirectory(folderName.Substring(tarPath.Length));
                     }
                     // CopyTo without overwrite throws IOException if the file already exists; the
                     // catch below only logs it.
@@ -117,8 +118,7 @@ public class PickABTool : MonoBehaviour {
                 else
                 {
                     // Flattened mode puts every file directly in NeedAssets, with '/' turned into
-                    // '_' to keep names unique, e.g. "Android/ui/a.assetbundle" becomes
-                    // "Android_ui_a.assetbundle".
+                    // '_' to keep names unique, e.g. "ui/a.assetbundle" becomes "ui_a.assetbundle".
                     string fileName = srcPath.Substring(srcPath.IndexOf("StreamingAssets") + "StreamingAssets".Length + 1).Replace('/', '_');
                     file.CopyTo(tarPath + fileName, false);
                 }
@@ -148,9 +148,9 @@ public class PickABTool : MonoBehaviour {
         {
             sw = fileInfo.AppendText();
         }
-        string keyStr = "StreamingAssets" + GetPlatformStr();
-        // Only the part after "StreamingAssets/<platform>/" is written, and ReadTxtRecord puts the
-        // same prefix back on when it reads.
+        string keyStr = "StreamingAssets/";
+        // Only the part after "StreamingAssets/" is written, and ReadTxtRecord puts the same prefix
+        // back on when it reads.
         writeInfo = writeInfo.Substring(writeInfo.IndexOf(keyStr) + keyStr.Length);
         sw.WriteLine(writeInfo);
         sw.Close();
@@ -172,7 +172,7 @@ public class PickABTool : MonoBehaviour {
             {
                 // Trimmed the same way as AddABRecord so that Contains matches the entries read
                 // back.
-                contentList.Add((Application.streamingAssetsPath + GetPlatformStr() + content).Trim());
+                contentList.Add((Application.streamingAssetsPath + "/" + content).Trim());
                 content = sr.ReadLine();
             }
             sr.Close();
@@ -193,24 +193,6 @@ public class PickABTool : MonoBehaviour {
         File.Delete(Application.dataPath + "/" + needAssetName);
         if (Directory.Exists(Application.dataPath + "/NeedAssets/"))
             Directory.Delete(Application.dataPath + "/NeedAssets/",true);
-    }
-
-    private string GetPlatformStr()
-    {
-        if (Application.platform == RuntimePlatform.Android)
-        {
-            return "/Android/";
-        }
-        else if (Application.platform == RuntimePlatform.WindowsPlayer || Application.platform == RuntimePlatform.WindowsEditor)
-        {
-            return "/Window/";
-        }
-        else if (Application.platform == RuntimePlatform.IPhonePlayer)
-        {
-            return "/IOS/";
-        }
-        // On other platforms no platform folder is inserted into paths.
-        return string.Empty;
     }
 
     private void GetAllABPath(string dirPath, ref List<string> dirs)

@@ -280,6 +280,10 @@ namespace Resource
                 if (isLoad)
                 {
                     fileInfo.bundle = www.assetBundle;
+                    if (PickABTool.instance != null && PickABTool.instance.isPickUpAB)
+                    {
+                        PickABTool.instance.AddABRecord(fileInfo.path);
+                    }
                     if (isImmediate && fileInfo.bundle != null)
                     {
                         fileInfo.obj = fileInfo.bundle.mainAsset;
