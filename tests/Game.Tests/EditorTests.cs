@@ -9,6 +9,21 @@ namespace Game.Tests
 {
     public class EditorTests
     {
+        // A map of the scene whose height object is a 2 x 2 mesh, its far edge (z 2) at height rise.
+        static GameMap Map(GameObject sceneObj, float rise)
+        {
+            GameMap.CreateGameMap(sceneObj);
+            GameMap map = sceneObj.GetComponentInChildren<GameMap>();
+            map.extraHeightData = new GameObject[0];
+            map.heightData = new GameObject("Ground");
+            map.heightData.AddComponent<MeshFilter>().sharedMesh = new Mesh
+            {
+                vertices = new[] { new Vector3(0, 0, 0), new Vector3(2, 0, 0), new Vector3(0, rise, 2), new Vector3(2, rise, 2) },
+                triangles = new[] { 0, 2, 1, 1, 2, 3 }
+            };
+            return map;
+        }
+
         [Fact]
         public void SceneExportWritesTheSampledHeightsAndBlockedCells()
         {
@@ -19,20 +34,11 @@ namespace Game.Tests
             Directory.SetCurrentDirectory(dir);
             GameScene.CreateGameScene();
             GameObject sceneObj = GameObject.Find("GameScene");
-            GameObject mapObj = new GameObject("Map");
-            mapObj.transform.parent = sceneObj.transform;
-            GameMap map = mapObj.AddComponent<GameMap>();
-            map.heightDataId = "7";
-            map.extraHeightData = new GameObject[0];
-            map.heightData = new GameObject("Ground");
             // A 2 x 2 slope rising half a unit per unit of z.
-            map.heightData.AddComponent<MeshFilter>().sharedMesh = new Mesh
-            {
-                vertices = new[] { new Vector3(0, 0, 0), new Vector3(2, 0, 0), new Vector3(0, 1, 2), new Vector3(2, 1, 2) },
-                triangles = new[] { 0, 2, 1, 1, 2, 3 }
-            };
+            GameMap map = Map(sceneObj, 1);
+            map.heightDataId = "7";
             GameObject blockObj = new GameObject("Rock");
-            blockObj.transform.parent = mapObj.transform;
+            blockObj.transform.parent = map.transform;
             MapElement rock = blockObj.AddComponent<MapElement>();
             rock.elementType = MapElementType.Polygon;
             rock.type = MapGridType.block;
@@ -53,6 +59,32 @@ namespace Game.Tests
             Assert.Equal(0.25f, vo.m_terrainListHeight[1 * 4 + 3], 4);
             Assert.All(vo.m_mapTerrainValid, Assert.True);
             Assert.Equal(new[] { 3, 3, 0, 0, 3, 3, 0, 0 }, vo.m_terrainBlock[..8]);
+            Object.Destroy(sceneObj);
+            Object.Destroy(map.heightData);
+        }
+
+        [Fact]
+        public void ObjectsAreCheckedAgainstTheGridOfTheirMapAwayFromTheOrigin()
+        {
+            if (World.Isolated(GetType())) return;
+            GameScene.CreateGameScene();
+            GameObject sceneObj = GameObject.Find("GameScene");
+            GameMap map = Map(sceneObj, 0);
+            map.transform.position = new Vector3(10, 0, 5);
+            GameObject monster = new GameObject("Monster");
+            monster.transform.parent = map.transform;
+            monster.AddComponent<GameMonster>();
+            monster.transform.position = new Vector3(11, 0, 6);
+            GameObject npc = new GameObject("Npc");
+            npc.transform.parent = map.transform;
+            npc.AddComponent<GameNpc>();
+            npc.transform.position = new Vector3(10.5f, 0, 5.5f);
+            GameScene scene = sceneObj.GetComponent<GameScene>();
+            scene.ExportMapData(false);
+
+            Assert.False(scene.CheckGameObjPos());
+            npc.transform.position = new Vector3(11, 0, 4);
+            Assert.True(scene.CheckGameObjPos());
             Object.Destroy(sceneObj);
             Object.Destroy(map.heightData);
         }

@@ -557,9 +557,9 @@ namespace SceneEditor
             for (int i = 0; i < monsterArray.Length; i++)
             {
                 GameMonster monsterNode = monsterArray[i];
-                // The cell comes from world x/z without subtracting the map origin.
-                gridX = (int)(monsterNode.gameObject.transform.position.x / GameMap.cellSize);
-                gridZ = (int)(monsterNode.gameObject.transform.position.z / GameMap.cellSize);
+                // The cell comes from x/z relative to the map origin.
+                gridX = (int)((monsterNode.gameObject.transform.position.x - monsterNode.map.gameObject.transform.position.x) / GameMap.cellSize);
+                gridZ = (int)((monsterNode.gameObject.transform.position.z - monsterNode.map.gameObject.transform.position.z) / GameMap.cellSize);
                 Game.Brivotra.TerrainVo terrainVo = monsterNode.map.mapVo;
 
                 // Example: length 100, cell (3,2) checks indices 203, 204, 303 and 304.
@@ -580,8 +580,8 @@ namespace SceneEditor
             for (int i = 0; i < npcArray.Length; i++)
             {
                 GameNpc npcNode = npcArray[i];
-                gridX = (int)(npcNode.gameObject.transform.position.x / GameMap.cellSize);
-                gridZ = (int)(npcNode.gameObject.transform.position.z / GameMap.cellSize);
+                gridX = (int)((npcNode.gameObject.transform.position.x - npcNode.map.gameObject.transform.position.x) / GameMap.cellSize);
+                gridZ = (int)((npcNode.gameObject.transform.position.z - npcNode.map.gameObject.transform.position.z) / GameMap.cellSize);
                 Game.Brivotra.TerrainVo terrainVo = npcNode.map.mapVo;
 
                 int gridIndex = gridZ * terrainVo.length + gridX;
