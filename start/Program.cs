@@ -21,6 +21,7 @@ static class Program
         GameObject camera = new GameObject("Main Camera");
         camera.tag = "MainCamera";
         camera.AddComponent<Camera>();
+        camera.AddComponent<Game.Brivotra.LiveAcrossLevels>();
         new GameObject("Main").AddComponent<Dalmedex.NX.Main>();
 
         const float frame = 1f / 60f;

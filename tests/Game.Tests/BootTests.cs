@@ -12,9 +12,10 @@ namespace Game.Tests
     public class BootTests
     {
         [Fact]
-        public void BootObjectReportsErrorsAndOutlivesALevelLoad()
+        public void BootObjectsReportErrorsAndOutliveALevelLoad()
         {
             if (World.Isolated(GetType())) return;
+            GameObject camera = World.MainCamera();
             GameObject boot = new GameObject("Main");
             boot.AddComponent<Dalmedex.NX.Main>().enabled = false;
             GameObject levelObject = new GameObject("Level object");
@@ -29,9 +30,11 @@ namespace Game.Tests
             Assert.Contains("Error:broken", reported);
             Assert.DoesNotContain("Log:fine", reported);
             Assert.True(boot);
+            Assert.True(Camera.main);
             Assert.False(levelObject);
             ClientErrorManager.Instance.SetHandLogFunc(null);
             Object.Destroy(boot);
+            Object.Destroy(camera);
         }
 
         internal class SceneListener

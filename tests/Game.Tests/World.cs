@@ -56,6 +56,7 @@ namespace Game.Tests
             GameObject camera = new GameObject("Main Camera");
             camera.tag = "MainCamera";
             camera.AddComponent<Camera>();
+            camera.AddComponent<Game.Brivotra.LiveAcrossLevels>();
             return camera;
         }
 
