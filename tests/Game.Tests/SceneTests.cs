@@ -16,6 +16,8 @@ namespace Game.Tests
             ResourceUtils.Instance.Init();
             Facade.Instance.RemoveProxy(AppProxyName.Lua);
             Facade.Instance.RemoveMediator("LuaMediator");
+            // A scene proxy AppFacade.Init made goes, with its server handlers.
+            Facade.Instance.RemoveProxy(AppProxyName.Scene);
             Facade.Instance.RegisterProxy(new FightingProxy());
             LoginSceneProxy login = new LoginSceneProxy();
             Facade.Instance.RegisterProxy(login);
@@ -36,11 +38,15 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void SceneEnterRequestGoesToTheServerAndItsReplyLoadsTheHall()
+        public void SceneEnterRequestGoesToTheServerAndItsReplyLoadsTheHallWhichSendsTheNext()
         {
             if (World.Isolated(GetType())) return;
+            World.MainCamera();
+            AppFacade.Instance.Init();
+            // The "Weather" proxy the map build fills, until AppFacade.Init registers it.
+            Facade.Instance.RegisterProxy(new BaseProxy("Weather"));
             LoginScene(1001, 1, "hall");
-            Facade.Instance.RegisterMediator(new SceneMediator());
+            SceneManager.Instance.dicSceneConfigInfo[1001].strMapData = "hall";
             using (var server = new LoopbackServer())
             {
                 GameNetWork net = NetTests.Connect(server);
@@ -54,6 +60,13 @@ namespace Game.Tests
                 BaseSceneProxy hall = (BaseSceneProxy)Facade.Instance.RetrieveProxy(AppProxyName.Scene);
                 Assert.IsType<HallScene>(hall.scene);
                 Assert.Equal(1001, SceneManager.Instance.intNextSceneId);
+
+                var scene = new BootTests.SceneListener();
+                View.Instance.RegisterObserver(AppProxyName.Scene, new Observer("HandleNotification", scene));
+                Facade.Instance.SendNotification(AppProxyName.Loading, null, LoadingNotifyDef.LOADINGVIEW_LOADED);
+                NetTests.RunUntil(() => { NetTests.Pump(); return scene.types.Contains("REQUEST_SCENE_NPC_MONSTER_INFO"); });
+                Facade.Instance.SendNotification(AppProxyName.Scene, new RequestArgs(98, 2, 1), SceneNotifyDef.SCENE_ENTER_REQUEST);
+                Assert.Equal(new byte[] { 0, 12, 0x2E, 0xE5, 0, 0, 0, 98, 2, 1, 0, 0 }, server.Receive(12));
                 net.Disconnect();
             }
         }

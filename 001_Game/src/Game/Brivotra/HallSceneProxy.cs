@@ -146,6 +146,7 @@ namespace Game.Brivotra
 
         protected override void OnLoadEnd()
         {
+            m_bInSwitchScene = false;
             scene.OnActive();
             NxUIDefine.Instance.InitDefine();
             SendNotification(AppProxyName.Scene, SceneManager.Instance.enterSceneType, SceneNotifyDef.SceneActive);
