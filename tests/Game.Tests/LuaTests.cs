@@ -9,13 +9,19 @@ namespace Game.Tests
 {
     public class LuaTests
     {
+        // Writes the scripts as a bundle file.
+        static void Bundle(string bundle, params string[] nameThenCode)
+        {
+            using (ZipArchive zip = ZipFile.Open(bundle, ZipArchiveMode.Create))
+                for (int i = 0; i < nameThenCode.Length; i += 2)
+                    using (StreamWriter w = new StreamWriter(zip.CreateEntry(nameThenCode[i]).Open())) w.Write(nameThenCode[i + 1]);
+        }
+
         // Feeds the scripts as the "Lua/Lua" bundle reaches LuaLoader.
         internal static void Feed(params string[] nameThenCode)
         {
             string bundle = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            using (ZipArchive zip = ZipFile.Open(bundle, ZipArchiveMode.Create))
-                for (int i = 0; i < nameThenCode.Length; i += 2)
-                    using (StreamWriter w = new StreamWriter(zip.CreateEntry(nameThenCode[i]).Open())) w.Write(nameThenCode[i + 1]);
+            Bundle(bundle, nameThenCode);
             foreach (Object script in new WWW("file://" + bundle).assetBundle.LoadAll())
                 LuaLoader.InsertLuaScript(script.name, script);
             File.Delete(bundle);
@@ -82,6 +88,30 @@ namespace Game.Tests
             LuaManager.Instance.CallFunction("Login", "guest");
             Assert.Equal(("guest", "ann"), (ClientConfig.strAccountName, PlayerPrefs.GetString("login_accountName")));
             LuaManager.Destroy();
+        }
+
+        // The login scene starts Lua and hands its manager to the "Lua" proxy, whose removal ends the state.
+        [Fact]
+        public void RemovingTheLuaProxyRunsDestroyLuaStateAndClosesTheState()
+        {
+            if (World.Isolated(GetType())) return;
+            Application.streamingAssetsPath = Directory.CreateTempSubdirectory().FullName;
+            Bundle(Directory.CreateDirectory(Path.Combine(Application.streamingAssetsPath, "Lua")).FullName + "/Lua.assetbundle", "Main.lua", @"
+                function Note(type) Game.Brivotra.CSToLuaInterManager.SendNotification('LuaState', nil, type) end
+                function StartModules() Note('StartModules') end
+                function SceneEventFree() end
+                function SceneEventEnd() end
+                function DestroyLuaState() Note('DestroyLuaState') end");
+            BootTests.SceneListener lua = new BootTests.SceneListener();
+            PureMVC.Core.View.Instance.RegisterObserver("LuaState", new PureMVC.Patterns.Observer("HandleNotification", lua));
+            AppFacade.Instance.Init();
+            SceneManager.Instance.dicSceneConfigInfo[97] = new SceneInfoConfigVo { intSceneId = 97, intSceneType = 100, strResId = "Login" };
+            PureMVC.Patterns.Facade.Instance.SendNotification(AppProxyName.Scene, 97, SceneNotifyDef.GotoScene);
+            NetTests.RunUntil(() => lua.types.Count > 0);
+
+            PureMVC.Patterns.Facade.Instance.RemoveProxy(AppProxyName.Lua);
+            Assert.Equal(new[] { "StartModules", "DestroyLuaState" }, lua.types);
+            Assert.Null(LuaManager.Instance);
         }
     }
 }

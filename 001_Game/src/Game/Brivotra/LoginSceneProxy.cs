@@ -127,6 +127,7 @@ namespace Game.Brivotra
             LuaManager m_luaScriptMgr = LuaManager.Get();
             yield return new WaitForSeconds(0.1f);
             m_luaScriptMgr.InitStart();
+            ((LuaProxy)luaProxy).OnStartLua(m_luaScriptMgr);
             yield return new WaitForSeconds(0.2f);
             base.On12005Deal(pt);
             m_luaScriptMgr.StartModules();

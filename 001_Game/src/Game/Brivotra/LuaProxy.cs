@@ -30,9 +30,9 @@ namespace Game.Brivotra
             }
         }
 
-        public void OnStartLua()
+        public void OnStartLua(LuaManager luaScriptMgr)
         {
-
+            m_luaScriptMgr = luaScriptMgr;
         }
 
         public void OnLuaGC()
