@@ -42,9 +42,8 @@ namespace Game.Tests
         {
             if (World.Isolated(GetType())) return;
             World.MainCamera();
+            // The game's proxies, the "Weather" one the map build fills among them.
             AppFacade.Instance.Init();
-            // The "Weather" proxy the map build fills, until AppFacade.Init registers it.
-            Facade.Instance.RegisterProxy(new BaseProxy("Weather"));
             LoginScene(1001, 1, "hall");
             SceneManager.Instance.dicSceneConfigInfo[1001].strMapData = "hall";
             using (var server = new LoopbackServer())
