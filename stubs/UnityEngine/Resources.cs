@@ -55,6 +55,7 @@ namespace UnityEngine
 			Object o;
 			if (kind == typeof(TextAsset)) o = new TextAsset(bytes);
 			else if (kind == typeof(GameObject)) o = Prefab(name, bytes);
+			else if (kind == typeof(Texture2D)) o = new Texture2D(2, 2);
 			else if (typeof(Object).IsAssignableFrom(kind) && !kind.IsAbstract && !typeof(Component).IsAssignableFrom(kind)) o = (Object)Activator.CreateInstance(kind, true);
 			else return null;
 			o.name = name;

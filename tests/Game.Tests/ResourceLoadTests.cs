@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.IO.Compression;
+using Game.Brivotra;
 using Resource;
 using UnityEngine;
 using Xunit;
@@ -15,7 +16,7 @@ namespace Game.Tests
             Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(dir, path)));
             using (ZipArchive zip = ZipFile.Open(Path.Combine(dir, path + ".assetbundle"), ZipArchiveMode.Create))
                 foreach (string asset in assets)
-                    using (StreamWriter w = new StreamWriter(zip.CreateEntry(asset + ".txt").Open())) w.Write(asset);
+                    using (StreamWriter w = new StreamWriter(zip.CreateEntry(Path.HasExtension(asset) ? asset : asset + ".txt").Open())) w.Write(asset);
         }
 
         // The two tables LoginMediator fills from bundle_dep and data_mergeRes.
@@ -51,6 +52,23 @@ namespace Game.Tests
             while (!atOnce && clock.Elapsed.TotalSeconds < 10)
                 Engine.RunFrame(0.02f);
             Assert.True(atOnce);
+        }
+
+        [Fact]
+        public void IconPoolHandsOutTheIconFromItsBundle()
+        {
+            if (World.Isolated(GetType())) return;
+            string dir = Directory.CreateTempSubdirectory().FullName;
+            Application.streamingAssetsPath = Application.persistentDataPath = dir;
+            Bundle(dir, "Icon/Goods/201", "201.png");
+            UITexture icon = new GameObject("Icon").AddComponent<UITexture>();
+            Texture got = null;
+            IconModelPool.Instance.GetIconTexture(IconModelPool.GOODS, "201", icon, (texture, parms) => got = texture);
+            Stopwatch clock = Stopwatch.StartNew();
+            while (got == null && clock.Elapsed.TotalSeconds < 10)
+                Engine.RunFrame(0.02f);
+            Assert.Equal("201", got.name);
+            Assert.Same(got, icon.mainTexture);
         }
     }
 }
