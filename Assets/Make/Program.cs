@@ -1,5 +1,7 @@
 // Makes the boot data in Assets/StreamingAssets: the config bundles (protobuf bytes of the game's own
-// config classes), the shader list bundle and the Lua bundle (the scripts in Make/Lua).
+// config classes), the shader list bundle, the Lua bundle (the scripts in Make/Lua), the UI bundles (each
+// folder of Make/UI holding files is the bundle of that path: the views C# screens and widgets open, the
+// update screen's font and atlas) and the update screen's background (a blank placeholder).
 using System;
 using System.IO;
 using System.IO.Compression;
@@ -21,8 +23,16 @@ static class Program
 		scenes.dicSceneInfo[SpecialScene.LOGIN] = new SceneInfoConfigVo { intSceneId = SpecialScene.LOGIN, strSceneName = "Login", intSceneType = 100, strResId = "Login", strMapData = "Login", strMapData2 = "" };
 		Bundle("Config/proxy/data_scene", ("data_scene.bytes", Proto(scenes)));
 		Bundle("Shader/ShadersListObj", ("ShadersListObj.prefab", Text("{\"Game.Scene.ShadersList\": {\"shaderList\": [], \"uiShaderList\": []}}")));
-		string lua = Path.Combine(assets, "Make", "Lua");
-		Bundle("Lua/Lua", Array.ConvertAll(Directory.GetFiles(lua, "*.lua"), f => (Path.GetFileName(f), File.ReadAllBytes(f))));
+		Bundle("Lua/Lua", Files(Path.Combine(assets, "Make", "Lua")));
+		string ui = Path.Combine(assets, "Make", "UI");
+		foreach (string dir in Directory.GetDirectories(ui, "*", SearchOption.AllDirectories))
+			if (Directory.GetFiles(dir).Length > 0) Bundle(Path.GetRelativePath(ui, dir), Files(dir));
+		File.WriteAllBytes(Path.Combine(streaming, "updateloading.jpg"), new byte[0]);
+	}
+
+	static (string, byte[])[] Files(string dir)
+	{
+		return Array.ConvertAll(Directory.GetFiles(dir), f => (Path.GetFileName(f), File.ReadAllBytes(f)));
 	}
 
 	static byte[] Proto(object config)

@@ -62,24 +62,35 @@ namespace UnityEngine
 			return o;
 		}
 
-		// A prefab file is JSON: {"<component type's full name>": {"<public field>": value, ...}, ...}; an asset gets no messages.
+		// A prefab file is JSON: {"<component type's full name>": {"<public field>": value, ...}, "/<child's name>": {<the child, in the same form>}, ...};
+		// an asset gets no messages.
 		static GameObject Prefab(string name, byte[] bytes)
 		{
-			var go = new GameObject(name, true, true);
-			if (bytes.Length == 0) return go;
+			if (bytes.Length == 0) return new GameObject(name, true, true);
 			using (JsonDocument doc = JsonDocument.Parse(bytes))
-				foreach (JsonProperty p in doc.RootElement.EnumerateObject())
+				return Prefab(name, doc.RootElement);
+		}
+
+		static GameObject Prefab(string name, JsonElement json)
+		{
+			var go = new GameObject(name, true, true);
+			foreach (JsonProperty p in json.EnumerateObject())
+			{
+				if (p.Name.StartsWith("/"))
 				{
-					Type type = typeof(GameObject).Assembly.GetType(p.Name);
-					var c = (Component)Activator.CreateInstance(type, true);
-					c.go = go;
-					go.components.Add(c);
-					foreach (JsonProperty f in p.Value.EnumerateObject())
-					{
-						FieldInfo field = type.GetField(f.Name);
-						field.SetValue(c, f.Value.Deserialize(field.FieldType));
-					}
+					Prefab(p.Name.Substring(1), p.Value).transform.SetParent(go.transform, false);
+					continue;
 				}
+				Type type = typeof(GameObject).Assembly.GetType(p.Name);
+				var c = (Component)Activator.CreateInstance(type, true);
+				c.go = go;
+				go.components.Add(c);
+				foreach (JsonProperty f in p.Value.EnumerateObject())
+				{
+					FieldInfo field = type.GetField(f.Name);
+					field.SetValue(c, f.Value.Deserialize(field.FieldType));
+				}
+			}
 			return go;
 		}
 	}

@@ -44,8 +44,7 @@ namespace Game.Tests
         public void MainAppBootsWithTheShippedDataIntoTheLoginScene()
         {
             if (World.Isolated(GetType())) return;
-            string root = System.AppContext.BaseDirectory;
-            while (!File.Exists(Path.Combine(root, "Game.csproj"))) root = Path.GetDirectoryName(root);
+            string root = World.Root();
             Application.dataPath = Path.Combine(root, "Assets");
             Application.streamingAssetsPath = Path.Combine(root, "Assets", "StreamingAssets");
             Application.persistentDataPath = Directory.CreateTempSubdirectory().FullName;

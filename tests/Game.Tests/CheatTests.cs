@@ -1,7 +1,11 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using Game.Brivotra;
 using PureMVC.Patterns;
+using UnityEngine;
 using Xunit;
 
 namespace Game.Tests
@@ -31,6 +35,29 @@ namespace Game.Tests
             GameNetWork.Instance.bLoginGameSus = false;
             GameNetWork.Instance.Disconnect();
             server.Stop();
+        }
+
+        [Fact]
+        public void OpenMijiViewOpensTheConsoleFromItsShippedViewWithThePresetsInRows()
+        {
+            if (World.Isolated(GetType())) return;
+            Application.streamingAssetsPath = Path.Combine(World.Root(), "Assets", "StreamingAssets");
+            GameObject camera = World.MainCamera();
+            AppFacade.Instance.RegisterMediator(new CheatMediator());
+            CheatProxy.listCheatConfig.Add(new List<CheatConfigVo> { new CheatConfigVo { strTitle = "Level" }, new CheatConfigVo { strTitle = "Gold" } });
+            new NxUIDefine();
+            NxUIDefine.Instance.RegisterDefine(new OutSideUIDefineStrategy());
+            NxUIDefine.Instance.InitDefine();
+
+            AppFacade.Instance.SendNotification("MainMenu", null, "OPEN_MIJIVIEW");
+            NxWidget console = NxLayout.Instance.GetWidget(NxUIWidgetNameDef.DebugWidget);
+            ChatTests.Pump(() => console.isOpen);
+
+            Assert.True(console.go.activeSelf);
+            Assert.Equal("Send scroll", console.go.transform.Find("UICheatItem/Button/Label").GetComponent<UILabel>().text);
+            Transform row = console.go.transform.Find("UIScrollView").GetChild(1);
+            Assert.Equal(new[] { "Level", "Gold", "None" }, new[] { 0, 1, 2 }.Select(i => row.Find("Button" + i + "/Label").GetComponent<UILabel>().text));
+            Object.Destroy(camera);
         }
     }
 }

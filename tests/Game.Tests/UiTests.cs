@@ -1,4 +1,6 @@
+using System.IO;
 using Game.Brivotra;
+using UnityEngine;
 using Xunit;
 
 namespace Game.Tests
@@ -26,6 +28,25 @@ namespace Game.Tests
             Assert.True(layout.GetWidget("Root_normal").isOpen);
             Assert.False(layout.GetWidget("Root_drama").isOpen);
             Assert.Same(layout.GetWidget("Root_normal").go.transform.parent.gameObject, LayerManager.Instance.UIRoot2D);
+        }
+
+        [Fact]
+        public void TipsOpenFromTheirShippedViewShowingTheText()
+        {
+            if (World.Isolated(GetType())) return;
+            Application.streamingAssetsPath = Path.Combine(World.Root(), "Assets", "StreamingAssets");
+            GameObject camera = World.MainCamera();
+            new NxUIDefine();
+            NxUIDefine.Instance.RegisterDefine(new OutSideUIDefineStrategy());
+            NxUIDefine.Instance.InitDefine();
+
+            CSToLuaInterManager.ShowTips("", "Saved");
+            NxWidget tips = NxLayout.Instance.GetWidget(NxUIWidgetNameDef.TipWidget);
+            ChatTests.Pump(() => tips.isOpen);
+
+            Assert.True(tips.go.activeSelf);
+            Assert.Equal("Saved", tips.go.transform.Find("Label").GetComponent<UILabel>().text);
+            Object.Destroy(camera);
         }
     }
 }

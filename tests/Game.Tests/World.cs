@@ -50,6 +50,14 @@ namespace Game.Tests
             return true;
         }
 
+        // The project's folder, where the shipped Assets are.
+        internal static string Root()
+        {
+            string root = AppContext.BaseDirectory;
+            while (!File.Exists(Path.Combine(root, "Game.csproj"))) root = Path.GetDirectoryName(root);
+            return root;
+        }
+
         // The boot scene's main camera, as the start builds it.
         internal static GameObject MainCamera()
         {
