@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.IO.Compression;
@@ -29,39 +30,62 @@ namespace Game.Tests
             Assert.True(done());
         }
 
-        static void RunUpdateCheck()
+        // A copy of the shipped StreamingAssets (the update screen's bundles among them) in dir.
+        static string Shipped(string dir)
+        {
+            string shipped = Path.Combine(World.Root(), "Assets", "StreamingAssets");
+            foreach (string file in Directory.GetFiles(shipped, "*", SearchOption.AllDirectories))
+            {
+                string to = Path.Combine(dir, Path.GetRelativePath(shipped, file));
+                Directory.CreateDirectory(Path.GetDirectoryName(to));
+                File.Copy(file, to);
+            }
+            return dir;
+        }
+
+        // A check as a script starts it, until the update screen closes; the screen's texts, dots dropped.
+        static List<string> RunUpdateCheck()
         {
             bool finished = false;
+            List<string> shown = new List<string>();
             UpdateManager.Instance.OnStart(() => finished = true);
-            RunUntil(() => finished);
+            RunUntil(() =>
+            {
+                UpdateProcessView view = UpdateProcessView._instance;
+                if (view == null) return false;
+                string text = view.transform.Find("Container/Label").GetComponent<UILabel>().text.TrimEnd('.', ' ');
+                if (shown.Count == 0 || shown[shown.Count - 1] != text) shown.Add(text);
+                return finished && !view.gameObject.activeSelf;
+            });
+            return shown;
         }
 
         [Fact]
-        public void UpdateCheckDownloadsTheChangedBundleOnce()
+        public void UpdateCheckShowsItsStatesOnTheShippedUpdateScreenAndDownloadsTheChangedBundleOnce()
         {
             if (World.Isolated(GetType())) return;
             string dir = Directory.CreateTempSubdirectory().FullName;
             string served = Directory.CreateDirectory(Path.Combine(dir, "server", "UIPrefabs")).Parent.FullName;
             Application.persistentDataPath = Directory.CreateDirectory(Path.Combine(dir, "persistent")).FullName;
-            Application.streamingAssetsPath = Directory.CreateDirectory(Path.Combine(dir, "streaming")).FullName;
-            byte[] bundle = Bundle("UIUpdateView.txt", "view");
+            Application.streamingAssetsPath = Shipped(Path.Combine(dir, "streaming"));
+            byte[] bundle = Bundle("UIBag.txt", "bag");
             string md5 = Convert.ToHexString(MD5.HashData(bundle)).ToLowerInvariant();
-            File.WriteAllBytes(Path.Combine(served, "UIPrefabs", "UIUpdate.assetbundle"), bundle);
+            File.WriteAllBytes(Path.Combine(served, "UIPrefabs", "UIBag.assetbundle"), bundle);
             File.WriteAllBytes(Path.Combine(served, "version.assetbundle"), Bundle("version.txt", "apk:1\nasset:2"));
-            File.WriteAllBytes(Path.Combine(served, "assetList.assetbundle"), Bundle("assetList.txt", $"UIPrefabs/UIUpdate.assetbundle:{md5}:{bundle.Length}:0:0:1"));
+            File.WriteAllBytes(Path.Combine(served, "assetList.assetbundle"), Bundle("assetList.txt", $"UIPrefabs/UIBag.assetbundle:{md5}:{bundle.Length}:0:0:1"));
 
             using (var server = new FileServer(served))
             {
                 PlayerPrefs.SetString(ResourcePath.serverPathKey, server.Url);
-                RunUpdateCheck();
-                string local = ResourcePath.localPath + "UIPrefabs/UIUpdate.assetbundle";
+                Assert.Equal(new[] { "", "Waiting to load config", "Total(0.00M/0.00M)(0/1)", "Check completed, loading config. (does not use internet)" }, RunUpdateCheck());
+                string local = ResourcePath.localPath + "UIPrefabs/UIBag.assetbundle";
                 Assert.Equal(bundle, File.ReadAllBytes(local));
-                Assert.Equal(md5, PlayerPrefs.GetString("UIPrefabs/UIUpdate.assetbundle__md5__"));
+                Assert.Equal(md5, PlayerPrefs.GetString("UIPrefabs/UIBag.assetbundle__md5__"));
                 Assert.Equal("1.2", UpdateManager.Instance.GetCurrentVersion());
                 AssetBundleFileInfo loaded = null;
-                UpdateManager.Instance.LoadOrDownload(new AssetBundleFileInfo("UIPrefabs/UIUpdate", true), (info) => loaded = info, true);
+                UpdateManager.Instance.LoadOrDownload(new AssetBundleFileInfo("UIPrefabs/UIBag", true), (info) => loaded = info, true);
                 RunUntil(() => loaded != null);
-                Assert.Equal("view", ((TextAsset)loaded.obj).text);
+                Assert.Equal("bag", ((TextAsset)loaded.obj).text);
 
                 File.WriteAllText(local, "kept");
                 RunUpdateCheck();
@@ -151,7 +175,7 @@ namespace Game.Tests
         {
             if (World.Isolated(GetType())) return;
             string served = Directory.CreateDirectory(Path.Combine(Directory.CreateTempSubdirectory().FullName, "UIPrefabs")).Parent.FullName;
-            Application.streamingAssetsPath = Directory.CreateDirectory(served + "/packed").FullName;
+            Application.streamingAssetsPath = Shipped(served + "/packed");
             File.WriteAllBytes(served + "/packed/assetList.assetbundle", Bundle("assetList.txt", "Pack/p.assetbundle:1:1:5:0:1\nPack/q.assetbundle:1:1:5:1:2"));
             byte[] bundle = Bundle("A.txt", "a");
             string md5 = Convert.ToHexString(MD5.HashData(bundle)).ToLowerInvariant();

@@ -51,15 +51,18 @@ namespace Resource
         private VersionInfo m_currentVersion = new VersionInfo();
         private UpdateStateMVo m_updateStateMVo = new UpdateStateMVo();
 
+        /// <summary>
+        /// Shows the update screen with this check's state; the check starts once the screen has loaded.
+        /// </summary>
         public void OnStart(UpdateFinishCallback callback)
         {
-            StartCoroutine(CheckUpdate(callback));
+            m_updateStateMVo = new UpdateStateMVo();
+            UpdateProcessView.Init(m_updateStateMVo, () => StartCoroutine(CheckUpdate(callback)));
         }
 
         private IEnumerator CheckUpdate(UpdateFinishCallback callback)
         {
             isUpdate = true;
-            m_updateStateMVo = new UpdateStateMVo();
 
             AssetBundleFileInfo streamVersion = new AssetBundleFileInfo(versionFileName, true);
             yield return StartCoroutine(Download(ResourcePath.GetStreamPath(versionFileName), streamVersion, null, true, false, true));
@@ -80,7 +83,7 @@ namespace Resource
             if (serverVersion.bundle == null || serverList.bundle == null)
             {
                 Debug.LogError("---server version or asset list not found---");
-                Finish(callback);
+                yield return Finish(callback);
                 yield break;
             }
             m_serverVersion = ReadVersion(serverVersion);
@@ -122,16 +125,22 @@ namespace Resource
             }
             serverVersion.Unload(true);
             serverList.Unload(true);
-            Finish(callback);
+            yield return Finish(callback);
         }
 
-        private void Finish(UpdateFinishCallback callback)
+        /// <summary>
+        /// UpdateEnd, the callback, and a frame later End, which closes this check's update screen.
+        /// </summary>
+        private IEnumerator Finish(UpdateFinishCallback callback)
         {
-            m_updateStateMVo.m_updateState = UpdateState.UpdateEnd;
+            UpdateStateMVo state = m_updateStateMVo;
+            state.m_updateState = UpdateState.UpdateEnd;
             if (callback != null)
             {
                 callback();
             }
+            yield return null;
+            state.m_updateState = UpdateState.End;
         }
 
         private static string ServerUrl(string name, string query)
