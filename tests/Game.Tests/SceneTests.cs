@@ -1,14 +1,95 @@
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
 using Game.Brivotra;
 using GameServer;
 using PureMVC.Core;
 using PureMVC.Patterns;
 using Resource;
+using UnityEngine;
 using Xunit;
 
 namespace Game.Tests
 {
     public class SceneTests
     {
+        // The game's Lua part: the scene events the program calls, a loading screen that answers each scene load, the
+        // answer to the hall's sprite request (the sprites are the tests'), and Run, a script the tests give.
+        const string hallLua = @"
+function StartModules() end
+function SceneEventFree() end
+function SceneEventEnd() end
+function SceneEventInit(t) end
+function SceneEventStart(t) end
+function SceneEventAddSprite(s) end
+function SceneEventRemoveSprite(s) end
+function AddScreenEvent(l) end
+function RemoveScreenEvent(l) end
+function Run(code, ...) return load(code)(...) end
+CS = Game.Brivotra.CSToLuaInterManager
+CS.RegisterObserver('Scene', function(name, body, type)
+  if type == 'SceneStartLoading' then CS.SendNotification('Loading', nil, 'LOADINGVIEW_LOADED') end
+  if type == 'REQUEST_SCENE_NPC_MONSTER_INFO' then CS.SendNotification('Scene', 0, 'SCENE_ENTER_END') end
+end)";
+
+        // Boots as the start does from the shipped data and the configs given (bundle path, config), with hall 1001: a size x
+        // size map of flat cells and the map config given. Lua loads the login scene, then goes to the hall; returns once
+        // the hall is entered.
+        internal static void Hall(int size, MapConfigVo map, params (string path, object config)[] configs)
+        {
+            string dir = Directory.CreateTempSubdirectory().FullName;
+            string shipped = Path.Combine(World.Root(), "Assets", "StreamingAssets");
+            foreach (string file in Directory.GetFiles(shipped, "*", SearchOption.AllDirectories))
+            {
+                string to = Path.Combine(dir, Path.GetRelativePath(shipped, file));
+                Directory.CreateDirectory(Path.GetDirectoryName(to));
+                File.Copy(file, to);
+            }
+            SceneInfoConfig scenes = new SceneInfoConfig();
+            scenes.dicSceneInfo[97] = new SceneInfoConfigVo { intSceneId = 97, intSceneType = 100, strResId = "Login", strMapData = "Login", strMapData2 = "" };
+            scenes.dicSceneInfo[1001] = new SceneInfoConfigVo { intSceneId = 1001, intSceneType = 1, strResId = "hall", strMapData = "hall", strMapData2 = "" };
+            TerrainVo terrain = new TerrainVo { length = size, width = size, m_fltCellsize = 1f, m_terrainListHeight = new float[size * size] };
+            terrain.m_mapTerrainValid = Enumerable.Repeat(true, size * size).ToArray();
+            terrain.m_terrainBlock = Enumerable.Repeat(1, size * size).ToArray();
+            configs = configs.Concat(new (string, object)[] { ("Config/proxy/data_scene", scenes), ("Config/sceneData/hall", terrain),
+                ("Config/sceneConfig/1001", new SceneConfigVo { mapVo = map }), ("Lua/Lua", hallLua) }).ToArray();
+            foreach (var (path, config) in configs)
+            {
+                string bundle = Path.Combine(dir, path + ".assetbundle");
+                Directory.CreateDirectory(Path.GetDirectoryName(bundle));
+                File.Delete(bundle);
+                using (ZipArchive zip = ZipFile.Open(bundle, ZipArchiveMode.Create))
+                using (Stream s = zip.CreateEntry(path == "Lua/Lua" ? "Main.lua" : Path.GetFileName(path) + ".bytes").Open())
+                    if (config is string lua) s.Write(System.Text.Encoding.UTF8.GetBytes(lua));
+                    else ProtoBuf.Serializer.NonGeneric.Serialize(s, config);
+            }
+            Application.streamingAssetsPath = dir;
+            var scene = new BootTests.SceneListener();
+            View.Instance.RegisterObserver(AppProxyName.Scene, new Observer("HandleNotification", scene));
+            World.MainCamera();
+            new GameObject("Main").AddComponent<Dalmedex.NX.Main>();
+            NetTests.RunUntil(() => scene.types.Contains("SCENE_ENTER_END"));
+            Lua("CS.SendNotification('Scene', 1001, 'GotoScene')");
+            NetTests.RunUntil(() => scene.types.FindAll(t => t == "SCENE_ENTER_END").Count == 2);
+        }
+
+        // Runs a script in the game's Lua (its arguments as "...").
+        internal static object[] Lua(string code, params object[] args)
+        {
+            return LuaManager.Instance.CallFunction("Run", args.Prepend(code).ToArray());
+        }
+
+        // A sprite of the hall's map (a SpriteGroup) added from Lua as the game's scripts add them.
+        internal static LuaSpriteObj Sprite(int group, string name, float x, float y, int camp)
+        {
+            return (LuaSpriteObj)Lua(@"local group, name, x, y, camp = ...
+                local map = Game.Brivotra.CSToLuaInterManager.GetLuaMapObj()
+                local s = map:AddLuaSpriteObj(group, name, x, y, 1, 0, 0)
+                s.strGroupCamp = camp
+                map:EnterSceneSpriteObj(s, x, y, 1, 0, 0)
+                return s", group, name, x, y, camp)[0];
+        }
+
         static LoginSceneProxy LoginScene(int id, int type, string resId)
         {
             SceneManager.Instance.dicSceneConfigInfo[id] = new SceneInfoConfigVo { intSceneId = id, intSceneType = type, strResId = resId };

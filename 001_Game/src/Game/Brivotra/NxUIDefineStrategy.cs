@@ -56,6 +56,8 @@ namespace Game.Brivotra
             NxLayout.Instance.RegisterWidget(NxUIWidgetNameDef.NxComWaitingView, new NxComWaitingView(), "Root_normal", NxNormalWidgetPanelDef.strTabPanel, false, false, false, false);
             NxLayout.Instance.RegisterWidget(NxUIWidgetNameDef.DebugWidget, new CheatMainView(), "Root_normal", NxNormalWidgetPanelDef.strTabPanel, 
                 false, false, true, true);
+            //飘字
+            NxLayout.Instance.RegisterWidget(NxUIWidgetNameDef.SpriteShowHurtView, new SpriteShowHurtView(), "Root_normal", NxNormalWidgetPanelDef.strNormalPanel, false, false, false, false);
         }
 
 

@@ -619,8 +619,16 @@ namespace Game.Brivotra
             }
             return true;
         }
+        /// <summary>
+        /// Args as SpriteHurtLogic.AddHurt takes them: attacker, value, hurt type and delay.
+        /// </summary>
         object OnShowHurt(NxObj obj , RequestArgs args)
         {
+            SpriteHurtLogic logic = obj.logic<SpriteHurtLogic>(LogicGroup.Hurt);
+            if (logic != null)
+            {
+                logic.AddHurt(args.GetArg<NxSpriteObj>(0), args.GetArg<int>(1), args.GetArg<int>(2), args.GetArg<float>(3));
+            }
             return true;
         }
         /// <summary>

@@ -144,6 +144,7 @@ namespace Game.Brivotra
                         // The gravity region is a square whose side is twice the sprite's radius.
                         objSprite.AddObjLogic(new SpriteGravtiyLogic(false, new RectRegion(objSprite.fltRadius * 2, objSprite.fltRadius * 2)));
                         objSprite.AddObjLogic(new SpriteInvolveLogic());
+                        objSprite.AddObjLogic(new SpriteHurtLogic());
                         objSprite.AddObjLogic(new SpriteSkillArmLogic());
                         objSprite.AddObjLogic(new PlayerTargetLogic());
                         objSprite.AddObjLogic(new PlayerRobotLogic());
@@ -169,6 +170,7 @@ namespace Game.Brivotra
                         objSprite.AddObjLogic(new SpriteInertiaLogic());
                         objSprite.AddObjLogic(new SpriteGravtiyLogic(false, new RectRegion(objSprite.fltRadius * 2, objSprite.fltRadius * 2)));
                         objSprite.AddObjLogic(new SpriteInvolveLogic());
+                        objSprite.AddObjLogic(new SpriteHurtLogic());
                         objSprite.AddDriver(new SpriteServerMoveDriver());
                         objSprite.AddDriver(new SpriteServerAppearDriver());
                         objSprite.AddDriver(new SpriteBoundsDriver());
@@ -183,6 +185,7 @@ namespace Game.Brivotra
                         objSprite.AddObjLogic(new SpriteInertiaLogic());
                         objSprite.AddObjLogic(new SpriteGravtiyLogic(false, new RectRegion(objSprite.fltRadius * 2, objSprite.fltRadius * 2)));
                         objSprite.AddObjLogic(new SpriteInvolveLogic());
+                        objSprite.AddObjLogic(new SpriteHurtLogic());
                         objSprite.AddObjLogic(new PlayerTargetLogic());
                         objSprite.AddObjLogic(new SpriteSkillArmLogic());
                         objSprite.AddObjLogic(new PlayerRobotLogic());
@@ -201,6 +204,7 @@ namespace Game.Brivotra
                         objSprite.AddObjLogic(new SpriteForceLogic());
                         objSprite.AddObjLogic(new SpriteInertiaLogic());
                         objSprite.AddObjLogic(new SpriteGravtiyLogic(false, new RectRegion(objSprite.fltRadius * 2, objSprite.fltRadius * 2)));
+                        objSprite.AddObjLogic(new SpriteHurtLogic());
                         objSprite.AddDriver(new SpriteServerMoveDriver());
                         objSprite.AddDriver(new SpriteMonsterAppearDriver());
                         objSprite.AddDriver(new SpriteBoundsDriver());
