@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using Game.Brivotra;
 using PureMVC.Patterns;
 using UnityEngine;
@@ -16,19 +17,53 @@ namespace Game.Tests
             return sprite;
         }
 
+        // Skill 1001: a timed circle of radius 3, 2 ahead of the caster, after 0.2 s.
+        static SkillDataConfig TimedCircle()
+        {
+            SkillPerformRangeData range = new SkillPerformRangeData { strType = PerformRangeType.TimeType, strRangeType = PerformRangeFilterType.CircleType };
+            range.listRegionData.Add(3f);
+            range.listRangeData.AddRange(new[] { 0.2f, 2f, 0f });
+            SkillPhasePerformConfigVo phase = new SkillPhasePerformConfigVo { fltKeepTime = 0.5f };
+            phase.listRange.Add(range);
+            SkillDataConfig config = new SkillDataConfig();
+            config.dicSkill[1001] = new SkillPerformConfigVo { fltCD = 2f, btCacheCount = 1, btSkillActionType = 1 };
+            config.dicSkill[1001].listPhaseSkill.Add(phase);
+            config.dicInfo[1001] = new SkillInfoConfigVo();
+            return config;
+        }
+
+        // The dash to the locked enemy ends at its edge, and the circle 2 ahead of where it ends reaches the enemy beside it.
+        [Fact]
+        public void APerformedTimedCircleHitsEveryEnemyInsideItOnceTheDashToTheLockedEnemyEnds()
+        {
+            if (World.Isolated(GetType())) return;
+            SceneTests.Hall(20, new MapConfigVo(), ("Config/proxy/data_skill", TimedCircle()));
+            FightingProxy fight = (FightingProxy)Facade.Instance.RetrieveProxy(AppProxyName.Fight);
+            object[] cast = null;
+            List<string> hits = new List<string>();
+            fight.RegRequest("Send20000", a => cast = a.m_args);
+            fight.RegRequest("Send20001", a => { hits.AddRange(((LuaSpriteObj[])a.m_args[2]).Select(s => s.GetSpriteObj().nxData.name)); return null; });
+            LuaSpriteObj me = SceneTests.Sprite(SpriteGroup.SelfPlayer, "me", 5f, 5f, CampGroup.Justice);
+            LuaSpriteObj near = SceneTests.Sprite(SpriteGroup.Monster, "near", 7.5f, 6f, CampGroup.Evil);
+            SceneTests.Sprite(SpriteGroup.Monster, "close", 6.5f, 5.2f, CampGroup.Evil);
+            SceneTests.Sprite(SpriteGroup.Monster, "behind", 3f, 5f, CampGroup.Evil);
+            SceneTests.Sprite(SpriteGroup.Monster, "friend", 7f, 5f, CampGroup.Justice);
+            Engine.RunFrames(3, 1f / 30f);
+
+            SceneTests.Lua("local me, near = ... me:SetOption(11, 1001, 1) me:DoAction(30, near) me:DoAction(27, 1001)", me, near);
+            NetTests.RunUntil(() => cast != null);
+            // The server confirms the cast (20000) with its perform, at the target with the target's radius.
+            SceneTests.Lua("local me, x, y, r = ... me:DoAction(0, 8, 1, 1001, 1, Vector2.New(x, y), r)", me, cast[4], cast[5], cast[10]);
+            Engine.RunFrames(10, 1f / 30f);
+
+            Assert.Equal(new[] { "close", "near" }, hits.OrderBy(n => n));
+        }
+
         [Fact]
         public void TimedCircleRangeHitsEnemiesInFrontOnceItsTimeComes()
         {
             if (World.Isolated(GetType())) return;
-            SkillPerformRangeData range = new SkillPerformRangeData { strType = PerformRangeType.TimeType, strRangeType = PerformRangeFilterType.CircleType };
-            range.listRegionData.Add(3f);
-            range.listRangeData.AddRange(new[] { 0.2f, 2f, 0f });
-            SkillPhasePerformConfigVo phase = new SkillPhasePerformConfigVo();
-            phase.listRange.Add(range);
-            SkillDataConfig config = new SkillDataConfig();
-            config.dicSkill[1001] = new SkillPerformConfigVo();
-            config.dicSkill[1001].listPhaseSkill.Add(phase);
-            SkillDataManager.Instance.InitConfigs(config);
+            SkillDataManager.Instance.InitConfigs(TimedCircle());
 
             NxMapObj map = MovementTests.FlatMap(20);
             NxSpriteObj player = Put(map, SpriteGroup.SelfPlayer, CampGroup.Justice, 5f, 5f);

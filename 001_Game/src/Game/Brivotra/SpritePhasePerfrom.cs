@@ -40,15 +40,14 @@ namespace Game.Brivotra
         }
 
         /// <summary>
-        /// The dash moves speed*tick along the header until the remaining distance is no longer
-        /// positive, so the last step can go past it. With speed 10, tick 0.1 and distance 0.5, it
-        /// moves 1 per tick for 5 ticks.
+        /// The dash moves speed*tick along the header until it has covered the distance; the last
+        /// step covers only what is left.
         /// </summary>
         public bool OnProcess(NxSpriteObj objSpirit, float curTime, float deltaTime, float tick)
         {
             if (0.0f < m_fltDistance)
             {
-                objSpirit.position += m_fltSpeed * objSpirit.header.normalized * tick;
+                objSpirit.position += Mathf.Min(m_fltSpeed * tick, m_fltDistance) * objSpirit.header.normalized;
                 m_fltDistance -= m_fltSpeed * tick;
             }
 
