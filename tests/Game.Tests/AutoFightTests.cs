@@ -17,90 +17,65 @@ namespace Game.Tests
             public override void HandleNotification(INotification notification) { types.Add(notification.Type); }
         }
 
+        // The game's frames are at most 0.1 s (MainApp), so 0.1 s frames run the hall's own clock.
         [Fact]
-        public void HangUpIsSuggestedAfterThreeHundredIdleSecondsUnlessAutoFightIsOn()
+        public void HangUpIsSuggestedInTheHallAfterThreeHundredIdleSecondsUnlessAutoFightIsOn()
         {
             if (World.Isolated(GetType())) return;
-            NxMapObj map = MovementTests.FlatMap(10);
-            NxSpriteObj player = SceneManager.Instance.player;
-            player.Destroy();
-            player.Create(new SpriteObjectVO(SpriteGroup.SelfPlayer, CampGroup.Justice, new NxData("idle")));
-            player.AddObjLogic(new SpriteAppearLogic());
-            player.AddObjLogic(new PlayerTargetLogic());
-            player.AddObjLogic(new PlayerRobotLogic());
-            player.AddObjLogic(new PlayerHangupLogic(), 0.5f);
-            map.AddSpiritObj(player, new Vector2(3f, 3f), new Vector2(1f, 0f));
-            SceneManager.Instance.sceneNxData.Set<int>(SceneNxDataDef.intSceneType, 1);
+            SceneTests.Hall(10, new MapConfigVo());
+            LuaSpriteObj me = SceneTests.Sprite(SpriteGroup.SelfPlayer, "me", 3f, 3f, CampGroup.Justice);
             HangUpWatch watch = new HangUpWatch();
             Facade.Instance.RegisterMediator(watch);
 
-            for (int i = 0; i < 601; i++) player.Process(i * 0.5f, 0.5f);
+            Engine.RunFrames(2900, 0.1f);
             Assert.Empty(watch.types);
-            player.Process(300.5f, 0.5f);
+            Engine.RunFrames(400, 0.1f);
             Assert.Equal(new[] { "GotoHangUp" }, watch.types);
 
-            player.logic<PlayerRobotLogic>(LogicGroup.Robot).m_auto.bAutoOpen = true;
-            for (int i = 0; i < 602; i++) player.Process(301f + i * 0.5f, 0.5f);
+            SceneTests.Lua("local me = ... me:DoAction(29, true, 1)", me);
+            Engine.RunFrames(3300, 0.1f);
             Assert.Single(watch.types);
-            Facade.Instance.RemoveMediator("HangUpWatch");
-            player.Destroy();
         }
 
         [Fact]
-        public void AutoFightChasesTheClosestLivingEnemyInItsBlock()
+        public void AutoFightInTheHallWalksToTheClosestLivingEnemyAndCastsItsHangUpSkillWithinChaseRange()
         {
             if (World.Isolated(GetType())) return;
-            NxMapObj map = MovementTests.FlatMap(30);
-            NxSpriteObj player = new NxSpriteObj(NxObjIDGenerator.nextId);
-            player.Create(new SpriteObjectVO(SpriteGroup.SelfPlayer, CampGroup.Justice, new NxData("auto")));
-            player.AddObjLogic(new SpriteAppearLogic());
-            player.AddObjLogic(new SpriteMoveLogic(5f));
-            player.AddObjLogic(new PlayerTargetLogic());
-            player.AddObjLogic(new PlayerRobotLogic());
-            map.AddSpiritObj(player, new Vector2(10f, 10f), new Vector2(1f, 0f));
-            NxSpriteObj[] others = new NxSpriteObj[3];
-            float[][] spots = { new[] { 20f, 10f }, new[] { 13f, 12f }, new[] { 11f, 10f } };
-            int[] camps = { CampGroup.Evil, CampGroup.Evil, CampGroup.Justice };
-            for (int i = 0; i < 3; i++)
-            {
-                others[i] = new NxSpriteObj(NxObjIDGenerator.nextId);
-                others[i].Create(new SpriteObjectVO(SpriteGroup.Monster, camps[i], new NxData("m" + i)));
-                others[i].AddObjLogic(new SpriteAppearLogic());
-                map.AddSpiritObj(others[i], new Vector2(spots[i][0], spots[i][1]), new Vector2(1f, 0f));
-            }
+            SkillDataConfig skills = new SkillDataConfig();
+            skills.dicSkill[2001] = new SkillPerformConfigVo { fltCD = 1f, btCacheCount = 1, btSkillActionType = 1 };
+            skills.dicSkill[2001].listPhaseSkill.Add(new SkillPhasePerformConfigVo { fltKeepTime = 0.3f, fltChaseRange = 2f });
+            skills.dicInfo[2001] = new SkillInfoConfigVo { bHangup = true };
+            SceneTests.Hall(30, new MapConfigVo(), ("Config/proxy/data_skill", skills));
+            object[] cast = null;
+            ((FightingProxy)Facade.Instance.RetrieveProxy(AppProxyName.Fight)).RegRequest("Send20000", a => cast = a.m_args);
+            LuaSpriteObj me = SceneTests.Sprite(SpriteGroup.SelfPlayer, "me", 10f, 10f, CampGroup.Justice);
+            SceneTests.Sprite(SpriteGroup.Monster, "far", 20f, 10f, CampGroup.Evil);
+            LuaSpriteObj mid = SceneTests.Sprite(SpriteGroup.Monster, "mid", 13f, 12f, CampGroup.Evil);
+            SceneTests.Sprite(SpriteGroup.Monster, "friend", 11f, 10f, CampGroup.Justice);
+            Engine.RunFrames(3, 1f / 30f);
 
-            new LuaSpriteObj(player).DoAction(LuaSpriteAction.RobotAuto, true, 1);
-            for (int i = 0; i < 3; i++) player.Process(i * 0.1f, 0.1f);
+            SceneTests.Lua("local me = ... me:SetOption(11, 2001, 1) me:SetOption(0, 5) me:DoAction(29, true, 1)", me);
+            NetTests.RunUntil(() => cast != null);
 
-            Assert.Same(others[1], player.logic<PlayerTargetLogic>(LogicGroup.PlayerTarget).m_Chase.objChase);
+            Assert.Same(mid.GetSpriteObj(), me.GetSpriteObj().logic<PlayerTargetLogic>(LogicGroup.PlayerTarget).m_Chase.objChase);
+            Assert.InRange((mid.position - me.position).magnitude, 1.9f, 2.1f);
+            Assert.Equal(new object[] { 2001, 13f, 12f }, new[] { cast[8], cast[4], cast[5] });
         }
 
         [Fact]
-        public void GuardPetChasesItsOwnHostNotTheLocalPlayer()
+        public void APetAHostAddsInTheHallGuardsItsHostNotTheLocalPlayer()
         {
             if (World.Isolated(GetType())) return;
-            NxMapObj map = MovementTests.FlatMap(30);
-            for (int i = 0; i < 900; i++) map.terrain.data.m_terrainBlock[i] = 1;
-            NxSpriteObj player = SceneManager.Instance.player;
-            player.Destroy();
-            player.Create(new SpriteObjectVO(SpriteGroup.SelfPlayer, CampGroup.Justice, new NxData("me")));
-            map.AddSpiritObj(player, new Vector2(2f, 2f), new Vector2(1f, 0f));
-            NxSpriteObj host = new NxSpriteObj(NxObjIDGenerator.nextId);
-            host.Create(new SpriteObjectVO(SpriteGroup.Player, CampGroup.Justice, new NxData("host")));
-            host.AddObjLogic(new SpriteMoveLogic(4f));
-            map.AddSpiritObj(host, new Vector2(20f, 10f), new Vector2(1f, 0f));
-            NxSpriteObj pet = new NxSpriteObj(NxObjIDGenerator.nextId);
-            pet.Create(new SpriteObjectVO(SpriteGroup.Pet, CampGroup.Justice, new NxData("pet")));
-            pet.AddObjLogic(new SpriteMoveLogic(5f));
-            pet.AddObjLogic(new SpriteAIGuardLogic(), 0.1f);
-            map.AddSpiritObj(pet, new Vector2(17f, 10f), new Vector2(1f, 0f));
-            pet.logic<SpriteAIGuardLogic>(LogicGroup.AIGuard).StartAIGuard(host, 2f);
+            SceneTests.Hall(30, new MapConfigVo());
+            SceneTests.Sprite(SpriteGroup.SelfPlayer, "me", 15f, 5f, CampGroup.Justice);
+            LuaSpriteObj host = SceneTests.Sprite(SpriteGroup.Player, "host", 17f, 10f, CampGroup.Justice);
+            LuaSpriteObj pet = (LuaSpriteObj)SceneTests.Lua("local host = ... host:SetOption(0, 4) return host:DoAction(35, 'pet', 2)", host)[0];
 
-            for (int i = 0; i < 10; i++) pet.Process(i * 0.1f, 0.1f);
+            SceneTests.Lua("local host = ... host:SetPosition(21, 10)", host);
+            Engine.RunFrames(30, 1f / 30f);
 
-            Assert.True(pet.position.x > 17.5f);
+            Assert.InRange(pet.position.x, 18.5f, 19.5f);
             Assert.Equal(10f, pet.position.y, 3);
-            player.Destroy();
         }
     }
 }
