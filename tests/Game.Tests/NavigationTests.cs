@@ -7,28 +7,31 @@ namespace Game.Tests
 {
     public class NavigationTests
     {
+        // The path ends at the middle of the target's cell. The main role stands within 10 of the monster's way:
+        // PlayerQualityLogic pauses sprites farther off.
         [Fact]
-        public void PathOnTheMapGoesRoundABarrierWall()
+        public void AMonsterSentFromLuaWalksTheMapPathRoundABarrierWallToItsTarget()
         {
             if (World.Isolated(GetType())) return;
-            TerrainData.cellSize = 1f;
-            TerrainData data = new TerrainData { intXCount = 6, intYCount = 6, standardMultiple = 1f };
-            data.m_mapTerrainValid = new bool[36];
-            for (int i = 0; i < 36; i++) data.m_mapTerrainValid[i] = true;
-            NxMapObj map = new NxMapObj(1);
-            map.terrain = new TerrainCache(data, map);
-            map.mapVo = new MapConfigVo();
+            MapConfigVo map = new MapConfigVo();
             List<MapGridConfigVo> wall = new List<MapGridConfigVo>();
-            for (int y = 0; y < 4; y++)
-                wall.Add(new MapGridConfigVo { type = 2, index = new SerializeUInt2 { x = 2, y = (uint)y } });
-            map.mapVo.specialGridDic["wall"] = wall;
-            SceneMapConstruct.MapCellInit(map);
+            for (uint y = 0; y < 15; y++)
+                wall.Add(new MapGridConfigVo { name = "wall", type = 2, index = new SerializeUInt2 { x = 8, y = y } });
+            map.specialGridDic["wall"] = wall;
+            SceneTests.Hall(20, map);
+            SceneTests.Sprite(SpriteGroup.SelfPlayer, "me", 10.5f, 10.5f, CampGroup.Justice);
+            LuaSpriteObj monster = SceneTests.Sprite(SpriteGroup.Monster, "mon", 3.5f, 5.5f, CampGroup.Evil);
 
-            List<Vector2> path = map.GetMapNavi(new Vector2(0.5f, 0.5f), new Vector2(4.2f, 0.7f)).nodeList;
+            SceneTests.Lua("local mon = ... mon:SetOption(0, 5) mon:DoAction(21, Vector2.New(12.2, 3.7))", monster);
+            float top = 0f;
+            for (int i = 0; i < 240; i++)
+            {
+                Engine.RunFrame(1f / 30f);
+                top = Mathf.Max(top, monster.position.y);
+            }
 
-            Assert.Equal(new Vector2(0.5f, 0.5f), path[0]);
-            Assert.Equal(new Vector2(4.5f, 0.5f), path[path.Count - 1]);
-            Assert.Contains(path, p => p.y > 4f);
+            Assert.Equal(new Vector2(12.5f, 3.5f), monster.position);
+            Assert.True(top > 15f);
         }
 
         [Fact]
