@@ -37,14 +37,7 @@ end)";
         // the hall is entered.
         internal static void Hall(int size, MapConfigVo map, params (string path, object config)[] configs)
         {
-            string dir = Directory.CreateTempSubdirectory().FullName;
-            string shipped = Path.Combine(World.Root(), "Assets", "StreamingAssets");
-            foreach (string file in Directory.GetFiles(shipped, "*", SearchOption.AllDirectories))
-            {
-                string to = Path.Combine(dir, Path.GetRelativePath(shipped, file));
-                Directory.CreateDirectory(Path.GetDirectoryName(to));
-                File.Copy(file, to);
-            }
+            string dir = World.Shipped(Directory.CreateTempSubdirectory().FullName);
             SceneInfoConfig scenes = new SceneInfoConfig();
             scenes.dicSceneInfo[97] = new SceneInfoConfigVo { intSceneId = 97, intSceneType = 100, strResId = "Login", strMapData = "Login", strMapData2 = "" };
             scenes.dicSceneInfo[1001] = new SceneInfoConfigVo { intSceneId = 1001, intSceneType = 1, strResId = "hall", strMapData = "hall", strMapData2 = "" };

@@ -30,19 +30,6 @@ namespace Game.Tests
             Assert.True(done());
         }
 
-        // A copy of the shipped StreamingAssets (the update screen's bundles among them) in dir.
-        static string Shipped(string dir)
-        {
-            string shipped = Path.Combine(World.Root(), "Assets", "StreamingAssets");
-            foreach (string file in Directory.GetFiles(shipped, "*", SearchOption.AllDirectories))
-            {
-                string to = Path.Combine(dir, Path.GetRelativePath(shipped, file));
-                Directory.CreateDirectory(Path.GetDirectoryName(to));
-                File.Copy(file, to);
-            }
-            return dir;
-        }
-
         // A check as a script starts it, until the update screen closes; the screen's texts, dots dropped.
         static List<string> RunUpdateCheck()
         {
@@ -67,7 +54,7 @@ namespace Game.Tests
             string dir = Directory.CreateTempSubdirectory().FullName;
             string served = Directory.CreateDirectory(Path.Combine(dir, "server", "UIPrefabs")).Parent.FullName;
             Application.persistentDataPath = Directory.CreateDirectory(Path.Combine(dir, "persistent")).FullName;
-            Application.streamingAssetsPath = Shipped(Path.Combine(dir, "streaming"));
+            Application.streamingAssetsPath = World.Shipped(Path.Combine(dir, "streaming"));
             byte[] bundle = Bundle("UIBag.txt", "bag");
             string md5 = Convert.ToHexString(MD5.HashData(bundle)).ToLowerInvariant();
             File.WriteAllBytes(Path.Combine(served, "UIPrefabs", "UIBag.assetbundle"), bundle);
@@ -175,7 +162,7 @@ namespace Game.Tests
         {
             if (World.Isolated(GetType())) return;
             string served = Directory.CreateDirectory(Path.Combine(Directory.CreateTempSubdirectory().FullName, "UIPrefabs")).Parent.FullName;
-            Application.streamingAssetsPath = Shipped(served + "/packed");
+            Application.streamingAssetsPath = World.Shipped(served + "/packed");
             File.WriteAllBytes(served + "/packed/assetList.assetbundle", Bundle("assetList.txt", "Pack/p.assetbundle:1:1:5:0:1\nPack/q.assetbundle:1:1:5:1:2"));
             byte[] bundle = Bundle("A.txt", "a");
             string md5 = Convert.ToHexString(MD5.HashData(bundle)).ToLowerInvariant();

@@ -58,6 +58,19 @@ namespace Game.Tests
             return root;
         }
 
+        // A copy of the shipped StreamingAssets in dir.
+        internal static string Shipped(string dir)
+        {
+            string shipped = Path.Combine(Root(), "Assets", "StreamingAssets");
+            foreach (string file in Directory.GetFiles(shipped, "*", SearchOption.AllDirectories))
+            {
+                string to = Path.Combine(dir, Path.GetRelativePath(shipped, file));
+                Directory.CreateDirectory(Path.GetDirectoryName(to));
+                File.Copy(file, to);
+            }
+            return dir;
+        }
+
         // The boot scene's main camera, as the start builds it.
         internal static GameObject MainCamera()
         {
