@@ -10,7 +10,7 @@ namespace Game.Tests
     public class LuaTests
     {
         // Writes the scripts as a bundle file.
-        static void Bundle(string bundle, params string[] nameThenCode)
+        internal static void Bundle(string bundle, params string[] nameThenCode)
         {
             using (ZipArchive zip = ZipFile.Open(bundle, ZipArchiveMode.Create))
                 for (int i = 0; i < nameThenCode.Length; i += 2)

@@ -13,7 +13,7 @@ namespace Game.Tests
 {
     public class PureMvcTests
     {
-        static void WriteBundle(string file, string asset, object config)
+        internal static void WriteBundle(string file, string asset, object config)
         {
             using (var zip = new ZipArchive(File.Create(file), ZipArchiveMode.Create))
             using (Stream s = zip.CreateEntry(asset).Open()) ProtoBuf.Serializer.NonGeneric.Serialize(s, config);

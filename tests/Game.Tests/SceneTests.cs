@@ -1,5 +1,4 @@
 using System.IO;
-using System.IO.Compression;
 using System.Linq;
 using Game.Brivotra;
 using GameServer;
@@ -45,17 +44,15 @@ end)";
             terrain.m_mapTerrainValid = Enumerable.Repeat(true, size * size).ToArray();
             terrain.m_terrainBlock = Enumerable.Repeat(1, size * size).ToArray();
             configs = configs.Concat(new (string, object)[] { ("Config/proxy/data_scene", scenes), ("Config/sceneData/hall", terrain),
-                ("Config/sceneConfig/1001", new SceneConfigVo { mapVo = map }), ("Lua/Lua", hallLua) }).ToArray();
+                ("Config/sceneConfig/1001", new SceneConfigVo { mapVo = map }) }).ToArray();
             foreach (var (path, config) in configs)
             {
                 string bundle = Path.Combine(dir, path + ".assetbundle");
                 Directory.CreateDirectory(Path.GetDirectoryName(bundle));
-                File.Delete(bundle);
-                using (ZipArchive zip = ZipFile.Open(bundle, ZipArchiveMode.Create))
-                using (Stream s = zip.CreateEntry(path == "Lua/Lua" ? "Main.lua" : Path.GetFileName(path) + ".bytes").Open())
-                    if (config is string lua) s.Write(System.Text.Encoding.UTF8.GetBytes(lua));
-                    else ProtoBuf.Serializer.NonGeneric.Serialize(s, config);
+                PureMvcTests.WriteBundle(bundle, Path.GetFileName(path) + ".bytes", config);
             }
+            File.Delete(Path.Combine(dir, "Lua", "Lua.assetbundle"));
+            LuaTests.Bundle(Path.Combine(dir, "Lua", "Lua.assetbundle"), "Main.lua", hallLua);
             Application.streamingAssetsPath = dir;
             var scene = new BootTests.SceneListener();
             View.Instance.RegisterObserver(AppProxyName.Scene, new Observer("HandleNotification", scene));
