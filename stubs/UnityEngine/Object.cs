@@ -1,5 +1,6 @@
 // Engine stand-in: replaces UnityEngine's Object (names, destroy, instantiate, find) for this project.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 
@@ -105,7 +106,8 @@ namespace UnityEngine
 					{
 						if (f.FieldType.IsValueType) continue;
 						object v = f.GetValue(c);
-						if (v is Object u && !(u is null) && map.TryGetValue(u, out Object repl)) f.SetValue(c, repl);
+						if (v is IList list) f.SetValue(c, CopyList(list, map));
+						else if (v is Object u && !(u is null) && map.TryGetValue(u, out Object repl)) f.SetValue(c, repl);
 					}
 				}
 			}
@@ -113,6 +115,15 @@ namespace UnityEngine
 			root.transform.localRotation = g.transform.rotation;
 			if (root.activeInHierarchy) root.ActivateTree(true);
 			return root;
+		}
+
+		// Each copy gets its own list (or array), its elements of the copied hierarchy re-pointed as fields are.
+		static IList CopyList(IList list, Dictionary<Object, Object> map)
+		{
+			IList copy = list is Array a ? (IList)a.Clone() : (IList)Activator.CreateInstance(list.GetType(), list);
+			for (int i = 0; i < copy.Count; i++)
+				if (copy[i] is Object u && map.TryGetValue(u, out Object repl)) copy[i] = repl;
+			return copy;
 		}
 
 		static GameObject CopyTree(GameObject src, Transform parent, Dictionary<Object, Object> map)

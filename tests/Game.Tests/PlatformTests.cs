@@ -111,9 +111,6 @@ namespace Game.Tests
             string served = Directory.CreateDirectory(Path.Combine(dir, "photo")).FullName;
             File.WriteAllBytes(Path.Combine(served, "h501.jpg"), new byte[] { 0xFF, 0xD8, 1, 2 });
             CustomHeadManager.Instance.ClearTexCache();
-            // The built FileTools.saveFile doesn't make folders: the cache folders are there (Lua has FileTools.createDirectory).
-            FileTools.createDirectory(Application.persistentDataPath + "/customimage/big");
-            FileTools.createDirectory(Application.persistentDataPath + "/customimage/small");
             UITexture tex = new GameObject("Head").AddComponent<UITexture>();
             using (var game = new LoopbackServer())
             using (var photos = new FileServer(served))
