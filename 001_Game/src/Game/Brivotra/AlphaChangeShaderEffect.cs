@@ -78,11 +78,11 @@ namespace Game.Brivotra
         }
 
         /// <summary>
-        /// Hides the model before shaders are restored.
+        /// Hides the model after a fade out, before shaders are restored.
         /// </summary>
         public void OnEnd()
         {
-            if(null != m_gameItem)
+            if(m_isFade && null != m_gameItem)
             {
                 m_gameItem.HideItem();
             }
