@@ -137,8 +137,8 @@ namespace Game.Brivotra
 				{
 					m_childBoneObj.rotation = m_parentBoneObj.rotation;
 
-					m_modelAttach.gameItem.transform.rotation *= 
-						Quaternion.RotateTowards(m_parentBoneObj.rotation, m_modelAttach.gameItem.transform.rotation, float.MaxValue);
+					m_modelAttach.gameItem.transform.rotation = 
+						Quaternion.RotateTowards(m_modelAttach.gameItem.transform.rotation, m_parentBoneObj.rotation, float.MaxValue);
 
                     return m_modelAttach.gameItem.transform.rotation;
 				}
