@@ -89,7 +89,8 @@ namespace Game.Brivotra
                     buffer.WriteString((string)value);
                     break;
                 default:                    
-                    ObjToBuffer(buffer, value);
+                    if (!value.GetType().IsPrimitive)
+                        ObjToBuffer(buffer, value);
                     break;
             }
         }
