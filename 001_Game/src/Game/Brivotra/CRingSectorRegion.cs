@@ -53,9 +53,10 @@ namespace Game.Brivotra
             #region 这块有缺陷的是 没有避免方向的重新选择 ，两次射线要保持两个方向，也就是要知道基准线
             // 判断当前位置是否在圆环段内
             float sqrDis = (postion - posCenter).sqrMagnitude;
-            // extand grows the ring both ways. If it exceeds m_fltMinRadius, the squared inner
-            // bound still stays positive.
-            if ((sqrDis >= (m_fltMinRadius - extand)* (m_fltMinRadius - extand)) 
+            // extand grows the ring both ways. If it exceeds m_fltMinRadius, the inner
+            // bound is held at zero.
+            float fltInner = Mathf.Max(0f, m_fltMinRadius - extand);
+            if ((sqrDis >= fltInner * fltInner) 
                 && (sqrDis <= (m_fltMaxRadius + extand) * (m_fltMaxRadius + extand)))
             {
                 if (m_fltAngle == -1f)//认为 上下都是扇形
