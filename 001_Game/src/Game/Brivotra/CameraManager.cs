@@ -320,13 +320,14 @@ namespace Game.Brivotra
                     fltTime = tick;
                 }
                 UnityEngine.Camera.main.transform.forward = Vector3.Slerp(vecForward, truckCamera.forward, tick / fltTime);
+                camTruck.position = truckCamera.position;
             }
 
             if (m_branchStrategy.pStategy != null)
             {
                 FakeBranchCamera truckCameraBranch;
                 truckCameraBranch.position = camBranch.position;
-                truckCameraBranch.forward = vecForward;
+                truckCameraBranch.forward = UnityEngine.Camera.main.transform.forward;
                 truckCameraBranch.result = false;
                 // A strategy that returns true is finished. It is ended but its last offset is
                 // still applied this frame.
