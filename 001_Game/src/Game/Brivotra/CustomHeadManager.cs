@@ -400,16 +400,17 @@ namespace Game.Brivotra
             {
                 CustomHeadData data = m_small_load_list[0] as CustomHeadData;
                 m_small_load_list.RemoveAt(0);
-                if(null != www && null != www.texture)
+                Texture2D texture = null != www ? www.texture : null;
+                if(null != texture)
                 {
-                    data.tex.mainTexture = www.texture;
+                    data.tex.mainTexture = texture;
                     if (!m_role_small_tex_cache_dic.ContainsKey(data.roldId))
                     {
-                        m_role_small_tex_cache_dic.Add(data.roldId, www.texture);
+                        m_role_small_tex_cache_dic.Add(data.roldId, texture);
                     }
                     else
                     {
-                        m_role_small_tex_cache_dic[data.roldId] = www.texture;
+                        m_role_small_tex_cache_dic[data.roldId] = texture;
                     }
                     if (!m_role_small_tex_name_cache_dic.ContainsKey(data.roldId))
                     {
@@ -514,16 +515,17 @@ namespace Game.Brivotra
             {
                 CustomHeadData data = m_big_load_list[0] as CustomHeadData;
                 m_big_load_list.RemoveAt(0);
-                if (null != www && null != www.texture)
+                Texture2D texture = null != www ? www.texture : null;
+                if (null != texture)
                 {
-                    data.tex.mainTexture = www.texture;
+                    data.tex.mainTexture = texture;
                     if (!m_role_big_tex_cache_dic.ContainsKey(data.roldId))
                     {
-                        m_role_big_tex_cache_dic.Add(data.roldId, www.texture);
+                        m_role_big_tex_cache_dic.Add(data.roldId, texture);
                     }
                     else
                     {
-                        m_role_big_tex_cache_dic[data.roldId] = www.texture;
+                        m_role_big_tex_cache_dic[data.roldId] = texture;
                     }
 
                     if (!m_role_big_tex_name_cache_dic.ContainsKey(data.roldId))
