@@ -25,6 +25,7 @@ namespace Game.Brivotra
         public CustomHeadProxy()
             : base(@"CustomHead")
         { 
+            AddProto(13067, On13067, typeof(PtS13067));
             AddProto(13068, On13068, typeof(PtS13068));
             // Arguments are positional: role id, texture, sex, career, isBig.
             RegRequest(@"GetCustomHead", (args) =>
