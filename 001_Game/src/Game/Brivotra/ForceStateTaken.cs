@@ -45,12 +45,13 @@ namespace Game.Brivotra
 
 		public override StateProc OnProcess (float curTime, float deltaTime, float tick)
 		{
-			// While not hovering, vertical speed is kept only when falling faster than 1 and a
-			// vertical rate is set; otherwise it drops to zero.
+			// While not hovering, falling faster than 1 with a vertical rate set bounces the vertical
+			// speed back, scaled by the vertical rate; otherwise it drops to zero.
 			if(GravtiyStateId.Hover != objSprite.logic<SpriteGravtiyLogic>(LogicGroup.Gravtiy).curStateId)
 			{
 				if(-taken.fltVerSpeed > 1 && taken.fltVerRate != 0)
 				{
+					hover.fltHoverSpeed = -taken.fltVerSpeed * taken.fltVerRate;
 					taken.fltVerSpeed = hover.fltHoverSpeed;
 				}				
 				else
