@@ -230,7 +230,7 @@ namespace Game.Brivotra
 
         /// <summary>
         /// A waiter with the same UITexture is registered once; its first callback and parms win,
-        /// and null textures also collapse into one entry.
+        /// and null textures collapse into one entry only when their callbacks match.
         /// </summary>
         private void AddIconLoadCall(UITexture texture, string path, TextureLoadedCall call, System.Object parms)
         {
@@ -249,7 +249,7 @@ namespace Game.Brivotra
             bool hasAdd = false;
             for (int i = 0; i < gameModelItems.Count; ++i)
             {
-                if (gameModelItems[i].texIcon == texture)
+                if (gameModelItems[i].texIcon == texture && (null != texture || gameModelItems[i].delgCall == call))
                 {
                     hasAdd = true;
                     break;
@@ -378,6 +378,7 @@ namespace Game.Brivotra
             // material.
             tex.material.mainTexture = null;
             tex.material.shader = null;
+            if (tex.material == m_mapMaterial) m_mapMaterial = null;
             tex.material = null;
 
             string strTemRes = GetPath(IconModelPool.MAP, str);
