@@ -59,6 +59,7 @@ namespace Game.Brivotra
 		int m_threadTime;
 
 		WebReqData curDownloadAsset;
+		HttpWebRequest curWebReq;
 
 		public static LittleDownHelper Instance {
 			get {
@@ -201,6 +202,10 @@ namespace Game.Brivotra
             AssetBundleFileInfo serverVersionFile = new AssetBundleFileInfo (versionFileName, true, false); //版本
 			yield return StartCoroutine (Download (serverVersionPath, serverVersionFile));
 			serverVersionFile.Unload (true);
+			if (serverVersionFile.bytes == null || serverVersionFile.bytes.Length == 0) {
+				m_isStart = false;
+				yield break;
+			}
 
 			string serverAssetListPath = string.Format ("{0}{1}{2}", ResourcePath.serverPath,assetListFileName, ".assetbundle");
 			serverAssetListPath = string.Format ("{0}?{1}", serverAssetListPath, timeStamp.ToString ());
@@ -209,6 +214,10 @@ namespace Game.Brivotra
             AssetBundleFileInfo serverAssetFile = new AssetBundleFileInfo (assetListFileName, true, false); 
 			yield return StartCoroutine (Download (serverAssetListPath, serverAssetFile));
 			serverAssetFile.Unload (true);
+			if (serverAssetFile.bytes == null || serverAssetFile.bytes.Length == 0) {
+				m_isStart = false;
+				yield break;
+			}
 
 			List<WebReqData> downloadList = null;
 
@@ -357,6 +366,7 @@ namespace Game.Brivotra
 			curDownloadAsset = webData;
 
 			HttpWebRequest webReq = WebRequest.Create (webData.url) as HttpWebRequest;
+			curWebReq = webReq;
 			if (webData.url.StartsWith ("https")) {
 				webReq.ContentType = "application/octet-stream";
 				webReq.UserAgent = "Mozilla/5.0(Windows NT 6.1;Win64) AppleWebKit/537.36(KHTML,like Gecko)Chrome/58.0.3029.100 Safari/537.36";
@@ -365,7 +375,17 @@ namespace Game.Brivotra
 			}
 			webReq.Timeout = m_requestTimeOut; //设置连接服务器超时时间
 			webReq.ReadWriteTimeout = m_readWriteTimeOut; //设置读数据超时时间
-			webReq.BeginGetResponse (ResponseCallback, webReq); //异步连接服务器
+			IAsyncResult result = webReq.BeginGetResponse (ResponseCallback, webReq); //异步连接服务器
+			WaitTimeOut (result, webReq, m_requestTimeOut);
+		}
+
+		void WaitTimeOut (IAsyncResult result, HttpWebRequest webReq, int timeOut)
+		{
+			ThreadPool.RegisterWaitForSingleObject (result.AsyncWaitHandle, (state, timedOut) => {
+				if (timedOut) {
+					webReq.Abort ();
+				}
+			}, null, timeOut, true);
 		}
 
 		//异步请求回调
@@ -399,7 +419,8 @@ namespace Game.Brivotra
 				//开始进行流读写，同时可以读取参数（缓冲区，缓冲区偏移量，读取的字节数，回调方法，自定义参数）
 				Stream orginalStream = webResp.GetResponseStream(); //读取响应的数据流，开启一个新的线程进行操作，没有线程问题
 				reqState.OrginalStream = orginalStream;
-				orginalStream.BeginRead (buff, 0, buffSize, new AsyncCallback (ReadDataCallback), reqState); //异步读取数
+				IAsyncResult readResult = orginalStream.BeginRead (buff, 0, buffSize, new AsyncCallback (ReadDataCallback), reqState); //异步读取数
+				WaitTimeOut (readResult, webReq, m_readWriteTimeOut);
 			} catch (Exception ex) {
 				threadHandleRsult = -4;
 				threadHandleFinish = true;
@@ -409,9 +430,9 @@ namespace Game.Brivotra
 		//异步读取数据回调函数
 		void ReadDataCallback (IAsyncResult ar)
 		{
+			//读取返回的状态对象
+			WebReqState reqState = ar.AsyncState as WebReqState;
 			try {
-				//读取返回的状态对象
-				WebReqState reqState = ar.AsyncState as WebReqState;
 				int read = reqState.OrginalStream.EndRead (ar); //结束数据流的读取
 				if (read > 0) { //返回值为当前读取的字节数
 					m_curAssetDownSize += read;
@@ -421,7 +442,8 @@ namespace Game.Brivotra
 					if (m_threadTime != 0) {
 						Thread.Sleep (m_threadTime);
 					}
-					reqState.OrginalStream.BeginRead (buff, 0, buffSize, new AsyncCallback (ReadDataCallback), reqState);
+					IAsyncResult readResult = reqState.OrginalStream.BeginRead (buff, 0, buffSize, new AsyncCallback (ReadDataCallback), reqState);
+					WaitTimeOut (readResult, curWebReq, m_readWriteTimeOut);
 				} else {
 					reqState.fs.Flush ();
 					reqState.fs.Close ();
@@ -439,6 +461,11 @@ namespace Game.Brivotra
 					threadHandleFinish = true;
 				}
 			} catch (Exception ex) {
+				if (reqState != null) {
+					try { reqState.fs.Close (); } catch (Exception) { }
+					try { reqState.OrginalStream.Close (); } catch (Exception) { }
+					try { reqState.WebResponse.Close (); } catch (Exception) { }
+				}
 				threadHandleRsult = -4;
 				threadHandleFinish = true;
 			}
