@@ -52,6 +52,7 @@ namespace Game.Brivotra
                         case "Int64": obj = (long)tempDouble;break;
                         case "UInt64": obj = (ulong)tempDouble;break;
                         case "Single": obj = (float)tempDouble;break;
+                        case "Double": case "Object": obj = tempDouble;break;
                     }
 
                     return (T)obj;
