@@ -58,8 +58,8 @@ namespace Game.Brivotra
 			int j = 0;
 			// A model may add or remove entries while it runs. The index moves forward by 1 plus
 			// the change in count, so a removed entry is not skipped twice, and the upper bound
-			// follows the list size taken before each call.
-			while (j < num)
+			// follows the current list size.
+			while (j < this.m_listRemains.Count)
 			{
 				num = this.m_listRemains.Count;
 				this.m_listRemains[j].m_model.Process(curTime, tick);
@@ -75,7 +75,7 @@ namespace Game.Brivotra
 		{
 			int num = this.m_listRemains.Count;
 			int j = 0;
-			while (j < num)
+			while (j < this.m_listRemains.Count)
 			{
 				num = this.m_listRemains.Count;
 				this.m_listRemains[j].m_model.Render(curTime, tick);
