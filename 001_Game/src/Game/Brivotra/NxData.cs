@@ -130,7 +130,8 @@ namespace Game.Brivotra
         [NoToLuaAttribute]
         public bool Update<T>(ref T obj)
         {
-            FieldInfo[] fields = obj.GetType().GetFields();
+            object boxed = obj;
+            FieldInfo[] fields = boxed.GetType().GetFields();
             for (int n = 0; n < fields.Length; ++n)
             {
                 NxPropAttribute nxProp = null;
@@ -144,7 +145,7 @@ namespace Game.Brivotra
                     {
                         // SetValue throws if the stored value's type does not match the field, for
                         // example a long stored for an int field.
-                        fields[n].SetValue(obj, Get(nxProp.strPropName));
+                        fields[n].SetValue(boxed, Get(nxProp.strPropName));
                     }
                 }
 
@@ -219,6 +220,7 @@ namespace Game.Brivotra
                     }
                 }
             }
+            obj = (T)boxed;
             return true;
         }
 
@@ -390,8 +392,9 @@ namespace Game.Brivotra
 
         /// <summary>
         /// The handler arguments are in the order (old, new), the reverse of this method's
-        /// parameters. The same index shift as in NxEvent.ToNotify keeps the loop valid while
-        /// handlers add or remove entries.
+        /// parameters. As in NxEvent.ToNotify, the index follows the current handler's new position,
+        /// or is shifted by the change in list length if it removed itself, so handlers can add or
+        /// remove entries mid-dispatch.
         /// </summary>
         public void DispatchEvent(string field,System.Object value = null, System.Object oldValue = null)
         {
@@ -403,8 +406,10 @@ namespace Game.Brivotra
                 while (i < list.Count)
                 {
                     len = list.Count;
+                    NxDataHandlerData cur = list[i];
                     list[i].onData(field, oldValue, value, m_listEvent[field][i].strContext, m_listEvent[field][i].args);
-                    i += 1 + list.Count - len;
+                    int j = list.IndexOf(cur);
+                    i = j >= 0 ? j + 1 : i + 1 + list.Count - len;
                 }
             }
         }
