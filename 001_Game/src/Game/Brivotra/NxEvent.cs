@@ -32,7 +32,8 @@ namespace Game.Brivotra
         }
 
         /// <summary>
-        /// The index is shifted by any change in list length so a callback can add or remove
+        /// The index follows the current callback's new position, or is shifted by the change in list
+        /// length if it removed itself, so a callback can add or remove
         /// callbacks mid-dispatch. Example: if a callback removes itself, len 3 becomes 2, i += 0
         /// and the next one moves into slot i.
         /// </summary>
@@ -46,8 +47,10 @@ namespace Game.Brivotra
                 while(i < list.Count)
                 {
                     len = list.Count;
+                    NxOnEvent cur = list[i].cbEvent;
                     list[i].cbEvent(strEvent, list[i].strContext, list[i].objArgs);
-                    i += 1 + list.Count - len;
+                    int j = list.FindIndex(e => e.cbEvent == cur);
+                    i = j >= 0 ? j + 1 : i + 1 + list.Count - len;
                 }
             }
         }
