@@ -21,6 +21,11 @@ namespace Game.Brivotra
         /// </summary>
         void OnRenderImage(RenderTexture src, RenderTexture dst)
         {
+            if (m_imageEffectList.Count == 0)
+            {
+                Graphics.Blit(src, dst);
+                return;
+            }
             for (int i = 0; i < m_imageEffectList.Count; i++)
             {
                 m_imageEffectList[i].OnRenderImage(src, dst);
