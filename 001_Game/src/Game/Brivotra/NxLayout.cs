@@ -367,7 +367,11 @@ namespace Game.Brivotra
 			if( !string.IsNullOrEmpty( widgetInfo.parentWidget ) )
 			{
 				parentWidget = GetWidget( widgetInfo.parentWidget );
-				// Throws if the parent name is set but is no longer registered.
+				// Fails if the parent name is set but is no longer registered.
+				if( null == parentWidget )
+				{
+					return false;
+				}
 				parentPanel = parentWidget.GetPanel( widgetInfo.parentPanel );
 				if( null == parentPanel )
 				{
