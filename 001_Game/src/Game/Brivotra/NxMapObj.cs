@@ -1238,7 +1238,7 @@ namespace Game.Brivotra
 		{
 			// The sprite list is cleaned before the base frees the slot, because afterwards the
 			// logic can no longer be found by its key.
-			if (m_arrObjLogics[intKey] != null && m_listSpriteLogic.Contains((BasicSpriteLogic)m_arrObjLogics[intKey].pLogic))
+			if (m_arrObjLogics[intKey] != null && m_arrObjLogics[intKey].pLogic is BasicSpriteLogic && m_listSpriteLogic.Contains((BasicSpriteLogic)m_arrObjLogics[intKey].pLogic))
 			{
 				m_listSpriteLogic.Remove((BasicSpriteLogic)m_arrObjLogics[intKey].pLogic);
 			}
