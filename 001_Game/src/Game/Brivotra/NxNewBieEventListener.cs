@@ -283,7 +283,8 @@ namespace Game.Brivotra
 			{
 				m_bInPool = false;
 
-				if (m_dic.ContainsKey(intKey) && m_dic[intKey].Remove(intStep))
+				Dictionary<int, NxNewBieEventListener> dic = null;
+				if (m_dic.TryGetValue(intKey, out dic) && dic.ContainsKey(intStep) && dic[intStep] == this && dic.Remove(intStep))
 				{
 					if (m_dic[intKey].Count == 0)
 					{
@@ -323,7 +324,8 @@ namespace Game.Brivotra
 			if (m_bInActivePool && intKey != 0)
 			{
 				m_bInActivePool = false;
-				if (m_activeDic.ContainsKey(intKey) && m_activeDic[intKey].Remove(intStep))
+				Dictionary<int, NxNewBieEventListener> dic = null;
+				if (m_activeDic.TryGetValue(intKey, out dic) && dic.ContainsKey(intStep) && dic[intStep] == this && dic.Remove(intStep))
 				{
 					// This tests the outer dictionary, so an empty inner dictionary for a key
 					// stays in place.
