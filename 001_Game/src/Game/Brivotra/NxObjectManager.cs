@@ -117,6 +117,7 @@ namespace Game.Brivotra
                 // Destroy runs before the object leaves the list, with deletes before adds.
                 m_objsToDelete[i].Destroy();
                 this.nxobjs.Remove(this.m_objsToDelete[i]);
+                this.m_objsToAdd.Remove(this.m_objsToDelete[i]);
             }
             m_objsToDelete.Clear();
 
