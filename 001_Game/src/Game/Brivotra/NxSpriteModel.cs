@@ -270,6 +270,7 @@ namespace Game.Brivotra
 
                 m_activeItemList[i].active.OnEnd();
             }
+            m_activeItemList.Clear();
             m_active = string.Empty;
             // Restores the initial state, matching the field's initial value, so IsActList with
             // career -1 matches an idle model.
