@@ -319,9 +319,9 @@ namespace Game.Brivotra
         }
 
         /// <summary>
-        /// Listeners may add or remove handlers while being called. The index moves on by the
-        /// change in count, so after one removal it stays put and the next handler is not skipped.
-        /// This only holds if the change happens at or before the current position.
+        /// Listeners may add or remove handlers while being called. The index follows the current
+        /// handler to its new position, so the next handler is neither skipped nor repeated. If the
+        /// handler removed itself, the index moves on by the change in count instead.
         /// </summary>
         private void DispatchEvent(List<NxTableDataHandlerData> listEvent, object index, NxData data)
         {
@@ -330,8 +330,15 @@ namespace Game.Brivotra
             for (int i = 0; i < listEvent.Count; )
             {
                 before = listEvent.Count;
-                listEvent[i].onData(index, data, listEvent[i].strContext, listEvent[i].args);
+                NxTableDataHandlerData handler = listEvent[i];
+                handler.onData(index, data, handler.strContext, handler.args);
                 after = listEvent.Count;
+                int pos = listEvent.IndexOf(handler);
+                if (pos >= 0)
+                {
+                    i = pos + 1;
+                    continue;
+                }
 
                 // Example: 3 handlers, and handler 0 removes itself: before=3, after=2, i =
                 // 0+1+2-3 = 0, so the handler that moved into slot 0 runs next.
