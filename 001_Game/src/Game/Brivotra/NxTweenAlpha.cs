@@ -20,10 +20,13 @@ namespace Game.Brivotra
 
         public static NxTweenAlpha Begin (GameObject go , float duration ,float toAlpha)
         {
+            UIWidget current = NxUICommonTools.GetChild<UIWidget>(go);
+            float startAlpha = (null != current) ? current.alpha : 1f;
             NxTweenAlpha twee = Begin<NxTweenAlpha>(go, duration);
             // The start alpha is read from the widget at Begin, so the fade continues from the
             // widget's current alpha.
-            twee.from = twee.value;
+            twee.from = startAlpha;
+            twee.value = twee.from;
             twee.to = toAlpha;
             return twee;
         }
