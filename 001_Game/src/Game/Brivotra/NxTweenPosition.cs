@@ -20,18 +20,23 @@ namespace Game.Brivotra
 
         public static NxTweenPosition Begin (GameObject go, float duration, Vector3 pos)
         {
+            Vector3 startLocal = go.transform.localPosition;
+            Vector3 startWorld = go.transform.position;
             NxTweenPosition tween =  NxTween.Begin<NxTweenPosition>(go, duration);
             tween.m_go = go;
             // from is the transform's current position when Begin runs.
-            tween.from = tween.value;
+            tween.from = tween.worldSpace ? startWorld : startLocal;
+            if (tween.worldSpace) go.transform.position = startWorld; else go.transform.localPosition = startLocal;
             tween.to = pos;
             return tween;
         }
 
         public static NxTweenPosition Begin (GameObject go, float duration, Vector3 pos, bool bworld)
         {
+            Vector3 start = bworld ? go.transform.position : go.transform.localPosition;
             NxTweenPosition tween =  NxTween.Begin<NxTweenPosition>(go, duration);
-            tween.from = tween.value;
+            tween.from = start;
+            if (bworld) go.transform.position = start; else go.transform.localPosition = start;
             tween.to = pos;
             tween.worldSpace = bworld;
             return tween;
