@@ -21,22 +21,27 @@ namespace Game.Brivotra
 
         public static NxTweenRotation Begin (GameObject go, float duration, Vector3 to)
         {
+            Quaternion localRot = go.transform.localRotation;
+            Quaternion worldRot = go.transform.rotation;
             NxTweenRotation tween = NxTween.Begin<NxTweenRotation>(go, duration);
             tween.m_go = go;
             tween.m_trans = go.transform;
             // from is read back as eulerAngles, which Unity returns in the 0–360 range. A start of
             // -30° becomes 330°, and that affects plain Euler lerp.
-            tween.from = tween.value;
+            tween.from = (tween.worldSpace ? worldRot : localRot).eulerAngles;
+            if (tween.worldSpace) go.transform.rotation = worldRot; else go.transform.localRotation = localRot;
             tween.to = to;
             return tween;
         }
 
         public static NxTweenRotation Begin(GameObject go, float duration, Vector3 to, bool bworld)
         {
+            Quaternion start = bworld ? go.transform.rotation : go.transform.localRotation;
             NxTweenRotation tween = NxTween.Begin<NxTweenRotation>(go, duration);
             tween.m_go = go;
             tween.m_trans = go.transform;
-            tween.from = tween.value;
+            tween.from = start.eulerAngles;
+            if (bworld) go.transform.rotation = start; else go.transform.localRotation = start;
             tween.to = to;
             tween.worldSpace = bworld;
             return tween;
