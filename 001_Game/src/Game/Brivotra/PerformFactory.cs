@@ -13,7 +13,7 @@ namespace Game.Brivotra
             // result is an empty combined range, never null.
             SkillPerformConfigVo skillPerformMVo = SkillDataManager.Instance.GetSkillPerformConfig(intPerformId);
             List<CSpriteRangePerfrom> listRangePerform = new List<CSpriteRangePerfrom>();
-            if (skillPerformMVo != null && intPhaseId <= skillPerformMVo.listPhaseSkill.Count)
+            if (skillPerformMVo != null && 0 < intPhaseId && intPhaseId <= skillPerformMVo.listPhaseSkill.Count)
             {
                 SkillPhasePerformConfigVo skillPhasePerformMVo = skillPerformMVo.listPhaseSkill[intPhaseId - 1];
                 for (int i = 0; i < skillPhasePerformMVo.listRange.Count; ++i)
