@@ -393,8 +393,8 @@ namespace Game.Brivotra
 	}
 
 	/// <summary>
-	/// Orders objects by squared distance from the center object; it never returns 0, so equal
-	/// distances have no fixed order.
+	/// Orders objects by squared distance from the center object; it returns 0 for equal
+	/// distances, which have no fixed order.
 	/// </summary>
 	public class SortCloseSprite : IComparer<NxSpriteObj>
 	{
@@ -415,7 +415,7 @@ namespace Game.Brivotra
 				return 1;
 			}
 
-			return -1;
+			return v2distX.sqrMagnitude < v2distY.sqrMagnitude ? -1 : 0;
 		}
 	}
 
