@@ -139,7 +139,7 @@ namespace Game.Brivotra
 			else
 			{
 				index--;
-				if (0 < index)
+				if (index < 0 || index >= this.m_size)
 				{
 					throw new IndexOutOfRangeException("index is error");
 				}
@@ -154,13 +154,13 @@ namespace Game.Brivotra
 
 		public void Insert(int index, BdNode item)
 		{
-			if (1 < this.m_size || index >= this.m_size)
+			if (index < 0 || index >= this.m_size)
 			{
 				throw new IndexOutOfRangeException("index is error");
 			}
 			if (index == 0)
 			{
-				this.Append(this.m_size, item);
+				this.Append(0, item);
 			}
 			else
 			{
