@@ -179,13 +179,13 @@ namespace Game.Brivotra
             }
 
             // Checks come in the order mount, then flying item, the reverse of StartActive; a
-            // mount is checked even when it is hidden.
-            if (mountView != null)
+            // mount or flying item is checked only when it is shown.
+            if (mountView != null && mountView.IsShow())
             {
                 bool bActList = spriteView.IsActList("ride_", active, "_", intCareer);
                 return bActList;
             }
-            else if (faqiView != null)
+            else if (faqiView != null && faqiView.IsShow())
             {
                 return faqiView.IsActiving(active);
             }
