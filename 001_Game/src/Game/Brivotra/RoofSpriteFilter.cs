@@ -31,14 +31,13 @@ namespace Game.Brivotra
 		}
 
 		/// <summary>
-		/// The bucket is chosen from the current roof value, so a sprite whose roof crossed 0 since
-		/// it was added is left in its old list.
+		/// The sprite is removed from whichever list holds it, so a roof value that crossed 0 since
+		/// it was added does not leave it behind.
 		/// </summary>
 		public override void OnRemoveSprite(NxSpriteObj obj)
 		{
-			if (this.m_mapRoofSpiritObj.ContainsKey(obj.roof > 0f))
+			foreach (List<NxSpriteObj> list in this.m_mapRoofSpiritObj.Values)
 			{
-				List<NxSpriteObj> list = this.m_mapRoofSpiritObj[obj.roof > 0f];
 				list.Remove(obj);
 			}
 		}
