@@ -8,9 +8,9 @@ using LitJson;
 namespace Game.Brivotra
 {
 	/// <summary>
-	/// One scene's layout. Most members are IsRequired and written even at defaults. intNaviType is
-	/// not, so with protobuf-net's default handling a value of 1 may be omitted on write and comes
-	/// back as 1 from the initializer. Member 8's wire name is "ProtoMember", not "strMapData", so
+	/// One scene's layout. Members are IsRequired and written even at defaults, so intNaviType keeps
+	/// every value, including 0, rather than coming back as 1 from the initializer.
+	/// Member 8's wire name is "ProtoMember", not "strMapData", so
 	/// changing it would break readers matching by name. fltCameraHeight defaults to 0.5 when
 	/// unset. bornX, bornY and bornBlock together give the player spawn.
 	/// </summary>
@@ -82,7 +82,7 @@ namespace Game.Brivotra
 		
 		//导航类型
 		
-		[ProtoMember(12, Name = @"intNaviType",DataFormat = DataFormat.Default)]
+		[ProtoMember(12, IsRequired = true, Name = @"intNaviType",DataFormat = DataFormat.Default)]
 		public int intNaviType = 1;
 		
 		//初始出生的Npc列表
