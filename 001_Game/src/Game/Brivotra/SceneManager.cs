@@ -269,9 +269,8 @@ namespace Game.Brivotra
                 {
                     m_mapObjStatic = new NxMapObj(ESpriteStruct.ESS_ALONE2_1);
                     m_mapObjStatic.nxData = mapNxData;
-                    // This stores m_sceneObjStatic, not the map object, and it is null if
-                    // sceneObjStatic has not been read yet.
-                    Instance.mapNxData.Set<NxSceneObj>("strSpriteObj", m_sceneObjStatic);
+                    // This stores the map object itself.
+                    Instance.mapNxData.Set<NxMapObj>("strSpriteObj", m_mapObjStatic);
                 }
                 return m_mapObjStatic;
             }
@@ -376,9 +375,9 @@ namespace Game.Brivotra
             set
             {
                 int a = this.m_sceneNxdata.Get<int>(SceneNxDataDef.intSceneId, 0);
-                // The last dungeon id is copied from its own earlier value, not from the current
-                // dungeon id, so it stays the same across this switch.
-                int c = this.m_sceneNxdata.Get<int>(SceneNxDataDef.intLastDungeonId, 0);
+                // The last dungeon id is copied from the current dungeon id before it is
+                // overwritten.
+                int c = this.m_sceneNxdata.Get<int>(SceneNxDataDef.intDungeonId, 0);
 
                 this.m_sceneNxdata.name = NxDataManager.CreateSceneUid(value.intSceneId);
 
