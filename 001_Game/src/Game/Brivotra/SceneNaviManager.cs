@@ -586,8 +586,9 @@ namespace Game.Brivotra
         {
             // Any pending fly destination is cleared on every scene load.
             SetFlyDestination(0, 0, 0);
+            bool bDown = m_bOnSceneLoadEndDown;
             m_bOnSceneLoadEndDown = false;
-            if (bOnSceneLoadEndDown)
+            if (bDown)
             {
                 ShowFlyActive(false, OnFlyDownTrigger);
             }
