@@ -115,16 +115,16 @@ namespace Game.Brivotra
             }
             else
             {
-                // Saves only once. A second disable call does not overwrite the saved value with
+                // Saves only a nonzero volume. A second disable call does not overwrite the saved value with
                 // 0. Example: volume 0.8, disable, disable, enable gives back 0.8.
-                if ((this.fltSoundVolume != 0f) && (this.oldSoundVolume == -1f))
+                if (this.fltSoundVolume != 0f)
                 {
                     this.oldSoundVolume = this.fltSoundVolume;
                     // The setter also writes through to SoundConfiger and to every live item, so
                     // muting affects sounds already playing.
                     this.fltSoundVolume = 0f;
                 }
-                if ((this.fltMusicVolume != 0f) && (this.oldMusicVolume == -1f))
+                if (this.fltMusicVolume != 0f)
                 {
                     this.oldMusicVolume = this.fltMusicVolume;
                     this.fltMusicVolume = 0f;
