@@ -139,8 +139,19 @@ namespace Game.Brivotra
         {
             // Cancels a pending removal so that a remove followed by an add in the same frame
             // keeps the new registration.
-            this.listDelProcess.Remove(agent);
+            bool pending = this.listDelProcess.Remove(agent);
             FrameFucProcessElement item = new FrameFucProcessElement(agent, args);
+            if (pending)
+            {
+                for (int j = 0; j < this.listProcess.Count; j++)
+                {
+                    if (this.listProcess[j].m_agent == agent)
+                    {
+                        this.listProcess[j] = item;
+                        return;
+                    }
+                }
+            }
             this.listProcess.Add(item);
         }
 
