@@ -130,7 +130,7 @@ namespace Game.Brivotra
             // When several sprites overlap the tap, the one nearest the main camera wins.
             for (int i = 0; i < listTouch.Count; i++)
             {
-                fltDis = Vector3.Distance(Camera.main.transform.position, (Vector3)listTouch[i].position);
+                fltDis = Vector3.Distance(Camera.main.transform.position, m_mapObj.terrain.data.PositionToView(listTouch[i].position));
                 if (fltDistance > fltDis)
                 {
                     m_touchObj = listTouch[i];
