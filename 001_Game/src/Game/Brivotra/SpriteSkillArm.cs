@@ -51,6 +51,7 @@ namespace Game.Brivotra
                 m_listSkillInfo[i].OnEnd();
             }
             m_listSkillInfo.Clear();
+            m_dicSkillInfo.Clear();
         }
 
         public void SortSkillByReadyTime()
