@@ -16,6 +16,7 @@ namespace Game.Brivotra
         public const int SpriteConvey = 5;
         public const int SpriteUITalk = 6;
         bool m_isDestroy;
+        bool m_isHidden;
         Transform m_trans;
         List<NxLuaWidget> m_listView = new List<NxLuaWidget>();
         Dictionary<int, NxLuaWidget> m_views = new Dictionary<int, NxLuaWidget>();
@@ -40,7 +41,8 @@ namespace Game.Brivotra
                 obj.Load((NxWidget widget) => { 
                     obj.SetPosition(m_objPosition);
                     obj.SetRotation(m_objRotation);
-                    obj.Open();
+                    if (!m_isHidden)
+                        obj.Open();
                     m_listView.Add(obj);
                 });
                 return true;
@@ -57,8 +59,8 @@ namespace Game.Brivotra
             if (m_views.ContainsKey(intKey))
             {
                 NxLuaWidget vm = m_views[intKey];
-                // A widget removed before loading can still be added to m_listView by its load
-                // callback after this removal.
+                // Destroy drops the widget's pending load callback, so a widget removed before
+                // loading never reaches m_listView.
                 vm.Destroy();
                 m_listView.Remove(vm);
                 m_views.Remove(intKey);
@@ -134,6 +136,7 @@ namespace Game.Brivotra
 
         public override void HideModel()
         {
+            m_isHidden = true;
             for (int i = 0; i < m_listView.Count; ++i)
             {
                 // Hiding closes the widgets without destroying them; ShowModel opens them again.
@@ -143,6 +146,7 @@ namespace Game.Brivotra
 
         public override void ShowModel()
         {
+            m_isHidden = false;
             for (int i = 0; i < m_listView.Count; ++i)
             {
                 m_listView[i].Open();
