@@ -182,7 +182,7 @@ namespace Game.Brivotra
             }
             else if(m_scrollView.movement == UIScrollView.Movement.Vertical)
             {
-                m_scrollView.transform.localPosition = new Vector3(m_ori_pos.x, m_ori_pos.y - index * prefabBounds.size.y, m_ori_pos.z);
+                m_scrollView.transform.localPosition = new Vector3(m_ori_pos.x, m_ori_pos.y + index * prefabBounds.size.y, m_ori_pos.z);
                 m_scrollView.panel.clipOffset = new Vector2(m_ori_offset.x, m_ori_offset.y - index * prefabBounds.size.y);
             }
             // Replaces any onReposition set by RepositionTable, so onTableReposition is not raised
