@@ -265,10 +265,9 @@ namespace Game.Brivotra
 
             //通过WebRequest.Create方法（继承自WebRquest类）来实例化webrequest类对象，只有提供了正确的uri才能创建一个webrequest对象
             HttpWebRequest hwr = WebRequest.Create(resData.url) as HttpWebRequest;
-            // HttpWebRequest timeouts are in milliseconds, so the default of 600 is 0.6 seconds,
-            // not 600.
-            hwr.Timeout = m_requestTimeOut;
-            hwr.ReadWriteTimeout = m_readWriteTimeOut;
+            // HttpWebRequest timeouts are in milliseconds, so the values in seconds are converted.
+            hwr.Timeout = m_requestTimeOut * 1000;
+            hwr.ReadWriteTimeout = m_readWriteTimeOut * 1000;
             #endregion
 
             //异步调用
@@ -334,10 +333,10 @@ namespace Game.Brivotra
         /// </summary>
         void ReadDataCallback(IAsyncResult ar)
         {
+            WebReqState wrs = ar.AsyncState as WebReqState;
             try
             {
                 //处理读流事件 
-                WebReqState wrs = ar.AsyncState as WebReqState;
                 int read = wrs.OrginalStream.EndRead(ar);
 
                 if (read > 0)
@@ -370,8 +369,14 @@ namespace Game.Brivotra
             }
             catch (System.Exception)
             {
-                // On failure the file and the response are left open, and a partial file can
+                // On failure the file and the response are closed, and a partial file can
                 // remain until the next attempt deletes it.
+                if (wrs != null)
+                {
+                    try { wrs.fs.Close(); } catch (System.Exception) { }
+                    try { wrs.OrginalStream.Close(); } catch (System.Exception) { }
+                    try { wrs.WebResponse.Close(); } catch (System.Exception) { }
+                }
                 threadHandleRsult = -3;
                 threadHandleFinish = true;
             }
