@@ -255,9 +255,19 @@ namespace Game.Brivotra
             m_fltCurrentAngle = m_startAngle;
             // The render target matches the widget's pixel size and has a 16-bit depth buffer. For
             // example, a 256x512 widget gets a 256x512 target. It is allocated on every call, and
-            // the previous one is not released here.
+            // the previous one is released once the camera has moved to the new one.
+            RenderTexture oldTexture = m_renderTexture;
             m_renderTexture = new RenderTexture((int)m_texFigure.width, (int)m_texFigure.height, 16);
             m_renderTexture.antiAliasing = 2;
+            if (null != gv && null != m_camera)
+            {
+                m_camera.targetTexture = m_renderTexture;
+                m_camera.ResetAspect();
+            }
+            if (null != oldTexture)
+            {
+                oldTexture.Release();
+            }
             // The texture stays empty until CameraLookAt has placed the camera over a loaded
             // model, so an unpositioned frame is never shown.
             m_texFigure.mainTexture = null;
@@ -709,6 +719,8 @@ namespace Game.Brivotra
 
         private bool m_bBuilding;
 
+        private bool m_bRebuild;
+
         private string m_strModel;
 
         private string m_strTag;
@@ -771,9 +783,16 @@ namespace Game.Brivotra
             m_strActive = strActive;
             // Rebuilds at once only while the widget is open and no load is still pending.
             // Otherwise the new data is used at the next open or when the pending load finishes.
-            if (state == WidgetState.Open && m_strModel != null && !m_bBuilding)
+            if (state == WidgetState.Open && m_strModel != null)
             {
-                BuildView();
+                if (m_bBuilding)
+                {
+                    m_bRebuild = true;
+                }
+                else
+                {
+                    BuildView();
+                }
             }
         }
 
@@ -812,6 +831,15 @@ namespace Game.Brivotra
         {
             // Cleared even if the load failed, so a later SetModelData can start a rebuild.
             m_bBuilding = false;
+            if (m_bRebuild)
+            {
+                m_bRebuild = false;
+                if (state == WidgetState.Open)
+                {
+                    BuildView();
+                    return;
+                }
+            }
             // If the 3D root is gone because the widget was closed while loading, the model is not
             // adopted.
             if (null != modelItem && null != gv)
