@@ -25,7 +25,7 @@ namespace Game.Brivotra
         {
             get
             {
-                return m_objSprite.position;
+                return m_objSprite.position + m_offSet;
             }
         }
 
