@@ -204,7 +204,7 @@ public class GameModelPool
 
     /// <summary>
     /// Ensures at least one instance exists for the path, leaving it freed in the pool; the
-    /// callback always receives true.
+    /// callback receives false when GetModel refuses the request, otherwise true.
     /// </summary>
     public void SeedModel(string modelUrl, string itemPoolType, GetSeedFinish callBack)
     {
@@ -214,11 +214,16 @@ public class GameModelPool
 			return;
 		}
 
-		GetModel(modelUrl, itemPoolType, delegate(GameModelItem modeItem) {
+		bool bAccepted = GetModel(modelUrl, itemPoolType, delegate(GameModelItem modeItem) {
 			// The loaded instance is handed back at once so it stays in the pool as a free seed.
 			modeItem.Release();
 			callBack(true);
 		});
+
+		if (!bAccepted)
+		{
+			callBack(false);
+		}
     }
 
     public delegate void GetSeedFinish(bool bSucess);
