@@ -136,7 +136,6 @@ namespace Resource
             // 如果缓存中存在资源，则直接返回
             if (m_cacheDic.ContainsKey(path))
             {
-                if (callback != null)
                 {
                     AssetBundleFileInfo fileInfo = m_cacheDic[path];
 
@@ -150,7 +149,10 @@ namespace Resource
                             info.assetRefCount++;
                         }
                     }
-                    callback(fileInfo.obj, param);
+                    if (callback != null)
+                    {
+                        callback(fileInfo.obj, param);
+                    }
                 }
                 return;
             }
@@ -288,7 +290,10 @@ namespace Resource
                     {
                         for (int i = 0; i < fileInfo.depList.Count; i++)
                         {
-                            fileInfo.depList[i].Unload(true);
+                            if (fileInfo.depList[i].isUnload && !fileInfo.depList[i].isCached)
+                            {
+                                fileInfo.depList[i].Unload(true);
+                            }
                         }
                         fileInfo.depList.Clear();
                     }
@@ -426,11 +431,26 @@ namespace Resource
                         }
                         m_cacheDic.Add(depPath, depInfo);
                         m_downloadDic.Remove(depPath);
+                        for (int k = m_requestList.Count - 1; k >= 0; k--)
+                        {
+                            if (k < m_requestList.Count)
+                            {
+                                ResourceRequest depRequest = m_requestList[k];
+                                if (depRequest.path == depPath)
+                                {
+                                    depInfo.assetRefCount++;
+                                    m_requestList.RemoveAt(k);
+                                    if (depRequest.callback != null)
+                                    {
+                                        depRequest.callback(depInfo.obj, depRequest.param);
+                                    }
+                                }
+                            }
+                        }
                     }
-                    // A dependency already cached is still added using a new, unloaded info
-                    // object, so the reference counts raised through depList land on that copy and
-                    // not on the cached entry.
-                    depList.Add(depInfo);
+                    // The cached entry of the dependency is added, so the reference counts raised
+                    // through depList land on the cached entry.
+                    depList.Add(m_cacheDic.ContainsKey(depPath) ? m_cacheDic[depPath] : depInfo);
                 }
             }
 
