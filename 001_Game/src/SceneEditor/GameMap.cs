@@ -163,7 +163,7 @@ namespace SceneEditor
         {
             if (mapVo != null)
             {
-                // The distance from the point to the cell's top edge becomes the first
+                // The distance from the point to the cell's top edge becomes the vertical
                 // interpolation factor.
                 float tempZdiff = (intY + 1) * mapVo.m_fltCellsize - position.y;
                 // Grid points are keyed row by row as y * length + x, so the right neighbour is +1
@@ -192,15 +192,13 @@ namespace SceneEditor
                         && mapVo.m_specialPointHeight[keyLeftTop + 1][3] != float.MinValue ? mapVo.m_specialPointHeight[keyLeftTop + 1][3] : mapVo.m_terrainDicHeight[keyLeftTop + 1];
 
 
-                    // Both calls use the top-edge distance as the factor, so height1 and height2
-                    // are blended toward the bottom-row value and not along X as the corner names
-                    // suggest.
-                    float height1 = GetSlope(heightLeftBottom, heightRigthBottom, tempZdiff);
-                    float height2 = GetSlope(heighLeftTop, heightRigthTop, tempZdiff);
+                    // Both rows are blended along X using the distance from the cell's left edge.
+                    float tempXdiff = position.x - intX * mapVo.m_fltCellsize;
+                    float height1 = GetSlope(heightRigthBottom, heightLeftBottom, tempXdiff);
+                    float height2 = GetSlope(heightRigthTop, heighLeftTop, tempXdiff);
 
-                    // The second factor is the distance from the cell's left edge.
-                    tempZdiff = position.x - intX * mapVo.m_fltCellsize;
-                    return GetSlope(height2, height1, tempZdiff);
+                    // The rows are then blended by the distance from the cell's top edge.
+                    return GetSlope(height1, height2, tempZdiff);
                 }
                 else
                 {
