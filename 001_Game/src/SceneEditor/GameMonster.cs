@@ -98,8 +98,10 @@ namespace SceneEditor
             pos.x = monsterVo.pos.x;
             pos.y = monsterVo.pos.y;
             pos.z = monsterVo.pos.z;
-            // Config pos is applied as world position, while MakeXML writes map-relative pos.
-            transform.position = pos;
+            // Config pos is map-relative, with y as height above the map's terrain, as MakeXML writes it.
+            Vector3 mapPos = map.gameObject.transform.position;
+            mapPos.y = map.GetPostionHeight(new Vector2(pos.x, pos.z));
+            transform.position = pos + mapPos;
 
             forward.x = monsterVo.forward.x;
             forward.y = monsterVo.forward.y;
