@@ -69,8 +69,8 @@ namespace SceneEditor
             GameMap map = null;
             
             GameObject go = gameObject;
-            // The loop stops once the current object has no parent, so a GameMap sitting on the
-            // root object itself is never found and null is returned.
+            // The loop stops once the current object has no parent, so the root object itself
+            // is checked after the loop.
             while (map == null && go.transform.parent)
             {
                 // The search starts with this object's own components, then moves up one parent
@@ -78,6 +78,8 @@ namespace SceneEditor
                 map = go.GetComponent <GameMap>();
                 go = go.transform.parent.gameObject;
             }
+            if (map == null)
+                map = go.GetComponent<GameMap>();
 
             return map;
         }
