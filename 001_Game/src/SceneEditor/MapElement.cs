@@ -310,6 +310,8 @@ namespace SceneEditor
                 map = go.GetComponent<GameMap>();
                 go = go.transform.parent.gameObject;
             }
+            if (map == null)
+                map = go.GetComponent<GameMap>();
 
             return map;
         }
@@ -414,9 +416,9 @@ namespace SceneEditor
                 if (curPointObj.gameObject.name != "center_node")
                 {
                     Vector3 curPoint = curPointObj.position;
-                    // When wrapping around, the next point is child 1, not child 0, so this
-                    // assumes child 0 is the "center_node".
-                    Vector3 nextPoint = (i + 1) >= obj.transform.childCount ? polygon.GetChild(1).position : polygon.GetChild(i + 1).position;
+                    // When wrapping around, the next point is child 0, or child 1 when child 0 is
+                    // the "center_node".
+                    Vector3 nextPoint = (i + 1) >= obj.transform.childCount ? polygon.GetChild(polygon.GetChild(0).gameObject.name == "center_node" ? 1 : 0).position : polygon.GetChild(i + 1).position;
 
                     //该三角形面积 
                     Vector3 a = curPoint - firstPoint;
@@ -434,9 +436,9 @@ namespace SceneEditor
 
             }
 
-            // When the summed area is not positive (clockwise winding or a degenerate shape), the
-            // weighted sum is returned without dividing by the area.
-            if (S > 0)
+            // When the summed area is zero (a degenerate shape), the weighted sum is returned
+            // without dividing by the area.
+            if (S != 0)
             {
                 pPoint.x = pPoint.x * (1 / S);
                 pPoint.z = pPoint.z * (1 / S);
