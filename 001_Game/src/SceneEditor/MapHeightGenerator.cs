@@ -164,7 +164,7 @@ namespace SceneEditor
                 int j = (int)v.y;
                 int startPoint = kv.Key;
                 int p1 = (j + 1) * mapVo.length + i;
-                if (mapVo.m_terrainDicHeight.ContainsKey(startPoint + 1) && mapVo.m_terrainDicHeight.ContainsKey(p1) && mapVo.m_terrainDicHeight.ContainsKey(p1 + 1))
+                if (i + 1 < mapVo.length && mapVo.m_terrainDicHeight.ContainsKey(startPoint + 1) && mapVo.m_terrainDicHeight.ContainsKey(p1) && mapVo.m_terrainDicHeight.ContainsKey(p1 + 1))
                 {
                     float centerH = mapVo.m_terrainDicHeight[startPoint];
                     SpecialPointH(mapVo, centerH, startPoint, 0);
