@@ -88,12 +88,11 @@ namespace SceneEditor
         /// </summary>
         private static void PolygonContainGrid(GameMap map, Polygon2D polygon, MapSpecialGrid mapSpecialGrid, MapElement element)
         {
-            // Unlike the segment and mesh passes, this loop runs to the last row and column, so
-            // index3 and index4 can reach past the grid. The height-key check below then skips
-            // those cells.
-            for (int i = 0; i < map.mapVo.length; ++i)
+            // Like the segment and mesh passes, this loop stops before the last row and column, so
+            // index2, index3 and index4 stay within the grid.
+            for (int i = 0; i < map.mapVo.length - 1; ++i)
             {
-                for (int j = 0; j < map.mapVo.width; ++j)
+                for (int j = 0; j < map.mapVo.width - 1; ++j)
                 {
                     // Corner vertices use row-major indexing with length vertices per row. With
                     // length 10, cell (2,3) uses vertices 32, 33, 42 and 43.
