@@ -15,8 +15,10 @@ namespace Game.Brivotra
 
         public static NxTweenScale Begin(GameObject go, float duration, Vector3 pos) 
 		{
+			Vector3 start = go.transform.localScale;
 			NxTweenScale tween = NxTween.Begin<NxTweenScale>(go, duration);
-			tween.from = tween.value;
+			tween.from = start;
+			tween.value = tween.from;
 			tween.to = pos;
 			return tween;
 		}
