@@ -27,6 +27,55 @@ namespace Game.Tests
             Assert.Equal("hp:5>:bar1", seen[3]);
         }
 
+        // The first listener adds one on the first call and removes the second on the next; the others
+        // already there are each called once: for fields, notifications and table rows alike.
+        [Fact]
+        public void AListenerAddingOrRemovingOthersLeavesEachRegisteredOneCalledOnce()
+        {
+            if (World.Isolated(GetType())) return;
+            NxData data = new NxData("role");
+            List<string> seen = new List<string>();
+            NxData.NxDataOnData later = (key, from, to, context, args) => seen.Add("later" + to);
+            data.AddEvent("hp", (key, from, to, context, args) =>
+            {
+                seen.Add("first" + to);
+                if ((int)to == 1) data.AddEvent("hp", (k, f, t, c, a) => { });
+                else data.RemoveEvent("hp", later);
+            });
+            data.AddEvent("hp", later);
+            data.Set("hp", 1);
+            data.Set("hp", 2);
+            Assert.Equal(new[] { "first1", "later1", "first2" }, seen);
+
+            seen.Clear();
+            int hits = 0;
+            NxEvent.NxOnEvent next = (ev, context, args) => seen.Add("later" + hits);
+            data.AddNotify("hit", (ev, context, args) =>
+            {
+                seen.Add("first" + ++hits);
+                if (hits == 1) data.AddNotify("hit", (e, c, a) => { });
+                else data.RemoveNotify("hit", next);
+            });
+            data.AddNotify("hit", next);
+            data.ToNotify("hit");
+            data.ToNotify("hit");
+            Assert.Equal(new[] { "first1", "later1", "first2" }, seen);
+
+            seen.Clear();
+            NxTableData bag = data.table["bag"];
+            NxTableData.NxTableDataOnChange slot = (index, row, context, args) => seen.Add("slot" + index);
+            bag.AddAddEvent((index, row, context, args) =>
+            {
+                seen.Add("count" + index);
+                if ((int)index == 1) bag.AddAddEvent((i, r, c, a) => { });
+                else bag.RemoveAddEvent(slot);
+            });
+            bag.AddAddEvent(slot);
+            bag.Add(1);
+            bag.Add(2);
+            Assert.Equal(new[] { "count1", "slot1", "count2" }, seen);
+        }
+
         [Fact]
         public void CommitCopiesTaggedFieldsAndUpdateReadsThemBack()
         {

@@ -52,6 +52,29 @@ namespace Game.Tests
             while (!atOnce && clock.Elapsed.TotalSeconds < 10)
                 Engine.RunFrame(0.02f);
             Assert.True(atOnce);
+
+            // Atlas, held on its own, stays held when Main, loaded after it, is unloaded.
+            string main = null;
+            rm.Load("UI/Main", (obj, param) => main = ((TextAsset)obj).text);
+            while (main == null && clock.Elapsed.TotalSeconds < 10)
+                Engine.RunFrame(0.02f);
+            rm.UnloadAsset("UI/Main");
+            atOnce = false;
+            rm.Load("UI/Atlas", (obj, param) => atOnce = true);
+            Assert.True(atOnce, "Atlas was dropped with Main although still held");
+
+            // Frame asked for while Bag is fetching it as its dependency still comes.
+            Bundle(dir, "UI/Bag", "Bag");
+            Bundle(dir, "UI/Frame", "Frame");
+            rm.bundleDepDic["UI/Bag"] = new List<BundleDepInfoConfigVo> { new BundleDepInfoConfigVo { dep = "UI/Frame.assetbundle" } };
+            string bag = null, frame = null;
+            rm.Load("UI/Bag", (obj, param) => bag = ((TextAsset)obj).text);
+            Engine.RunFrame(0.02f);
+            rm.Load("UI/Frame", (obj, param) => frame = ((TextAsset)obj).text);
+            while ((bag == null || frame == null) && clock.Elapsed.TotalSeconds < 10)
+                Engine.RunFrame(0.02f);
+            Assert.Equal("Bag", bag);
+            Assert.Equal("Frame", frame);
         }
 
         [Fact]
