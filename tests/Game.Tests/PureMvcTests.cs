@@ -32,6 +32,11 @@ namespace Game.Tests
             merge.dicMerge["Test/Only"] = "Test/Merged";
             WriteBundle(Path.Combine(dir, "streaming", "Config", "bundle_dep.assetbundle"), "bundle_dep.bytes", dep);
             WriteBundle(Path.Combine(dir, "streaming", "Config", "data_mergeRes.assetbundle"), "data_mergeRes.bytes", merge);
+            // Scene 97 enters without navigation (type 0).
+            var scenes = new SceneInfoConfig();
+            scenes.dicSceneInfo[97] = new SceneInfoConfigVo { intSceneId = 97, intSceneType = 100, strResId = "Login", intNaviType = SceneNaviType.intType0 };
+            Directory.CreateDirectory(Path.Combine(dir, "streaming", "Config", "proxy"));
+            WriteBundle(Path.Combine(dir, "streaming", "Config", "proxy", "data_scene.assetbundle"), "data_scene.bytes", scenes);
             string scene = null;
             LuaMediatorListener.Instance.RegisterObserver("Scene", (name, body, type) => scene = scene ?? type + ":" + body);
 
@@ -44,6 +49,7 @@ namespace Game.Tests
             Assert.Equal("Test/Common.assetbundle", ResourceManager.Instance.bundleDepDic["Test/Only"][0].dep);
             Assert.Equal("Test/Merged", ResourceManager.Instance.bundleMergeDic["Test/Only"]);
             Assert.Equal("GotoScene:97", scene);
+            Assert.Equal(SceneNaviType.intType0, SceneManager.Instance.GetSceneInfoConfigVo(97).intNaviType);
             LuaMediatorListener.Instance.RemoveObserver("Scene", null);
         }
 

@@ -1,5 +1,8 @@
+using System.Collections.Generic;
+using System.Linq;
 using Game.Brivotra;
 using PureMVC.Patterns;
+using UnityEngine;
 using Xunit;
 
 namespace Game.Tests
@@ -25,6 +28,24 @@ namespace Game.Tests
             Assert.Equal(0f, SoundConfiger.Instance.soundVolume);
             quality.OnEnd();
             CSToLuaInterManager.SetQualitySetting(SettingNxDataDef.SoundEffect, false);
+        }
+
+        // The main role's quality logic shows the nearest players in full up to its limit and the rest half, every frame;
+        // players at equal distances are a tie, not an error.
+        [Fact]
+        public void MainRoleShowsPlayersUpToItsLimitInFullAndTheRestHalfEvenAtEqualDistances()
+        {
+            if (World.Isolated(GetType())) return;
+            SceneTests.Hall(20, new MapConfigVo());
+            LuaSpriteObj me = SceneTests.Sprite(SpriteGroup.SelfPlayer, "me", 10.5f, 10.5f, CampGroup.Justice);
+            List<LuaSpriteObj> players = new List<LuaSpriteObj>();
+            for (int i = 0; i < 20; i++)
+                players.Add(SceneTests.Sprite(SpriteGroup.Player, "p" + i, 13.5f, 10.5f, CampGroup.Justice));
+
+            Engine.RunFrames(30, 1f / 30f);
+
+            int limit = me.GetSpriteObj().logic<PlayerQualityLogic>(LogicGroup.Quality).intLimitPlayer;
+            Assert.Equal(20 - limit, players.Count(p => p.GetSpriteObj().logic<SpriteViewLogic>(LogicGroup.View).IsHalf()));
         }
 
         [Fact]
