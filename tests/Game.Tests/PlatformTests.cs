@@ -126,6 +126,18 @@ namespace Game.Tests
                 byte[] body = new byte[] { 0, 0, 0x01, 0xF5, 0, 8 }.Concat(Encoding.ASCII.GetBytes("h501.jpg")).Append((byte)0).ToArray();
                 game.Send(new byte[] { 0, 0, 0, (byte)(7 + body.Length), 0x33, 0x0C, 0 }.Concat(body).ToArray());
                 NetTests.RunUntil(() => { NetTests.Pump(); return tex.mainTexture != null; });
+
+                // "Use the default avatar": PtS13067 { result 1 } shows a message through Lua and notifies the proxy's data.
+                LuaTests.Feed("Main.lua", "function UIOperationOpenView(key, args) shown = args:GetValue(0) return true end function Shown() return shown end");
+                LuaManager.Get().InitStart();
+                bool useDefault = false;
+                proxy.data.AddNotify(CustomHeadNameDef.UseDefaultRoleHead, (e, c, a) => useDefault = true);
+                proxy.Send13067();
+                Assert.Equal(new byte[] { 0, 4, 0x33, 0x0B }, game.Receive(4));
+                game.Send(new byte[] { 0, 0, 0, 8, 0x33, 0x0B, 0, 1 });
+                NetTests.RunUntil(() => { NetTests.Pump(); return useDefault; });
+                Assert.Equal("Default Avatar set", LuaManager.Instance.CallFunction("Shown")[0]);
+                LuaManager.Destroy();
                 net.Disconnect();
             }
             Assert.Equal(new byte[] { 0xFF, 0xD8, 1, 2 }, File.ReadAllBytes(Application.persistentDataPath + "/customimage/big/h501.jpg"));

@@ -6,6 +6,7 @@ using System.IO.Compression;
 using System.Security.Cryptography;
 using System.Text;
 using Game.Brivotra;
+using GameServer;
 using Resource;
 using UnityEngine;
 using UpdateServer;
@@ -124,11 +125,18 @@ namespace Game.Tests
             PlayerPrefs.SetString("Extra/Far.assetbundle__md5__", "old");
             PlayerPrefs.SetInt("Extra/Far.assetbundle__restype__", 0);
 
+            using (var bare = new FileServer(Directory.CreateTempSubdirectory().FullName))
             using (var server = new FileServer(served))
             {
-                PlayerPrefs.SetString(ResourcePath.serverPathKey, server.Url);
+                // A server lacking the version file stops the update; a later call starts it again.
+                PlayerPrefs.SetString(ResourcePath.serverPathKey, bare.Url);
                 Game.Brivotra.LittleDownHelper.Instance.StartLaterUpdate();
-                RunUntil(() => Game.Brivotra.LittleDownHelper.Instance.isLittleDownFinish);
+                PlayerPrefs.SetString(ResourcePath.serverPathKey, server.Url);
+                RunUntil(() =>
+                {
+                    Game.Brivotra.LittleDownHelper.Instance.StartLaterUpdate();
+                    return Game.Brivotra.LittleDownHelper.Instance.isLittleDownFinish;
+                });
             }
             Assert.Equal(far, File.ReadAllBytes(ResourcePath.localPath + "Extra/Far.assetbundle"));
             Assert.Equal("f00d", PlayerPrefs.GetString("Extra/Far.assetbundle__md5__"));
@@ -155,6 +163,17 @@ namespace Game.Tests
             each.Sort();
             Assert.Equal(new[] { "a", "b" }, each);
             Assert.Equal("second", File.ReadAllText(dir + "/got/b.txt"));
+
+            // Timeouts are in seconds: a server that answers after a second is waited for.
+            bool late = false;
+            using (var slow = new LoopbackServer())
+            {
+                ThreadDownHelper.Instance.DownLoad(new[] { new ThreadDownData { name = "c", url = "http://127.0.0.1:" + slow.Port + "/c.txt", savepath = dir + "/got/c.txt" } }, () => late = true);
+                System.Threading.Thread.Sleep(1000);
+                slow.Send(Encoding.ASCII.GetBytes("HTTP/1.0 200 OK\r\nContent-Length: 5\r\n\r\nlater"));
+                RunUntil(() => late);
+            }
+            Assert.Equal("later", File.ReadAllText(dir + "/got/c.txt"));
         }
         // Type 5 is skipped by updating; a packaged file of that type counts unless flagged for update.
         [Fact]
