@@ -72,7 +72,7 @@ namespace Game.Brivotra
             {
                 // While the skill driver refuses to continue, the state waits without moving or
                 // attacking.
-                if (fromSprite.driver<SpritePlayerSkillArmDriver>((int)DriverGroup.SkillArm).canContinueSkill)
+                if (fromSprite.driver<SpritePlayerSkillArmDriver>(DriverGroup.SkillArm).canContinueSkill)
                 {
                     fltMaxDistance = info.fltChaseRange;
                 }
@@ -153,7 +153,7 @@ namespace Game.Brivotra
 
                     if (null != info)
                     {
-                        SpritePlayerSkillArmDriver skillDriver = fromSprite.driver<SpritePlayerSkillArmDriver>((int)DriverGroup.SkillArm);
+                        SpritePlayerSkillArmDriver skillDriver = fromSprite.driver<SpritePlayerSkillArmDriver>(DriverGroup.SkillArm);
                         // When the skill cannot be released yet, for example during cooldown, the
                         // state keeps waiting in place.
                         if (!skillDriver.CanRealseSkill(info))
@@ -163,7 +163,7 @@ namespace Game.Brivotra
 
                         // The lock target is set before release so the skill resolves against this
                         // target.
-                        fromSprite.driver<SpritePlayerTargetDriver>((int)DriverGroup.PlayerTarget).objTarget = toSprite;
+                        fromSprite.driver<SpritePlayerTargetDriver>(DriverGroup.PlayerTarget).objTarget = toSprite;
                         skillDriver.ReleaseSkill(info);
                     }
 

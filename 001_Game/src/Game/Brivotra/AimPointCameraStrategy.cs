@@ -48,7 +48,7 @@ namespace Game.Brivotra
             }
             // Registration requires the scene's zoom logic to exist. Unlike End, no null check is
             // made here.
-            SceneManager.Instance.scene.sceneObj.logic<CameraZoomLogic>((int)LogicGroup.CameraZoom).RegisterZoomEvent(this);
+            SceneManager.Instance.scene.sceneObj.logic<CameraZoomLogic>(LogicGroup.CameraZoom).RegisterZoomEvent(this);
         }  
 
         public  void OnProcess(FakeTruckCamera fakeCamera, float curTimer, float tick)
@@ -98,9 +98,9 @@ namespace Game.Brivotra
         {
             if (SceneManager.Instance.scene != null
                 && SceneManager.Instance.scene.sceneObj != null
-                && SceneManager.Instance.scene.sceneObj.logic<CameraZoomLogic>((int)LogicGroup.CameraZoom) != null)
+                && SceneManager.Instance.scene.sceneObj.logic<CameraZoomLogic>(LogicGroup.CameraZoom) != null)
             {
-                SceneManager.Instance.scene.sceneObj.logic<CameraZoomLogic>((int)LogicGroup.CameraZoom).UnRegisterZoomEvent(this);
+                SceneManager.Instance.scene.sceneObj.logic<CameraZoomLogic>(LogicGroup.CameraZoom).UnRegisterZoomEvent(this);
             }
         }
 

@@ -21,10 +21,10 @@ namespace Game.Brivotra
 
         public override StateChange onStart(float curTime)
         {
-            if (objSprite.logic<SpriteMoveLogic>(0) != null)
+            if (objSprite.logic<SpriteMoveLogic>(LogicGroup.Move) != null)
             {
                 // Movement is frozen while collecting and always unfrozen in onEnd.
-                objSprite.logic<SpriteMoveLogic>(0).m_Frozen.bFrozen = true;
+                objSprite.logic<SpriteMoveLogic>(LogicGroup.Move).m_Frozen.bFrozen = true;
             }
             return StateChange.Success;
         }
@@ -37,9 +37,9 @@ namespace Game.Brivotra
 
         public override StateChange onEnd(float curTime)
         {
-            if (objSprite.logic<SpriteMoveLogic>(0) != null)
+            if (objSprite.logic<SpriteMoveLogic>(LogicGroup.Move) != null)
             {
-                objSprite.logic<SpriteMoveLogic>(0).m_Frozen.bFrozen = false;
+                objSprite.logic<SpriteMoveLogic>(LogicGroup.Move).m_Frozen.bFrozen = false;
             }
             return StateChange.Success;
         }

@@ -45,10 +45,10 @@ namespace Game.Brivotra
 
             DeadMVo move = activeLogic.m_Dead;
             move.bPlayingDeath = true;
-            objSprite.logic<SpriteMoveLogic>(0).m_Frozen.bFrozen = true;
+            objSprite.logic<SpriteMoveLogic>(LogicGroup.Move).m_Frozen.bFrozen = true;
             objSprite.header = activeLogic.m_Dead.header;
             {
-                SpriteForceLogic logic = objSprite.logic<SpriteForceLogic>(2);
+                SpriteForceLogic logic = objSprite.logic<SpriteForceLogic>(LogicGroup.Force);
                 if (logic != null)
                 {
                     SuffMVo take = activeLogic.m_Suff;
@@ -63,7 +63,7 @@ namespace Game.Brivotra
                 }
             }
             // 死亡改变模型
-            objSprite.logic<SpriteViewLogic>(3).StartActive("death", 1, -1);
+            objSprite.logic<SpriteViewLogic>(LogicGroup.View).StartActive("death", 1, -1);
             onEndRemove = false;
         
             return StateChange.Success;
@@ -71,7 +71,7 @@ namespace Game.Brivotra
 
         public override StateProc OnProcess(float curTime, float deltaTime, float tick)
         {
-            if (!objSprite.logic<SpriteViewLogic>(3).IsActiving("death"))
+            if (!objSprite.logic<SpriteViewLogic>(LogicGroup.View).IsActiving("death"))
             {
                 onEndRemove = true;
                 return StateProc.End;
@@ -95,14 +95,14 @@ namespace Game.Brivotra
             activeLogic.m_Dead.bBreak = false;
             activeLogic.m_Dead.bTrigger = false;
             // 还原模型
-            if (objSprite.logic<SpriteViewLogic>(3) != null)
+            if (objSprite.logic<SpriteViewLogic>(LogicGroup.View) != null)
             {
-                objSprite.logic<SpriteViewLogic>(3).StopActive();
+                objSprite.logic<SpriteViewLogic>(LogicGroup.View).StopActive();
             }
             // 解除冻结移动
-            if (objSprite.logic<SpriteMoveLogic>(0) != null)
+            if (objSprite.logic<SpriteMoveLogic>(LogicGroup.Move) != null)
             {
-                objSprite.logic<SpriteMoveLogic>(0).m_Frozen.bFrozen = false;
+                objSprite.logic<SpriteMoveLogic>(LogicGroup.Move).m_Frozen.bFrozen = false;
             }
 
             // The sprite is removed only after a completed death, not when the state is
@@ -115,7 +115,7 @@ namespace Game.Brivotra
 
             if (SceneManager.Instance.player != null)
             {
-                SpritePlayerTargetDriver target = SceneManager.Instance.player.driver<SpritePlayerTargetDriver>(3);
+                SpritePlayerTargetDriver target = SceneManager.Instance.player.driver<SpritePlayerTargetDriver>(DriverGroup.PlayerTarget);
                 // Clears the player's target and chase if they point at this sprite, so nothing
                 // holds a removed sprite.
                 if (target != null && target.objTarget == this.objSprite)

@@ -28,9 +28,9 @@ namespace Game.Brivotra
         public override void OnRender(float curTime, float tick)
         {
             // Fly is restarted only when not already playing, to avoid resetting it every frame.
-            if (!objSprite.logic<SpriteViewLogic>(3).IsActiving("fly"))
+            if (!objSprite.logic<SpriteViewLogic>(LogicGroup.View).IsActiving("fly"))
             {
-                objSprite.logic<SpriteViewLogic>(3).StartActive("fly", 1.0f, -1);
+                objSprite.logic<SpriteViewLogic>(LogicGroup.View).StartActive("fly", 1.0f, -1);
             }
         }
     }

@@ -31,16 +31,16 @@ namespace Game.Brivotra
             {
                 m_fltIdeTime += tick;
 
-                if (!objSprite.logic<SpriteViewLogic>(3).IsActiving("relax") &&
-                    !objSprite.logic<SpriteViewLogic>(3).IsActiving("idle"))
+                if (!objSprite.logic<SpriteViewLogic>(LogicGroup.View).IsActiving("relax") &&
+                    !objSprite.logic<SpriteViewLogic>(LogicGroup.View).IsActiving("idle"))
                 {
-                    objSprite.logic<SpriteViewLogic>(3).StartActive("idle", 1.0f, -1);
+                    objSprite.logic<SpriteViewLogic>(LogicGroup.View).StartActive("idle", 1.0f, -1);
                 }
 
                 if (9.0f < m_fltIdeTime)
                 {
                     m_fltIdeTime = 0;
-                    objSprite.logic<SpriteViewLogic>(3).StartActive("relax", 1.0f, -1);
+                    objSprite.logic<SpriteViewLogic>(LogicGroup.View).StartActive("relax", 1.0f, -1);
                 }
             }
 
@@ -53,11 +53,11 @@ namespace Game.Brivotra
             {
                 // Tags 1, 2, 3, 4 and 10 follow the move state: idle clips when stopped or frozen,
                 // run when active.
-                if (SpiritMoveId.Idle == objSprite.logic<SpriteMoveLogic>(0).curStateId
-                    || SpiritMoveId.Frozen == objSprite.logic<SpriteMoveLogic>(0).curStateId)
+                if (SpiritMoveId.Idle == objSprite.logic<SpriteMoveLogic>(LogicGroup.Move).curStateId
+                    || SpiritMoveId.Frozen == objSprite.logic<SpriteMoveLogic>(LogicGroup.Move).curStateId)
                 {
                     // 如果受击中，那么就不要切换了
-                    if (objSprite.logic<SpriteViewLogic>(3).IsActiving("beattack"))
+                    if (objSprite.logic<SpriteViewLogic>(LogicGroup.View).IsActiving("beattack"))
                     {
                         return;
                     }
@@ -66,59 +66,59 @@ namespace Game.Brivotra
                         objSprite.strGroupTag == 1)
                     {
                         // 骑乘停止状态中，那么也不要做处理
-                        if (objSprite.logic<SpriteViewLogic>(3).IsActiving("ride_up") ||
-                            objSprite.logic<SpriteViewLogic>(3).IsActiving("ride_down"))
+                        if (objSprite.logic<SpriteViewLogic>(LogicGroup.View).IsActiving("ride_up") ||
+                            objSprite.logic<SpriteViewLogic>(LogicGroup.View).IsActiving("ride_down"))
                         {
                             return;
                         }
                         // For tags 1 and 2 the timer runs only while idle and not mid ride clip.
                         m_fltIdeTime += tick;
-                        if (!objSprite.logic<SpriteViewLogic>(3).IsActiving("relax") &&
-                            !objSprite.logic<SpriteViewLogic>(3).IsActiving("idle"))
+                        if (!objSprite.logic<SpriteViewLogic>(LogicGroup.View).IsActiving("relax") &&
+                            !objSprite.logic<SpriteViewLogic>(LogicGroup.View).IsActiving("idle"))
                         {
-                            objSprite.logic<SpriteViewLogic>(3).StartActive("idle", 1.0f, -1);
+                            objSprite.logic<SpriteViewLogic>(LogicGroup.View).StartActive("idle", 1.0f, -1);
                         }
                         // After 12 seconds relax plays, but never during a fight, and never when
                         // there is no involve logic.
                         if (12.0f < m_fltIdeTime)
                         {
                             m_fltIdeTime = 0;
-                            if (objSprite.logic<SpriteInvolveLogic>(7) != null
-                                && SpiritInvolveId.Fight != objSprite.logic<SpriteInvolveLogic>(7).curStateId)
+                            if (objSprite.logic<SpriteInvolveLogic>(LogicGroup.Involve) != null
+                                && SpiritInvolveId.Fight != objSprite.logic<SpriteInvolveLogic>(LogicGroup.Involve).curStateId)
                             {
-                                objSprite.logic<SpriteViewLogic>(3).StartActive("relax", 1.0f, -1);
+                                objSprite.logic<SpriteViewLogic>(LogicGroup.View).StartActive("relax", 1.0f, -1);
                             }
                         }
                     }
                     else if(objSprite.strGroupTag == 10)
                     {
-                        if (!objSprite.logic<SpriteViewLogic>(3).IsActiving("attack") &&
-                            !objSprite.logic<SpriteViewLogic>(3).IsActiving("idle"))
+                        if (!objSprite.logic<SpriteViewLogic>(LogicGroup.View).IsActiving("attack") &&
+                            !objSprite.logic<SpriteViewLogic>(LogicGroup.View).IsActiving("idle"))
                         {
-                            objSprite.logic<SpriteViewLogic>(3).StartActive("idle", 1.0f, -1);
+                            objSprite.logic<SpriteViewLogic>(LogicGroup.View).StartActive("idle", 1.0f, -1);
                         }
                     }
                     else 
                     {
-                        if (!objSprite.logic<SpriteViewLogic>(3).IsActiving("idle"))
+                        if (!objSprite.logic<SpriteViewLogic>(LogicGroup.View).IsActiving("idle"))
                         {
-                            objSprite.logic<SpriteViewLogic>(3).StartActive("idle", 1.0f, -1);
+                            objSprite.logic<SpriteViewLogic>(LogicGroup.View).StartActive("idle", 1.0f, -1);
                         }
                     }                    
                 }
                 // 动律状态
-                else if (SpiritMoveId.Active == objSprite.logic<SpriteMoveLogic>(0).curStateId)
+                else if (SpiritMoveId.Active == objSprite.logic<SpriteMoveLogic>(LogicGroup.Move).curStateId)
                 {
                     if (objSprite.strGroupTag == 2 || objSprite.strGroupTag == 1)
                     {
                         // 骑乘停止状态中，那么也不要做处理
-                        if (objSprite.logic<SpriteViewLogic>(3).IsActiving("ride_up") ||
-                           objSprite.logic<SpriteViewLogic>(3).IsActiving("ride_down"))
+                        if (objSprite.logic<SpriteViewLogic>(LogicGroup.View).IsActiving("ride_up") ||
+                           objSprite.logic<SpriteViewLogic>(LogicGroup.View).IsActiving("ride_down"))
                         {
                             return;
                         }
                     }
-                    SpriteViewLogic logic = objSprite.logic<SpriteViewLogic>(3);
+                    SpriteViewLogic logic = objSprite.logic<SpriteViewLogic>(LogicGroup.View);
                     if (!logic.IsActiving("run"))
                     {
                         // Starting to run resets the idle timer so relax does not fire right after

@@ -9,7 +9,7 @@ namespace Game.Brivotra
 
         public override bool BreakCondition(float curTime, IState toState)
         {
-            SpriteMoveLogic logic = objSprite.logic<SpriteMoveLogic>(0);
+            SpriteMoveLogic logic = objSprite.logic<SpriteMoveLogic>(LogicGroup.Move);
             // Entry is allowed only while the move logic is already in its Jump state.
             if (logic.curStateId == SpiritMoveId.Jump)
             {
@@ -33,14 +33,14 @@ namespace Game.Brivotra
 
             active = activeLogic.m_jump.active;
             // 跳跃时要改变动作
-            objSprite.logic<SpriteViewLogic>(3).StartActive(active, 1.0f, -1);
+            objSprite.logic<SpriteViewLogic>(LogicGroup.View).StartActive(active, 1.0f, -1);
             
             return StateChange.Success;
         }
 
         public override StateProc OnProcess(float curTime, float deltaTime, float tick)
         {
-            SpriteMoveLogic logic = objSprite.logic<SpriteMoveLogic>(0);
+            SpriteMoveLogic logic = objSprite.logic<SpriteMoveLogic>(LogicGroup.Move);
             // Hold keeps the jump appearance for exactly as long as the move logic stays in Jump.
             if (logic != null && logic.curStateId == SpiritMoveId.Jump)
             {

@@ -18,7 +18,7 @@ namespace Game.Brivotra
             if (vo.bTrigger)
             {
                 if (fromState.strState == SpiritAppearId.Perfrom
-                    || objSprite.logic<SpriteMoveLogic>(0).curStateId != SpiritMoveId.Frozen)
+                    || objSprite.logic<SpriteMoveLogic>(LogicGroup.Move).curStateId != SpiritMoveId.Frozen)
                 {
                     vo.bTrigger = false;
                     return true;
@@ -48,7 +48,7 @@ namespace Game.Brivotra
                 vo.shotRange.OnStart(objSprite);
             }
 
-            SpriteMoveLogic move = objSprite.logic<SpriteMoveLogic>(0);
+            SpriteMoveLogic move = objSprite.logic<SpriteMoveLogic>(LogicGroup.Move);
             // Cancels any pending area jump so it cannot fire during the performance.
             move.m_areaJump.bTrigger = false;
             return StateChange.Success;

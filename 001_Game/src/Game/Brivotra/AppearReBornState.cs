@@ -28,7 +28,7 @@ namespace Game.Brivotra
         public override StateChange onStart(float curTime)
         {
             // Movement stays frozen for as long as the death state lasts. onEnd unfreezes it.
-            objSprite.logic<SpriteMoveLogic>(0).m_Frozen.bFrozen = true;
+            objSprite.logic<SpriteMoveLogic>(LogicGroup.Move).m_Frozen.bFrozen = true;
             PlayActive();
             SuffMVo suff = activeLogic.m_Suff;
             // Any pending hit is dropped so that it does not start a hit reaction on the downed
@@ -54,9 +54,9 @@ namespace Game.Brivotra
             m_bPlay = false;
             activeLogic.m_Dead.bBreak = false;
             activeLogic.m_Dead.bTrigger = false;
-            if (objSprite.logic<SpriteMoveLogic>(0) != null)
+            if (objSprite.logic<SpriteMoveLogic>(LogicGroup.Move) != null)
             {
-                objSprite.logic<SpriteMoveLogic>(0).m_Frozen.bFrozen = false;
+                objSprite.logic<SpriteMoveLogic>(LogicGroup.Move).m_Frozen.bFrozen = false;
             }
             return base.onEnd(curTime);
         }
@@ -68,8 +68,8 @@ namespace Game.Brivotra
             if (!m_bPlay && objSprite.m_view != null && null != objSprite.m_view.gameItem)
             {
                 m_bPlay = true;
-                objSprite.logic<SpriteViewLogic>(3).StopActive();
-                objSprite.logic<SpriteViewLogic>(3).StartActive("death", 1, -1);
+                objSprite.logic<SpriteViewLogic>(LogicGroup.View).StopActive();
+                objSprite.logic<SpriteViewLogic>(LogicGroup.View).StartActive("death", 1, -1);
             }
         }
     }

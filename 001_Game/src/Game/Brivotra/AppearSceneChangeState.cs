@@ -65,18 +65,18 @@ namespace Game.Brivotra
             {
                 delayTime -= tick;
                 //飞剑前暂时保持idle动作
-                if (!objSprite.logic<SpriteViewLogic>(3).IsActiving("idle"))
+                if (!objSprite.logic<SpriteViewLogic>(LogicGroup.View).IsActiving("idle"))
                 {
-                    objSprite.logic<SpriteViewLogic>(3).StartActive("idle", 1, -1);
+                    objSprite.logic<SpriteViewLogic>(LogicGroup.View).StartActive("idle", 1, -1);
                 }
                 return StateProc.Suspend;
             }
 
             // The sprite waits until both the body view and the faqi view are loaded, checking
             // again every tick, and then starts the flight animation once.
-            if (!bPlayActive && objSprite.logic<SpriteViewLogic>(3) != null)
+            if (!bPlayActive && objSprite.logic<SpriteViewLogic>(LogicGroup.View) != null)
             {
-                SpriteViewLogic pViewLogic = objSprite.logic<SpriteViewLogic>(3);
+                SpriteViewLogic pViewLogic = objSprite.logic<SpriteViewLogic>(LogicGroup.View);
                 if (pViewLogic.GetView(SpriteModel.SpriteBody) != null && pViewLogic.GetView(SpriteModel.SpriteFaqi) != null)
                 {
                     bPlayActive = true;

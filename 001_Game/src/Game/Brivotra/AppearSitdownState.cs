@@ -25,7 +25,7 @@ namespace Game.Brivotra
         {
             // The sitting flag stays true from entry until onEnd.
             activeLogic.m_sit.bSitdown = true;
-            objSprite.logic<SpriteViewLogic>(3).StartActive(active, 1, -1);
+            objSprite.logic<SpriteViewLogic>(LogicGroup.View).StartActive(active, 1, -1);
             return StateChange.Success;
         }
 
@@ -38,9 +38,9 @@ namespace Game.Brivotra
             }
 
             // The sit animation is restarted if something else replaced it.
-            if (!objSprite.logic<SpriteViewLogic>(3).IsActiving(active))
+            if (!objSprite.logic<SpriteViewLogic>(LogicGroup.View).IsActiving(active))
             {
-                objSprite.logic<SpriteViewLogic>(3).StartActive(active, 1, -1);
+                objSprite.logic<SpriteViewLogic>(LogicGroup.View).StartActive(active, 1, -1);
             }
             return StateProc.Suspend;
         }

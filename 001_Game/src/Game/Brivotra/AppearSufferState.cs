@@ -29,9 +29,9 @@ namespace Game.Brivotra
                     {
                         //技能 打断
                         objSprite.header = suff.header;
-                        if (!objSprite.logic<SpriteViewLogic>(3).IsActiving("beattack"))
+                        if (!objSprite.logic<SpriteViewLogic>(LogicGroup.View).IsActiving("beattack"))
                         {
-                            objSprite.logic<SpriteViewLogic>(3).StartActive("beattack", 1, -1);
+                            objSprite.logic<SpriteViewLogic>(LogicGroup.View).StartActive("beattack", 1, -1);
                         }
                     }
                     suff.fltVerForce = 0;
@@ -46,7 +46,7 @@ namespace Game.Brivotra
                 {
                     // The hit is turned into knockback that pushes against the facing. A header of
                     // (1, 0) with horizontal force 4 gives (-4, 0).
-                    SpriteForceLogic forceLogic = objSprite.logic<SpriteForceLogic>(2);
+                    SpriteForceLogic forceLogic = objSprite.logic<SpriteForceLogic>(LogicGroup.Force);
                     if (null != forceLogic)
                     {
                         objSprite.header = suff.header;
@@ -58,10 +58,10 @@ namespace Game.Brivotra
                     }
                     suff.bFromPlayer = false;
 
-                    SpriteViewLogic viewLogic = objSprite.logic<SpriteViewLogic>(3);
+                    SpriteViewLogic viewLogic = objSprite.logic<SpriteViewLogic>(LogicGroup.View);
                     if(null != viewLogic && viewLogic.property.bIsPerformType)
                     {
-                        objSprite.logic<SpriteViewLogic>(3).StartActive("beattack", 1, -1);
+                        objSprite.logic<SpriteViewLogic>(LogicGroup.View).StartActive("beattack", 1, -1);
                         return true;
                     }
 
@@ -74,18 +74,18 @@ namespace Game.Brivotra
         public override StateChange onStart(float curTime)
         {
             SuffMVo suff = activeLogic.m_Suff;
-            objSprite.logic<SpriteMoveLogic>(0).m_Frozen.bFrozen = true;
+            objSprite.logic<SpriteMoveLogic>(LogicGroup.Move).m_Frozen.bFrozen = true;
             return StateChange.Success;
         }
 
         public override StateProc OnProcess(float curTime, float deltaTime, float tick)
         {
-            SpriteForceLogic forceLogic = objSprite.logic<SpriteForceLogic>(2);
+            SpriteForceLogic forceLogic = objSprite.logic<SpriteForceLogic>(LogicGroup.Force);
             // The state ends only when the force state is balanced and the hit animation has
             // finished.
             if (null != forceLogic && ForceStateId.Blance == forceLogic.curStateId)
             {
-                if (!objSprite.logic<SpriteViewLogic>(3).IsActiving("beattack"))
+                if (!objSprite.logic<SpriteViewLogic>(LogicGroup.View).IsActiving("beattack"))
                 {
                     return StateProc.End;
                 }
@@ -97,7 +97,7 @@ namespace Game.Brivotra
         public override StateChange onEnd(float curTime)
         {
 
-            SpriteMoveLogic moveLogic = objSprite.logic<SpriteMoveLogic>(0);
+            SpriteMoveLogic moveLogic = objSprite.logic<SpriteMoveLogic>(LogicGroup.Move);
 
             if (null != moveLogic)
             {

@@ -24,7 +24,7 @@ namespace Game.Brivotra
             SpriteSkillArmLogic skillArmLogic = fromSprite.logic<SpriteSkillArmLogic>(LogicGroup.SkillArm);
 
             // A standby skill from the driver takes priority over any skill picked from the list.
-            SpriteSkillInfo skillInfo = fromSprite.driver<SpritePlayerSkillArmDriver>((int)DriverGroup.SkillArm).standbySkill;
+            SpriteSkillInfo skillInfo = fromSprite.driver<SpritePlayerSkillArmDriver>(DriverGroup.SkillArm).standbySkill;
 
             if (null == skillInfo)
             {
@@ -58,10 +58,10 @@ namespace Game.Brivotra
             fromSprite.header = (toSprite.position - fromSprite.position).normalized;
             if (null != info)
             {
-                SpritePlayerSkillArmDriver skillDriver = fromSprite.driver<SpritePlayerSkillArmDriver>((int)DriverGroup.SkillArm);
+                SpritePlayerSkillArmDriver skillDriver = fromSprite.driver<SpritePlayerSkillArmDriver>(DriverGroup.SkillArm);
                 if (skillDriver.CanRealseSkill(info))
                 {
-                    fromSprite.driver<SpritePlayerTargetDriver>((int)DriverGroup.PlayerTarget).objTarget = toSprite;
+                    fromSprite.driver<SpritePlayerTargetDriver>(DriverGroup.PlayerTarget).objTarget = toSprite;
                     skillDriver.ReleaseSkill(info);
                 }
             }

@@ -28,7 +28,7 @@ namespace Game.Brivotra
                 if (m_activeLogic == null && objSprite != null)
                 {
                     // Slot 20 must match SpriteAIGuardLogic.intLogicName.
-                    m_activeLogic = objSprite.logic<SpriteAIGuardLogic>(20);
+                    m_activeLogic = objSprite.logic<SpriteAIGuardLogic>(LogicGroup.AIGuard);
                 }
                 return m_activeLogic;
             }

@@ -29,7 +29,7 @@ namespace Game.Brivotra
             {
                 if (m_activeLogic == null && objSprite != null)
                 {
-                    m_activeLogic = objSprite.logic<SpriteAppearLogic>(1);
+                    m_activeLogic = objSprite.logic<SpriteAppearLogic>(LogicGroup.Appear);
                 }
                 return m_activeLogic;
             }

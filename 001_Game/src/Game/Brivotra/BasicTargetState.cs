@@ -31,7 +31,7 @@ namespace Game.Brivotra
                 // Cached after the first lookup; null while the owner sprite is unresolved.
                 if (m_activeLogic == null && objSprite != null)
                 {
-                    m_activeLogic = objSprite.logic<PlayerTargetLogic>((int)LogicGroup.PlayerTarget);
+                    m_activeLogic = objSprite.logic<PlayerTargetLogic>(LogicGroup.PlayerTarget);
                 }
                 return m_activeLogic;
             }

@@ -17,7 +17,7 @@ namespace Game.Brivotra
 
         public override void OnStart(NxSpriteObj objSpirit)
         {
-            SpriteForceLogic force = objSpirit.logic<SpriteForceLogic>(2);
+            SpriteForceLogic force = objSpirit.logic<SpriteForceLogic>(LogicGroup.Force);
             if (null != force)
             {
                 TakenMVo taken = force.m_Taken;

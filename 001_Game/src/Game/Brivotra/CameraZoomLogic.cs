@@ -21,7 +21,7 @@ namespace Game.Brivotra
 
         public CameraZoomLogic()
         {
-            intLogicName = (int)LogicGroup.CameraZoom;
+            intLogicName = LogicGroup.CameraZoom;
         }
 
         public override void OnStart()

@@ -44,9 +44,9 @@ namespace Game.Brivotra
         {
             m_bDone = true;
             Vector2 posCur = objSpirit.position;
-            Vector2 posTarget = objSpirit.logic<SpriteAppearLogic>(1).m_Perf.posTarget;
-            float fltRadius = objSpirit.logic<SpriteAppearLogic>(1).m_Perf.fltRadius;
-            SpriteMoveLogic move = objSpirit.logic<SpriteMoveLogic>(0);
+            Vector2 posTarget = objSpirit.logic<SpriteAppearLogic>(LogicGroup.Appear).m_Perf.posTarget;
+            float fltRadius = objSpirit.logic<SpriteAppearLogic>(LogicGroup.Appear).m_Perf.fltRadius;
+            SpriteMoveLogic move = objSpirit.logic<SpriteMoveLogic>(LogicGroup.Move);
             // The target's radius is subtracted, so the range counts from its edge.
             float fltLength = (posTarget - posCur).magnitude - fltRadius;
             // A zero posTarget means there is no target. Both branches do nothing if the sprite is

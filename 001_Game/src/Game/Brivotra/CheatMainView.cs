@@ -210,7 +210,7 @@ namespace Game.Brivotra
                         case "Camera distance":
                             // The console closes here and again at the end of the method, so the
                             // close notification is sent twice.
-                            SceneManager.Instance.scene.sceneObj.logic<CameraZoomLogic>(2).isActive = true;
+                            SceneManager.Instance.scene.sceneObj.logic<CameraZoomLogic>(LogicGroup.CameraZoom).isActive = true;
                             SendNotification("Cheat", null, "close");
                             break;
                         case "Effect function test":
@@ -281,7 +281,7 @@ namespace Game.Brivotra
                                 SceneNaviManager.Instance.CancelNavi();
                                 RoleInfoModel.Instance.roleBasicInfo.face["RobotState"]["toState"] = SpiritRobotId.Handle;
                                 // Throws if there is no player in the scene.
-                                SceneManager.Instance.player.logic<PlayerTargetLogic>(11).m_Free.bTrigger = true;
+                                SceneManager.Instance.player.logic<PlayerTargetLogic>(LogicGroup.PlayerTarget).m_Free.bTrigger = true;
                                 var spriteObj = SceneManager.Instance.playerLua;
                                 if (spriteObj != null && spriteObj.valid)
                                 {

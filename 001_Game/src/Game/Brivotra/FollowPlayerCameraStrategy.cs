@@ -157,7 +157,7 @@ namespace Game.Brivotra
 
 			// Registers with the zoom logic; End unregisters. Both must stay paired, or the zoom
 			// logic keeps calling a strategy that has ended.
-			SceneManager.Instance.scene.sceneObj.logic<CameraZoomLogic>((int)LogicGroup.CameraZoom).RegisterZoomEvent(this);
+			SceneManager.Instance.scene.sceneObj.logic<CameraZoomLogic>(LogicGroup.CameraZoom).RegisterZoomEvent(this);
 		}
 
         public void OnProcess(FakeTruckCamera fakeCamera, float curTimer, float tick)
@@ -284,7 +284,7 @@ namespace Game.Brivotra
             // The scene may already be torn down when End runs, so every link is checked.
             if (SceneManager.Instance.scene != null && SceneManager.Instance.scene.sceneObj != null)
             {
-                CameraZoomLogic cameraZoomLogic = SceneManager.Instance.scene.sceneObj.logic<CameraZoomLogic>((int)LogicGroup.CameraZoom);
+                CameraZoomLogic cameraZoomLogic = SceneManager.Instance.scene.sceneObj.logic<CameraZoomLogic>(LogicGroup.CameraZoom);
                 if (cameraZoomLogic != null)
                 {
                     cameraZoomLogic.UnRegisterZoomEvent(this);

@@ -27,9 +27,9 @@ namespace Game.Brivotra
         /// </summary>
         public override StateChange onStart(float curTime)
         {
-			taken = objSprite.logic<SpriteForceLogic>(2).m_Taken;
+			taken = objSprite.logic<SpriteForceLogic>(LogicGroup.Force).m_Taken;
 			hover = objSprite.logic<SpriteGravtiyLogic>(LogicGroup.Gravtiy).m_Hover;
-			slide = objSprite.logic<SpriteInertiaLogic>(5).m_Slide;
+			slide = objSprite.logic<SpriteInertiaLogic>(LogicGroup.Inertia).m_Slide;
 
 			hover.fltHoverSpeed = taken.fltVerForce * 1f;
 			// A zero horizontal force normalizes to a zero vector, so the slide then has no
@@ -97,7 +97,7 @@ namespace Game.Brivotra
 			{
 				if(null == m_forceLogic)
 				{
-					m_forceLogic = objSprite.logic<SpriteForceLogic>(2);
+					m_forceLogic = objSprite.logic<SpriteForceLogic>(LogicGroup.Force);
 				}
 
 				return m_forceLogic;

@@ -19,7 +19,7 @@ namespace Game.Brivotra
         public override void OnStart(NxSpriteObj objSprite)
         {
             m_intState = 0;
-            movelogic = objSprite.logic<SpriteMoveLogic>(0);
+            movelogic = objSprite.logic<SpriteMoveLogic>(LogicGroup.Move);
             if (0.0f >= m_fltStartTime)
             {
                 m_intState = 1;

@@ -64,7 +64,7 @@ namespace Game.Brivotra
 
         private object OnGetNaviState(NxSpriteObj objSprite, LuaElements args)
         {
-            SpriteMoveLogic logic = objSprite.logic<SpriteMoveLogic>(0);
+            SpriteMoveLogic logic = objSprite.logic<SpriteMoveLogic>(LogicGroup.Move);
             if (logic != null)
             {
                 return logic.m_Active.bNaviMove;
@@ -74,7 +74,7 @@ namespace Game.Brivotra
 
         private object OnGetRobotPattern(NxSpriteObj objSprite, LuaElements args)
         {
-            PlayerRobotLogic robotLogic = objSprite.logic<PlayerRobotLogic>(9);
+            PlayerRobotLogic robotLogic = objSprite.logic<PlayerRobotLogic>(LogicGroup.Robot);
             // The pattern key is only reported while the robot logic is in the Auto state; any
             // other state, or no pattern, gives -1.
             if (robotLogic != null && SpiritRobotId.Auto == robotLogic.curStateId)

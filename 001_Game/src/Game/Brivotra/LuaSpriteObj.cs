@@ -55,10 +55,10 @@ namespace Game.Brivotra
                 {
                     // These logic(...) results are used without a null check, so a tag-1 sprite
                     // must own all four logics when Init runs.
-                    m_spriteObj.logic<SpriteMoveLogic>(0).RegisterEvent(this);
-                    m_spriteObj.logic<SpriteAppearLogic>(1).RegisterEvent(this);
-                    m_spriteObj.logic<PlayerRobotLogic>(9).RegisterEvent(this);
-                    m_spriteObj.logic<SpriteInvolveLogic>(7).RegisterEvent(this);
+                    m_spriteObj.logic<SpriteMoveLogic>(LogicGroup.Move).RegisterEvent(this);
+                    m_spriteObj.logic<SpriteAppearLogic>(LogicGroup.Appear).RegisterEvent(this);
+                    m_spriteObj.logic<PlayerRobotLogic>(LogicGroup.Robot).RegisterEvent(this);
+                    m_spriteObj.logic<SpriteInvolveLogic>(LogicGroup.Involve).RegisterEvent(this);
 
                     // bScan is true so Lua gets the current visibility once at registration, not
                     // just on the next change.
@@ -106,10 +106,10 @@ namespace Game.Brivotra
             {
                 case 1:
                 {
-                    m_spriteObj.logic<SpriteMoveLogic>(0).RemoveEvent(this);
-                    m_spriteObj.logic<SpriteAppearLogic>(1).RemoveEvent(this);
-                    m_spriteObj.logic<PlayerRobotLogic>(9).RemoveEvent(this);
-                    m_spriteObj.logic<SpriteInvolveLogic>(7).RemoveEvent(this);
+                    m_spriteObj.logic<SpriteMoveLogic>(LogicGroup.Move).RemoveEvent(this);
+                    m_spriteObj.logic<SpriteAppearLogic>(LogicGroup.Appear).RemoveEvent(this);
+                    m_spriteObj.logic<PlayerRobotLogic>(LogicGroup.Robot).RemoveEvent(this);
+                    m_spriteObj.logic<SpriteInvolveLogic>(LogicGroup.Involve).RemoveEvent(this);
 
                     this.UnRegisterData(m_spriteObj.nxData, "intViewShowState");
                     break;

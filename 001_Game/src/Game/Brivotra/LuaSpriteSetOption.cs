@@ -97,7 +97,7 @@ namespace Game.Brivotra
         /// </summary>
         private object OnSetMovePosSpeed(NxSpriteObj objSprite, LuaElements args)
         {
-            SpriteMoveLogic logic = objSprite.logic<SpriteMoveLogic>(0);
+            SpriteMoveLogic logic = objSprite.logic<SpriteMoveLogic>(LogicGroup.Move);
             if (logic != null)
             {
                 float speed = args.GetArg<float>(0, null);
@@ -109,7 +109,7 @@ namespace Game.Brivotra
 
         private object OnSetMoveTurnSpeed(NxSpriteObj objSprite, LuaElements args)
         {
-            SpriteMoveLogic logic = objSprite.logic<SpriteMoveLogic>(0);
+            SpriteMoveLogic logic = objSprite.logic<SpriteMoveLogic>(LogicGroup.Move);
             if (logic != null)
             {
                 float speed = args.GetArg<float>(0, null);
@@ -123,7 +123,7 @@ namespace Game.Brivotra
         {
             // Career, sex, server UID, config id, scene id and perform type all write into the
             // view logic at index 3 and are skipped if it is missing.
-            SpriteViewLogic viewLogic = objSprite.logic<SpriteViewLogic>(3);
+            SpriteViewLogic viewLogic = objSprite.logic<SpriteViewLogic>(LogicGroup.View);
             if (viewLogic != null)
             {
                 viewLogic.property.intCareer = args.GetArg<int>(0, null);
@@ -133,7 +133,7 @@ namespace Game.Brivotra
 
         private object OnSetSex(NxSpriteObj objSprite, LuaElements args)
         {
-            SpriteViewLogic viewLogic = objSprite.logic<SpriteViewLogic>(3);
+            SpriteViewLogic viewLogic = objSprite.logic<SpriteViewLogic>(LogicGroup.View);
             if (viewLogic != null)
             {
                 viewLogic.property.intSex = args.GetArg<int>(0, null);
@@ -143,7 +143,7 @@ namespace Game.Brivotra
 
         private object OnSetJoyVec(NxSpriteObj objSprite, LuaElements args)
         {
-            SpriteViewLogic viewLogic = objSprite.logic<SpriteViewLogic>(3);
+            SpriteViewLogic viewLogic = objSprite.logic<SpriteViewLogic>(LogicGroup.View);
             if (viewLogic != null)
             {
 				viewLogic.property.intSex = args.GetArg<int>(0, null);
@@ -153,7 +153,7 @@ namespace Game.Brivotra
 
         private object OnSetServerUID(NxSpriteObj objSprite, LuaElements args)
         {
-            SpriteViewLogic viewLogic = objSprite.logic<SpriteViewLogic>(3);
+            SpriteViewLogic viewLogic = objSprite.logic<SpriteViewLogic>(LogicGroup.View);
             if (viewLogic != null)
             {
                 viewLogic.property.intServerUID = args.GetArg<int>(0, null);
@@ -163,7 +163,7 @@ namespace Game.Brivotra
 
         private object OnSetSkillInfos(NxSpriteObj objSprite, LuaElements args)
         {
-            SpritePlayerSkillArmDriver driver = objSprite.driver<SpritePlayerSkillArmDriver>(1);
+            SpritePlayerSkillArmDriver driver = objSprite.driver<SpritePlayerSkillArmDriver>(DriverGroup.SkillArm);
             if (driver != null)
             {
                 LuaTable skillInfos = args.GetArg<LuaTable>(0, null);
@@ -174,7 +174,7 @@ namespace Game.Brivotra
 
         private object OnAddSkillInfo(NxSpriteObj objSprite, LuaElements args)
         {
-            SpritePlayerSkillArmDriver driver = objSprite.driver<SpritePlayerSkillArmDriver>(1);
+            SpritePlayerSkillArmDriver driver = objSprite.driver<SpritePlayerSkillArmDriver>(DriverGroup.SkillArm);
             if (driver != null)
             {
                 int key = args.GetArg<int>(0, null);
@@ -186,7 +186,7 @@ namespace Game.Brivotra
 
         private object OnRemoveSkillInfo(NxSpriteObj objSprite, LuaElements args)
         {
-            SpritePlayerSkillArmDriver driver = objSprite.driver<SpritePlayerSkillArmDriver>(1);
+            SpritePlayerSkillArmDriver driver = objSprite.driver<SpritePlayerSkillArmDriver>(DriverGroup.SkillArm);
             if (driver != null)
             {
                 int key = args.GetArg<int>(0, null);
@@ -197,7 +197,7 @@ namespace Game.Brivotra
 
         private object OnSetSkillCDTime(NxSpriteObj objSprite, LuaElements args)
         {
-            SpritePlayerSkillArmDriver driver = objSprite.driver<SpritePlayerSkillArmDriver>(1);
+            SpritePlayerSkillArmDriver driver = objSprite.driver<SpritePlayerSkillArmDriver>(DriverGroup.SkillArm);
             if (driver != null)
             {
                 int key = args.GetArg<int>(0, null);
@@ -217,7 +217,7 @@ namespace Game.Brivotra
 
         private object OnSetConfigId(NxSpriteObj objSprite, LuaElements args)
         {
-            SpriteViewLogic viewLogic = objSprite.logic<SpriteViewLogic>(3);
+            SpriteViewLogic viewLogic = objSprite.logic<SpriteViewLogic>(LogicGroup.View);
             if (viewLogic != null)
             {
                 viewLogic.property.intConfigId = args.GetArg<int>(0, null);
@@ -227,7 +227,7 @@ namespace Game.Brivotra
 
         private object OnSetSceneId(NxSpriteObj objSprite, LuaElements args)
         {
-            SpriteViewLogic viewLogic = objSprite.logic<SpriteViewLogic>(3);
+            SpriteViewLogic viewLogic = objSprite.logic<SpriteViewLogic>(LogicGroup.View);
             if (viewLogic != null)
             {
                 viewLogic.property.intSceneId = args.GetArg<int>(0, null);
@@ -237,7 +237,7 @@ namespace Game.Brivotra
 
         private object OnSetPerformType(NxSpriteObj objSprite, LuaElements args)
         {
-            SpriteViewLogic viewLogic = objSprite.logic<SpriteViewLogic>(3);
+            SpriteViewLogic viewLogic = objSprite.logic<SpriteViewLogic>(LogicGroup.View);
             if (viewLogic != null)
             {
                 viewLogic.property.bIsPerformType = args.GetArg<bool>(0, false);
@@ -247,7 +247,7 @@ namespace Game.Brivotra
 
         private object OnRecordFightRobot(NxSpriteObj objSprite, LuaElements args)
         {
-            SpritePlayerRobotDriver driver = objSprite.driver<SpritePlayerRobotDriver>(4);
+            SpritePlayerRobotDriver driver = objSprite.driver<SpritePlayerRobotDriver>(DriverGroup.Robot);
             if (driver != null)
             {
                 driver.bRecordFight = args.GetArg<bool>(0, false);
@@ -259,7 +259,7 @@ namespace Game.Brivotra
         {
             // Argument 0 chooses custom limits; only then are arguments 1 to 3 read, as player,
             // monster and NPC limits in that order.
-            PlayerQualityLogic qualityLogic = objSprite.logic<PlayerQualityLogic>(13);
+            PlayerQualityLogic qualityLogic = objSprite.logic<PlayerQualityLogic>(LogicGroup.Quality);
             if (qualityLogic != null)
             {
                 bool bCustom = args.GetArg<bool>(0, null);

@@ -72,7 +72,7 @@ namespace Game.Brivotra
             {
                 // Checks run in order: fighting, collecting, sitting, jumping or boot-flying, then
                 // the open guide view.
-                SpriteInvolveLogic involveLogic = playerSprite.logic<SpriteInvolveLogic>((int)LogicGroup.Involve);
+                SpriteInvolveLogic involveLogic = playerSprite.logic<SpriteInvolveLogic>(LogicGroup.Involve);
                 int involveState = involveLogic.curStateId;
                 //正在战斗中
                 if (involveState == SpiritInvolveId.Fight)
@@ -84,7 +84,7 @@ namespace Game.Brivotra
                     return;
                 }
 
-                SpriteAppearLogic spriteAppearLogic = playerSprite.logic<SpriteAppearLogic>((int)LogicGroup.Appear);
+                SpriteAppearLogic spriteAppearLogic = playerSprite.logic<SpriteAppearLogic>(LogicGroup.Appear);
                 int appearState = spriteAppearLogic.curStateId;
                 //正在采集中
                 if (appearState == SpiritAppearId.Collect)
@@ -105,7 +105,7 @@ namespace Game.Brivotra
                     return;
                 }
 
-                SpriteMoveLogic moveLogic = playerSprite.logic<SpriteMoveLogic>((int)LogicGroup.Move);
+                SpriteMoveLogic moveLogic = playerSprite.logic<SpriteMoveLogic>(LogicGroup.Move);
                 int moveState = moveLogic.curStateId;
                 // Mounting is skipped while airborne, with no message even when isShowMsg is true.
                 if(moveState == SpiritMoveId.Jump || moveState == SpiritMoveId.BootFly)

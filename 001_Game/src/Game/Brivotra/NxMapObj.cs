@@ -945,7 +945,7 @@ namespace Game.Brivotra
 		/// The body model comes from the view logic in slot 3. Without that logic the result is
 		/// null.
 		/// </summary>
-		public NxSpriteModel m_view { get { if (logic<SpriteViewLogic>(3) != null) { return logic<SpriteViewLogic>(3).GetView<NxSpriteModel>(SpriteModel.SpriteBody); } else { return default(NxSpriteModel); } } set { } }
+		public NxSpriteModel m_view { get { if (logic<SpriteViewLogic>(LogicGroup.View) != null) { return logic<SpriteViewLogic>(LogicGroup.View).GetView<NxSpriteModel>(SpriteModel.SpriteBody); } else { return default(NxSpriteModel); } } set { } }
 		private Vector2 m_Position = Vector2.zero;
 		public Vector2 position
 		{

@@ -15,8 +15,8 @@ namespace Game.Brivotra
 
         public override void OnStart(NxSpriteObj objSpirit)
         {
-            objSpirit.logic<SpriteViewLogic>(3).StopActive();
-            objSpirit.logic<SpriteViewLogic>(3).StartActive(m_strAppearAction, 1.0f, QualitySetting.Instance.imageQuality);
+            objSpirit.logic<SpriteViewLogic>(LogicGroup.View).StopActive();
+            objSpirit.logic<SpriteViewLogic>(LogicGroup.View).StartActive(m_strAppearAction, 1.0f, QualitySetting.Instance.imageQuality);
         }
 
         public override void OnProcess(NxSpriteObj objSpirit, float curTime, float deltaTime, float tick)
@@ -25,7 +25,7 @@ namespace Game.Brivotra
 
         public override void OnEnd(NxSpriteObj objSpirit)
         {
-            objSpirit.logic<SpriteViewLogic>(3).StopActive();
+            objSpirit.logic<SpriteViewLogic>(LogicGroup.View).StopActive();
         }
     }
 }

@@ -142,7 +142,7 @@ namespace Game.Brivotra
                             {
                                 if (bRole)
                                 {
-                                    PlayerRobotLogic playerLogic = SceneManager.Instance.player.logic<PlayerRobotLogic>(9);
+                                    PlayerRobotLogic playerLogic = SceneManager.Instance.player.logic<PlayerRobotLogic>(LogicGroup.Robot);
                                     if (playerLogic != null && playerLogic.curStateId == SpiritRobotId.Auto)
                                     {
                                         spriteDuringPerform = new LastChaseDuringPerfrom(skillActionData.listFltData[0], skillActionData.listFltData[1], skillActionData.listFltData[2]);

@@ -16,7 +16,7 @@ namespace Game.Brivotra
         // 初始化
         public PlayerTargetLogic()
         {
-            intLogicName = (int)LogicGroup.PlayerTarget;
+            intLogicName = LogicGroup.PlayerTarget;
 
             m_Free = new FreeM(this);
             m_Chase = new ChaseM(this);

@@ -129,8 +129,8 @@ namespace Game.Brivotra
                 {
                     // On foot, idle and run use "bat_" while the Involve state is Fight and
                     // "city_" otherwise.
-                    if (objSprite.logic<SpriteInvolveLogic>((int)LogicGroup.Involve) != null &&
-                        SpiritInvolveId.Fight == objSprite.logic<SpriteInvolveLogic>((int)LogicGroup.Involve).curStateId)
+                    if (objSprite.logic<SpriteInvolveLogic>(LogicGroup.Involve) != null &&
+                        SpiritInvolveId.Fight == objSprite.logic<SpriteInvolveLogic>(LogicGroup.Involve).curStateId)
                     {
                         spriteView.StartActiveList(fltSpeed, quality, "bat_", active, "_", intCareer);
                     }
@@ -193,8 +193,8 @@ namespace Game.Brivotra
             {
                 if (active == "idle" || active == "run")
                 {
-                    if (objSprite.logic<SpriteInvolveLogic>((int)LogicGroup.Involve) != null &&
-                        SpiritInvolveId.Fight == objSprite.logic<SpriteInvolveLogic>((int)LogicGroup.Involve).curStateId)
+                    if (objSprite.logic<SpriteInvolveLogic>(LogicGroup.Involve) != null &&
+                        SpiritInvolveId.Fight == objSprite.logic<SpriteInvolveLogic>(LogicGroup.Involve).curStateId)
                     {
                         return spriteView.IsActList("bat_", active, "_", intCareer);
                     }

@@ -17,7 +17,7 @@ namespace Game.Brivotra
         public List<SpriteSkillInfo> FilterSkillList(NxSpriteObj objSprite, List<SpriteSkillInfo> listSkillInfo)
         {
             List<SpriteSkillInfo> listRetSkillInfo = new List<SpriteSkillInfo>();
-            SpritePlayerSkillArmDriver driver = objSprite.driver<SpritePlayerSkillArmDriver>(1);
+            SpritePlayerSkillArmDriver driver = objSprite.driver<SpritePlayerSkillArmDriver>(DriverGroup.SkillArm);
             for (int i = 0; i < listSkillInfo.Count; ++i)
             {
                 SpriteSkillInfo skillInfo = listSkillInfo[i];
@@ -44,7 +44,7 @@ namespace Game.Brivotra
         public List<SpriteSkillInfo> FilterSkillList(NxSpriteObj objSprite, List<SpriteSkillInfo> listSkillInfo)
         {
             List<SpriteSkillInfo> listRetSkillInfo = new List<SpriteSkillInfo>();
-            SpritePlayerSkillArmDriver driver = objSprite.driver<SpritePlayerSkillArmDriver>(1);
+            SpritePlayerSkillArmDriver driver = objSprite.driver<SpritePlayerSkillArmDriver>(DriverGroup.SkillArm);
             for (int i = 0; i < listSkillInfo.Count; ++i)
             {
                 SpriteSkillInfo skillInfo = listSkillInfo[i];
@@ -69,7 +69,7 @@ namespace Game.Brivotra
         public List<SpriteSkillInfo> FilterSkillList(NxSpriteObj objSprite, List<SpriteSkillInfo> listSkillInfo)
         {
             List<SpriteSkillInfo> listRetSkillInfo = new List<SpriteSkillInfo>();
-            SpritePlayerSkillArmDriver driver = objSprite.driver<SpritePlayerSkillArmDriver>(1);
+            SpritePlayerSkillArmDriver driver = objSprite.driver<SpritePlayerSkillArmDriver>(DriverGroup.SkillArm);
 
             for (int i = 0; i < listSkillInfo.Count; ++i)
             {

@@ -113,8 +113,8 @@ namespace Game.Brivotra
 
         public override StateChange onStart(float curTime)
         {
-            MoveAMVo guardMove = objSprite.logic<SpriteMoveLogic>(0).m_Active;
-            MoveAMVo hostMove = activeLogic.objHost.logic<SpriteMoveLogic>(0).m_Active;
+            MoveAMVo guardMove = objSprite.logic<SpriteMoveLogic>(LogicGroup.Move).m_Active;
+            MoveAMVo hostMove = activeLogic.objHost.logic<SpriteMoveLogic>(LogicGroup.Move).m_Active;
             // The guard copies the host's speed so it keeps pace instead of gaining or losing
             // ground.
             guardMove.fltPosSpeed = hostMove.fltPosSpeed;
@@ -130,7 +130,7 @@ namespace Game.Brivotra
                 return StateProc.End;
             }
 
-            MoveAMVo move = objSprite.logic<SpriteMoveLogic>(0).m_Active;
+            MoveAMVo move = objSprite.logic<SpriteMoveLogic>(LogicGroup.Move).m_Active;
             move.posTarget = activeLogic.objHost.position;
             move.bNaviMove = false;
             move.cbOnArrive = null;
@@ -168,7 +168,7 @@ namespace Game.Brivotra
         {
             m_fltIdeTime = 0;
             involeKeepTime = 0;
-            objSprite.logic<SpriteMoveLogic>(0).m_Idle.bTrigger = true;
+            objSprite.logic<SpriteMoveLogic>(LogicGroup.Move).m_Idle.bTrigger = true;
             return StateChange.Success;
         }
         public override StateProc OnProcess(float curTime, float deltaTime, float tick)
@@ -176,7 +176,7 @@ namespace Game.Brivotra
             // 参与战斗
             if (objSprite.parentSprite != null)
             {
-                SpriteInvolveLogic involLogic = (SpriteInvolveLogic)objSprite.parentSprite.logic<SpriteInvolveLogic>(7);
+                SpriteInvolveLogic involLogic = (SpriteInvolveLogic)objSprite.parentSprite.logic<SpriteInvolveLogic>(LogicGroup.Involve);
                 if (involLogic != null)
                 {
                     if (SpiritInvolveId.Fight == involLogic.curStateId)
@@ -202,7 +202,7 @@ namespace Game.Brivotra
                     // The guard takes the parent's facing before attacking so both face the same
                     // way.
                     objSprite.header = objSprite.parentSprite.header;
-                    objSprite.logic<SpriteViewLogic>(3).StartActive("attack", 1.0f, -1);
+                    objSprite.logic<SpriteViewLogic>(LogicGroup.View).StartActive("attack", 1.0f, -1);
                 }
             }
 
@@ -236,9 +236,9 @@ namespace Game.Brivotra
 
         public override StateChange onStart(float curTime)
         {
-            MoveAMVo guardMove = objSprite.logic<SpriteMoveLogic>(0).m_Active;
+            MoveAMVo guardMove = objSprite.logic<SpriteMoveLogic>(LogicGroup.Move).m_Active;
             // Speed is the host's plus 1, so the guard gains on the host while pathfinding.
-            guardMove.fltPosSpeed = activeLogic.objHost.logic<SpriteMoveLogic>(0).m_Active.fltPosSpeed + 1;
+            guardMove.fltPosSpeed = activeLogic.objHost.logic<SpriteMoveLogic>(LogicGroup.Move).m_Active.fltPosSpeed + 1;
             // The target is fixed at entry. A moving host is not tracked until the state restarts.
             guardMove.posTarget = activeLogic.objHost.position; 
             guardMove.bNaviMove = true;
@@ -255,7 +255,7 @@ namespace Game.Brivotra
             }
             // If movement has dropped out of Active, for example on arrival or when interrupted,
             // Navi ends instead of waiting.
-            if (SpiritMoveId.Active != objSprite.logic<SpriteMoveLogic>(0).curStateId)
+            if (SpiritMoveId.Active != objSprite.logic<SpriteMoveLogic>(LogicGroup.Move).curStateId)
             {
                 return StateProc.End;
             }
@@ -267,11 +267,11 @@ namespace Game.Brivotra
         }
         public override StateChange onEnd(float curTime)
         {
-            if (objSprite.logic<SpriteMoveLogic>(0) != null)
+            if (objSprite.logic<SpriteMoveLogic>(LogicGroup.Move) != null)
             {
                 // Leaving Navi requests move idle so the guard does not keep walking to the old
                 // target.
-                objSprite.logic<SpriteMoveLogic>(0).m_Idle.bTrigger = true;
+                objSprite.logic<SpriteMoveLogic>(LogicGroup.Move).m_Idle.bTrigger = true;
             }
             return StateChange.Success;
         }

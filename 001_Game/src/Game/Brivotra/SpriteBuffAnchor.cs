@@ -93,7 +93,7 @@ namespace Game.Brivotra
                 // anchor keeps running.
                 if (timeCount>=buffTime)
                 {
-                    SpriteViewLogic logicSpriteView = m_objSprite.logic<SpriteViewLogic>(3);
+                    SpriteViewLogic logicSpriteView = m_objSprite.logic<SpriteViewLogic>(LogicGroup.View);
                     if (logicSpriteView != null)
                     {
                         logicSpriteView.RemoveBuffView(intBuffKey);

@@ -93,7 +93,7 @@ namespace Game.Brivotra
             Vector2 vHeader = (m_targetPos - m_currentPos).normalized;
             // Speed comes from the owner's move logic so the follower keeps pace; a step that
             // would overshoot snaps onto the target.
-            float speed = m_objSprite.logic<SpriteMoveLogic>(0).m_Active.fltPosSpeed;
+            float speed = m_objSprite.logic<SpriteMoveLogic>(LogicGroup.Move).m_Active.fltPosSpeed;
             Vector2 vHorizSpeedHost = vHeader * speed * tick;
             if (m_targetPos != m_currentPos && vHorizSpeedHost.sqrMagnitude < (m_targetPos - m_currentPos).sqrMagnitude)
                 m_currentPos += vHorizSpeedHost;

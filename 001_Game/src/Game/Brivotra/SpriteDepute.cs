@@ -77,7 +77,7 @@ namespace Game.Brivotra
                 )
             {
                 //玩家技能欲释放中，则还是走攻击代理
-                if (null != fromSprite.driver<SpritePlayerSkillArmDriver>(1).standbySkill && false == fromSprite.logic<PlayerRobotLogic>(9).m_auto.bAutoOpen)
+                if (null != fromSprite.driver<SpritePlayerSkillArmDriver>(DriverGroup.SkillArm).standbySkill && false == fromSprite.logic<PlayerRobotLogic>(LogicGroup.Robot).m_auto.bAutoOpen)
                 {
                     return new SpriteSkillDepute();
                 }

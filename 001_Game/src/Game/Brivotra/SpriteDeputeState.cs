@@ -110,13 +110,13 @@ namespace Game.Brivotra
 
         public override StateChange onStart(float curTime)
         {
-            SpriteAppearLogic appearLogic = fromSprite.logic<SpriteAppearLogic>(1);
+            SpriteAppearLogic appearLogic = fromSprite.logic<SpriteAppearLogic>(LogicGroup.Appear);
             // Animation and notice happen only when the state is already Doing, so something else
             // must move Ready to Doing.
             if (appearLogic.m_Colt.collectState == CollectDeputeId.Doing)
             {
-                fromSprite.logic<SpriteViewLogic>(3).StopActive();
-                fromSprite.logic<SpriteViewLogic>(3).StartActive("collect", 1f, -1);
+                fromSprite.logic<SpriteViewLogic>(LogicGroup.View).StopActive();
+                fromSprite.logic<SpriteViewLogic>(LogicGroup.View).StartActive("collect", 1f, -1);
                 LuaSpriteObj from = SceneManager.Instance.luaMapObj.GetLuaSpriteObj(fromSprite);
                 LuaSpriteObj to = SceneManager.Instance.luaMapObj.GetLuaSpriteObj(toSprite);
                 //减少歧义不在加参数
@@ -126,7 +126,7 @@ namespace Game.Brivotra
         }
         public override StateProc OnProcess(float curTime,float deltaTime, float tick)
         {
-            SpriteAppearLogic appearLogic = fromSprite.logic<SpriteAppearLogic>(1);
+            SpriteAppearLogic appearLogic = fromSprite.logic<SpriteAppearLogic>(LogicGroup.Appear);
             if (appearLogic.m_Colt.collectState != CollectDeputeId.Doing)
             {
                 return StateProc.End;
@@ -158,7 +158,7 @@ namespace Game.Brivotra
         public override bool BreakCondition(float curTime, IState fromState) { return false; }
         public override StateChange onStart(float curTime)
         {
-            SpriteAppearLogic appearLogic = fromSprite.logic<SpriteAppearLogic>(1);
+            SpriteAppearLogic appearLogic = fromSprite.logic<SpriteAppearLogic>(LogicGroup.Appear);
             // Done is reported only while the shared state is still Doing, so a cancelled collect
             // never reports Done.
             if (appearLogic.m_Colt.collectState == CollectDeputeId.Doing)
@@ -189,7 +189,7 @@ namespace Game.Brivotra
         {
             // A hard cast that throws unless the owner is this namespace's collect task.
             m_depute = (SpriteCollectDepute)fromDepute;
-            SpriteAppearLogic appearLogic = fromSprite.logic<SpriteAppearLogic>(1);
+            SpriteAppearLogic appearLogic = fromSprite.logic<SpriteAppearLogic>(LogicGroup.Appear);
             appearLogic.m_Colt.collectState = CollectDeputeId.Ready;
             LuaSpriteObj from = SceneManager.Instance.luaMapObj.GetLuaSpriteObj(fromSprite);
             LuaSpriteObj to = SceneManager.Instance.luaMapObj.GetLuaSpriteObj(toSprite);
@@ -198,7 +198,7 @@ namespace Game.Brivotra
         }
         public override StateProc OnProcess(float curTime, float deltaTime,float tick)
         {
-            SpriteAppearLogic appearLogic = fromSprite.logic<SpriteAppearLogic>(1);
+            SpriteAppearLogic appearLogic = fromSprite.logic<SpriteAppearLogic>(LogicGroup.Appear);
             // Waits until some other code moves the shared state away from Ready.
             return (CollectDeputeId.Ready != appearLogic.m_Colt.collectState) ? StateProc.End : StateProc.Suspend;
         }
@@ -228,7 +228,7 @@ namespace Game.Brivotra
         public override bool OnCondition()
         {
             // No collecting while the appear state is Perfrom.
-            if(SpiritAppearId.Perfrom == fromSprite.logic<SpriteAppearLogic>(1).curStateId)
+            if(SpiritAppearId.Perfrom == fromSprite.logic<SpriteAppearLogic>(LogicGroup.Appear).curStateId)
             {//出场不采集 
                 return false;
             }
@@ -245,10 +245,10 @@ namespace Game.Brivotra
         /// </summary>
         public override void OnStart()
         {
-            SpriteAppearLogic appearLogic = fromSprite.logic<SpriteAppearLogic>(1);
+            SpriteAppearLogic appearLogic = fromSprite.logic<SpriteAppearLogic>(LogicGroup.Appear);
             appearLogic.m_Colt.collectState = CollectDeputeId.None;
             appearLogic.m_Colt.fltKeepTime = 0f;
-            fromSprite.logic<SpriteMoveLogic>(0).m_Idle.bTrigger = true;
+            fromSprite.logic<SpriteMoveLogic>(LogicGroup.Move).m_Idle.bTrigger = true;
             RegisterState(CollectDeputeId.Ready, new ReadyCollectState(), CollectDeputeId.Doing, new List<int>(), true);
             RegisterState(CollectDeputeId.Doing, new DoingCollectState(), CollectDeputeId.Done, new List<int>() { CollectDeputeId.Done }, false);
             RegisterState(CollectDeputeId.Done, new DoneCollectState(), CollectDeputeId.Done, new List<int>(), false);
@@ -258,11 +258,11 @@ namespace Game.Brivotra
 
         public override bool OnProcess(float curTime, float tick)
         {
-            SpriteAppearLogic appearLogic = fromSprite.logic<SpriteAppearLogic>(1);
+            SpriteAppearLogic appearLogic = fromSprite.logic<SpriteAppearLogic>(LogicGroup.Appear);
             // Ends when done, when the sprite moves during Doing, when m_Suff fires, or when the
             // state is Cancel.
             if (CollectDeputeId.Done == stateMachine.curStateId ||
-            SpiritMoveId.Idle != fromSprite.logic<SpriteMoveLogic>(0).curStateId && CollectDeputeId.Doing == stateMachine.curStateId ||
+            SpiritMoveId.Idle != fromSprite.logic<SpriteMoveLogic>(LogicGroup.Move).curStateId && CollectDeputeId.Doing == stateMachine.curStateId ||
             true == appearLogic.m_Suff.bTrigger || CollectDeputeId.Cancel == appearLogic.m_Colt.collectState)
             {
                 return false;
@@ -277,7 +277,7 @@ namespace Game.Brivotra
         {
             if(null != fromSprite)
             {
-                SpriteAppearLogic appearLogic = fromSprite.logic<SpriteAppearLogic>(1);
+                SpriteAppearLogic appearLogic = fromSprite.logic<SpriteAppearLogic>(LogicGroup.Appear);
                 if (null != appearLogic)
                 {
                     // Sends a cancel notice only if stopped during Doing or already marked Cancel,

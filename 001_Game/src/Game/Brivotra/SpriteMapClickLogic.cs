@@ -105,7 +105,7 @@ namespace Game.Brivotra
                 //距离主角有范围限制
                 if (12 > (v2Pos - listSprite[i].position).magnitude)
                 {
-                    SpriteBoundsDriver bounds = listSprite[i].driver<SpriteBoundsDriver>(10);
+                    SpriteBoundsDriver bounds = listSprite[i].driver<SpriteBoundsDriver>(DriverGroup.Bounds);
                     if(bounds != null)
                     {
                         Vector4 vecBounds = bounds.GetBounds();
@@ -203,7 +203,7 @@ namespace Game.Brivotra
 
                                     NxSpriteObj player = SceneManager.Instance.player;
                                     LuaSpriteObj playerLua = SceneManager.Instance.playerLua;
-                                    PlayerRobotLogic robotLogic = player.logic<PlayerRobotLogic>(9);
+                                    PlayerRobotLogic robotLogic = player.logic<PlayerRobotLogic>(LogicGroup.Robot);
 
                                     // In auto mode a single tap is ignored. Only a second tap
                                     // within 0.5 s stops navigation and moves the player, so the

@@ -25,7 +25,7 @@ namespace Game.Brivotra
 				// Within 5 units the robot is moved toward the target before acting.
 				if ( null != objTarget && 5.0f > (objSprite.position - objTarget.position).magnitude)
 				{
-					objSprite.Request( (int)DriverGroup.Move, (int)DriverMove.Move, new object[]{ objSprite.position, objTarget.position});
+					objSprite.Request( DriverGroup.Move, (int)DriverMove.Move, new object[]{ objSprite.position, objTarget.position});
 					OnPerfrom( objSprite, skillInfo.intPerformId, skillInfo.intPhaseId, objSprite.position, objTarget.position, objSprite.header, objTarget.fltRadius);
 				}
 				else
@@ -47,10 +47,10 @@ namespace Game.Brivotra
             {
                 spriteObj.position = position;
                 spriteObj.header = header.normalized;
-                spriteObj.logic<SpriteMoveLogic>((int)LogicGroup.Move).m_Idle.bTrigger = true;
-                spriteObj.logic<SpriteMoveLogic>((int)LogicGroup.Move).m_Active.bTrigger = false;
+                spriteObj.logic<SpriteMoveLogic>(LogicGroup.Move).m_Idle.bTrigger = true;
+                spriteObj.logic<SpriteMoveLogic>(LogicGroup.Move).m_Active.bTrigger = false;
 
-                spriteObj.Request((int)DriverGroup.Appear, (int)DriverAppear.NormalSkillPerform, new object[] { intPerfromId, btPhase });
+                spriteObj.Request(DriverGroup.Appear, (int)DriverAppear.NormalSkillPerform, new object[] { intPerfromId, btPhase });
             }
         }
 	}

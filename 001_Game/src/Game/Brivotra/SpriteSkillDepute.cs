@@ -13,7 +13,7 @@ namespace Game.Brivotra
         }
         public override bool OnCondition()
         {
-            SpriteSkillInfo vo = fromSprite.driver<SpritePlayerSkillArmDriver>(1).standbySkill;
+            SpriteSkillInfo vo = fromSprite.driver<SpritePlayerSkillArmDriver>(DriverGroup.SkillArm).standbySkill;
             if (null != vo)
             {
                 //可释放技能，且在同一界面
@@ -36,12 +36,12 @@ namespace Game.Brivotra
         {
             //代理技能准备
             fromSprite.header = (toSprite.position - fromSprite.position).normalized;//技能代理 转方向
-            SpriteSkillInfo info = fromSprite.driver<SpritePlayerSkillArmDriver>(1).standbySkill;
+            SpriteSkillInfo info = fromSprite.driver<SpritePlayerSkillArmDriver>(DriverGroup.SkillArm).standbySkill;
             // The target is set before ReleaseSkill so the cast picks it up.
-            if (null != info && fromSprite.driver<SpritePlayerSkillArmDriver>(1).CanRealseSkill(info))
+            if (null != info && fromSprite.driver<SpritePlayerSkillArmDriver>(DriverGroup.SkillArm).CanRealseSkill(info))
             {
-                fromSprite.driver<SpritePlayerTargetDriver>(3).objTarget = toSprite;
-                fromSprite.driver<SpritePlayerSkillArmDriver>(1).ReleaseSkill(info);
+                fromSprite.driver<SpritePlayerTargetDriver>(DriverGroup.PlayerTarget).objTarget = toSprite;
+                fromSprite.driver<SpritePlayerSkillArmDriver>(DriverGroup.SkillArm).ReleaseSkill(info);
             }
         }
         public override bool OnProcess(float curTime, float tick)

@@ -22,7 +22,7 @@ namespace Game.Brivotra
         public override void OnStart()
         {
             //转为闲置
-            fromSprite.logic<SpriteMoveLogic>(0).m_Idle.bTrigger = true;
+            fromSprite.logic<SpriteMoveLogic>(LogicGroup.Move).m_Idle.bTrigger = true;
             //欲向Npc方向
             Vector2 v2 = SceneManager.Instance.player.position - toSprite.position;
             LuaSpriteObj luaNpc = null;
@@ -30,7 +30,7 @@ namespace Game.Brivotra
             luaNpc = SceneManager.Instance.luaMapObj.GetLuaSpriteObj(toSprite);
 
             PureMVC.Patterns.Facade.Instance.SendNotification("Npc", new RequestArgs(luaNpc, toSprite, v2), "ClickNpc");
-            SceneManager.Instance.player.logic<PlayerRobotLogic>(9).m_auto.bAutoOpen = false;
+            SceneManager.Instance.player.logic<PlayerRobotLogic>(LogicGroup.Robot).m_auto.bAutoOpen = false;
         }
         public override bool OnProcess(float curTime,float tick)
         {

@@ -35,7 +35,7 @@ namespace Game.Brivotra
 
         public SpriteViewLogic()
         {
-            intLogicName = (int)LogicGroup.View;
+            intLogicName = LogicGroup.View;
 
             m_uiModel = new SpriteUIModel();
             m_buffModel = new SpriteBuffModel();
@@ -412,7 +412,7 @@ namespace Game.Brivotra
             NxSpriteObj spriteObj = SceneManager.Instance.scene.AddSprite(
                 new ServerSpriteConstruct(10, new SpriteConstructSceneData(objSprite.position,
                 objSprite.header, 1, sceneData, objSprite.mapObj, objSprite)));
-            SpriteAIGuardLogic guard = spriteObj.logic<SpriteAIGuardLogic>((int)LogicGroup.AIGuard);
+            SpriteAIGuardLogic guard = spriteObj.logic<SpriteAIGuardLogic>(LogicGroup.AIGuard);
             // The companion guards the owner at fltDistance.
             guard.StartAIGuard(objSprite, fltDistance);
 
@@ -438,7 +438,7 @@ namespace Game.Brivotra
             // on when it removes them.
             objSprite.mapObj.AddSpiritObj(spriteObj, objSprite.position, objSprite.header, 0.0f, objSprite);
 
-            SpriteAIGuardLogic guard = spriteObj.logic<SpriteAIGuardLogic>((int)LogicGroup.AIGuard);
+            SpriteAIGuardLogic guard = spriteObj.logic<SpriteAIGuardLogic>(LogicGroup.AIGuard);
             guard.StartAIGuard(objSprite, fltDistance);
 
             LuaSpriteObj luaSpriteObj = SceneManager.Instance.luaMapObj.AddLuaSpriteObj(spriteObj);

@@ -23,7 +23,7 @@ namespace Game.Brivotra
         {
             ChaseM chase = activeLogic.m_Chase;
             DeputeM depute = activeLogic.m_Depute;
-            m_moveLogic = objSprite.logic<SpriteMoveLogic>((int)LogicGroup.Move);
+            m_moveLogic = objSprite.logic<SpriteMoveLogic>(LogicGroup.Move);
             // The chase target becomes the hand-over target on entry; Free clears both again.
             depute.objDepute = chase.objChase;
 

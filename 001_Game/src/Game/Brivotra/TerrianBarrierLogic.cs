@@ -56,7 +56,7 @@ namespace Game.Brivotra
             if (Vector2.zero == toStep)
                 return true;
 
-            SpriteMoveLogic mlogic = objSprite.logic<SpriteMoveLogic>((int)LogicGroup.Move);
+            SpriteMoveLogic mlogic = objSprite.logic<SpriteMoveLogic>(LogicGroup.Move);
             // Paused sprites, flying and jumping sprites skip this check, so they are never
             // blocked here.
             if ((null != mlogic && mlogic.bPause) || objSprite.isPause())
@@ -76,7 +76,7 @@ namespace Game.Brivotra
 
         public bool CheckAdjustByBarrier(NxSpriteObj objSprite, Vector2 fromPostion, ref Vector2 toStep)
         {
-            SpriteMoveLogic mlogic = objSprite.logic<SpriteMoveLogic>((int)LogicGroup.Move);
+            SpriteMoveLogic mlogic = objSprite.logic<SpriteMoveLogic>(LogicGroup.Move);
             if ((null != mlogic && mlogic.bPause) || objSprite.isPause())
                 return false;
             //飞行状态不能检查阻挡
