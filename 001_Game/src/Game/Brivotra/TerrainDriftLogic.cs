@@ -105,7 +105,8 @@ namespace Game.Brivotra
 				return;
 			}
 			// Adds the ground height at the start minus the height at the target. A climb of 0.5
-			// lowers altitude by 0.5, which keeps the sprite's offset from the ground.
+			// lowers the height above ground by 0.5, which keeps the sprite's absolute altitude once
+			// the surface is recomputed at the target.
 			objSprite.altitude += objSprite.mapObj.terrain.PositionToAltitude(fromPostion) - objSprite.mapObj.terrain.PositionToAltitude(fromPostion + toStep);
 		}
 
