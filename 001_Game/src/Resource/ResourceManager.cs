@@ -431,26 +431,11 @@ namespace Resource
                         }
                         m_cacheDic.Add(depPath, depInfo);
                         m_downloadDic.Remove(depPath);
-                        for (int k = m_requestList.Count - 1; k >= 0; k--)
-                        {
-                            if (k < m_requestList.Count)
-                            {
-                                ResourceRequest depRequest = m_requestList[k];
-                                if (depRequest.path == depPath)
-                                {
-                                    depInfo.assetRefCount++;
-                                    m_requestList.RemoveAt(k);
-                                    if (depRequest.callback != null)
-                                    {
-                                        depRequest.callback(depInfo.obj, depRequest.param);
-                                    }
-                                }
-                            }
-                        }
+                        ServeRequests(depPath, depInfo);
                     }
                     // The cached entry of the dependency is added, so the reference counts raised
                     // through depList land on the cached entry.
-                    depList.Add(m_cacheDic.ContainsKey(depPath) ? m_cacheDic[depPath] : depInfo);
+                    depList.Add(m_cacheDic[depPath]);
                 }
             }
 
@@ -526,6 +511,15 @@ namespace Resource
             depList.Capacity = depList.Count;
             fileInfo.depList = depList;
             // 加载资源
+            ServeRequests(path, fileInfo);
+        }
+
+        /// <summary>
+        /// Hands the loaded bundle to every request queued for its path, raising its count and its
+        /// dependencies' counts once per request.
+        /// </summary>
+        private void ServeRequests(string path, AssetBundleFileInfo fileInfo)
+        {
             for (int i = m_requestList.Count - 1; i >= 0; i--)
             {
                 if (i >= 0 && i < m_requestList.Count)
