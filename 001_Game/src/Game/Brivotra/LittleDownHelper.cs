@@ -462,9 +462,7 @@ namespace Game.Brivotra
 				}
 			} catch (Exception ex) {
 				if (reqState != null) {
-					try { reqState.fs.Close (); } catch (Exception) { }
-					try { reqState.OrginalStream.Close (); } catch (Exception) { }
-					try { reqState.WebResponse.Close (); } catch (Exception) { }
+					reqState.Close ();
 				}
 				threadHandleRsult = -4;
 				threadHandleFinish = true;

@@ -373,9 +373,7 @@ namespace Game.Brivotra
                 // remain until the next attempt deletes it.
                 if (wrs != null)
                 {
-                    try { wrs.fs.Close(); } catch (System.Exception) { }
-                    try { wrs.OrginalStream.Close(); } catch (System.Exception) { }
-                    try { wrs.WebResponse.Close(); } catch (System.Exception) { }
+                    wrs.Close();
                 }
                 threadHandleRsult = -3;
                 threadHandleFinish = true;

@@ -21,6 +21,17 @@ namespace Game.Brivotra
             fs = new FileStream(path, FileMode.Create);
             totalReadSize = 0;
         }
+
+        /// <summary>
+        /// Closes the file, the response stream and the response after a failed read; each close
+        /// goes on even if an earlier one throws.
+        /// </summary>
+        public void Close()
+        {
+            try { fs.Close(); } catch (Exception) { }
+            try { OrginalStream.Close(); } catch (Exception) { }
+            try { WebResponse.Close(); } catch (Exception) { }
+        }
 	}
 	
 	/// <summary>
