@@ -59,6 +59,25 @@ namespace Game.Tests
             Assert.Equal(new[] { "close", "near" }, hits.OrderBy(n => n));
         }
 
+        // A joystick direction set from Lua (SetOption 4) is what a cast then faces, past the enemy near.
+        [Fact]
+        public void AJoystickDirectionSetFromLuaTurnsTheCastThatWay()
+        {
+            if (World.Isolated(GetType())) return;
+            SceneTests.Hall(20, new MapConfigVo(), ("Config/proxy/data_skill", TimedCircle()));
+            FightingProxy fight = (FightingProxy)Facade.Instance.RetrieveProxy(AppProxyName.Fight);
+            object[] cast = null;
+            fight.RegRequest("Send20000", a => cast = a.m_args);
+            LuaSpriteObj me = SceneTests.Sprite(SpriteGroup.SelfPlayer, "me", 5f, 5f, CampGroup.Justice);
+            SceneTests.Sprite(SpriteGroup.Monster, "near", 7.5f, 6f, CampGroup.Evil);
+            Engine.RunFrames(3, 1f / 30f);
+
+            SceneTests.Lua("local me = ... me:SetOption(11, 1001, 1) me:SetOption(4, Vector2.New(0, 1)) me:DoAction(27, 1001)", me);
+            NetTests.RunUntil(() => cast != null);
+
+            Assert.Equal(new Vector2(0f, 1f), me.GetSpriteObj().header);
+        }
+
         [Fact]
         public void TimedCircleRangeHitsEnemiesInFrontOnceItsTimeComes()
         {

@@ -143,10 +143,10 @@ namespace Game.Brivotra
 
         private object OnSetJoyVec(NxSpriteObj objSprite, LuaElements args)
         {
-            SpriteViewLogic viewLogic = objSprite.logic<SpriteViewLogic>(LogicGroup.View);
-            if (viewLogic != null)
+            SpriteMoveLogic logic = objSprite.logic<SpriteMoveLogic>(LogicGroup.Move);
+            if (logic != null)
             {
-				viewLogic.property.intSex = args.GetArg<int>(0, null);
+				logic.m_Active.vecJoyHeader = args.GetArg<UnityEngine.Vector2>(0, UnityEngine.Vector2.zero);
             }
             return true;
         }
