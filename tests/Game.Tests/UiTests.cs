@@ -1,4 +1,5 @@
 using System.IO;
+using System.Reflection;
 using Game.Brivotra;
 using UnityEngine;
 using Xunit;
@@ -46,6 +47,17 @@ namespace Game.Tests
 
             Assert.True(tips.go.activeSelf);
             Assert.Equal("Saved", tips.go.transform.Find("Label").GetComponent<UILabel>().text);
+
+            // A tap on an area that bubbles (as a script adds one) reaches it and then closes the tips.
+            UIWidget area = NGUITools.AddChild(LayerManager.Instance.UIRoot2D, new GameObject("area")).AddComponent<UIWidget>();
+            area.transform.localPosition = new Vector3(500f, 300f, 0f);
+            area.width = area.height = 40;
+            int taps = 0;
+            CSToLuaInterManager.AddArearTrigger(area, (go, pos) => taps++, true);
+            Vector3 tap = UICamera.currentCamera.WorldToScreenPoint(area.transform.position);
+            ((Gesture.MouseHandler)typeof(Gesture).GetField("m_onMouse1DownE", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null))(tap);
+            Assert.Equal(1, taps);
+            Assert.False(tips.isOpen);
             Object.Destroy(camera);
         }
     }

@@ -269,14 +269,15 @@ namespace Game.Brivotra
 					{
 						if (sortList[j].callback != null)
 							sortList[j].callback(sortList[j].targetObj, pos);
-						// The first hit consumes the tap, so the general click handlers are not
-						// called.
-						return;
+						// The first hit that does not bubble consumes the tap, so lower areas and the
+						// general click handlers are not called.
+						if (!sortList[j].isBubble)
+							return;
 					}
 				}
 			}
 
-			// Reached only when no area was hit; handlers get a null target.
+			// Reached when no area was hit or every hit bubbles; handlers get a null target.
 			for (int i = 0; i < m_onClickHandlers.Count; i++)
 			{
 				m_onClickHandlers[i](null, pos);
