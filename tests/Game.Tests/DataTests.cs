@@ -100,6 +100,20 @@ namespace Game.Tests
             Assert.Equal(5, copy.table["a"].intQuality);
         }
     
+        // A callback that adds its own key again (as a script restarting its timer does) waits one delay, not two.
+        [Fact]
+        public void ATimerRestartedFromItsOwnCallbackFiresAgainAfterOneDelay()
+        {
+            if (World.Isolated(GetType())) return;
+            int fired = 0;
+            NxTimer.OnTimmer again = null;
+            again = (time, tick, count, data) => { if (++fired == 1) NxTimer.Instance.AddTimer("again", 1f, again, 1, null, false); };
+            NxTimer.Instance.AddTimer("again", 1f, again, 1, null, false);
+            NxTimer.Instance.Update(0f, 1f);
+            NxTimer.Instance.Update(1f, 1f);
+            Assert.Equal(2, fired);
+        }
+
         [Fact]
         public void RoleRecoveryTicksEverySecondUntilThePropertyIsFull()
         {

@@ -109,6 +109,10 @@ namespace Game.Brivotra
                 // time carries over to later frames.
                 if (timmerData.m_fltCurrentTime >= timmerData.m_fltDelay)
                 {
+                    // Subtracting instead of zeroing keeps repeating timers from drifting.
+                    // Example: delay 1.0 reached at 1.3 leaves 0.3 toward the next fire. Done
+                    // before the call, so a callback that adds its own key again starts from zero.
+                    timmerData.m_fltCurrentTime -= timmerData.m_fltDelay;
                     if (timmerData.m_intCount == -1)
                     {
                         if (timmerData.m_call != null)
@@ -134,10 +138,6 @@ namespace Game.Brivotra
                             i--;
                         }
                     }
-
-                    // Subtracting instead of zeroing keeps repeating timers from drifting.
-                    // Example: delay 1.0 reached at 1.3 leaves 0.3 toward the next fire.
-                    timmerData.m_fltCurrentTime -= timmerData.m_fltDelay;
                 }
             }
         }
