@@ -114,6 +114,26 @@ namespace Game.Tests
             Assert.Equal(2, fired);
         }
 
+        class VoiceList : BasicNxDataProto
+        {
+            public int[] ids = { 4, 7 };
+            public string[] names = { "a" };
+            public Pt100[] closes = { new Pt100 { strMsg = "bye" }, null };
+        }
+
+        // Numbers and strings keep their values, records become rows, and a missing record an empty row.
+        [Fact]
+        public void AProtoBecomesNxDataWithItsArraysOfValuesAndOfRecords()
+        {
+            if (World.Isolated(GetType())) return;
+            NxData data = new VoiceList().ToNxData(new NxData());
+            Assert.Equal(new[] { 4, 7 }, data.Get<int[]>("ids", null));
+            Assert.Equal(new[] { "a" }, data.Get<string[]>("names", null));
+            NxListData closes = data.Get<NxListData>("closes", null);
+            Assert.Equal("bye", closes[0].Get<string>("strMsg", null));
+            Assert.True(closes[1].IsEmpty("strMsg"));
+        }
+
         [Fact]
         public void RoleRecoveryTicksEverySecondUntilThePropertyIsFull()
         {

@@ -23,7 +23,8 @@ namespace Game.Brivotra
             {
 				string fieldName = pf.Name;
 				object val = pf.GetValue(proto);
-				if (pf.FieldType.IsArray)
+				// Arrays of records become lists; arrays of numbers or strings are stored as they are.
+				if (pf.FieldType.IsArray && Type.GetTypeCode(pf.FieldType.GetElementType()) == TypeCode.Object)
 				{
 					NxListData nxlist = new NxListData();
 					// A null array still gets an empty list.
@@ -35,11 +36,12 @@ namespace Game.Brivotra
 						for(int i = 0; i < len; i++)
 						{
 							// Each element is itself expanded field by field into a nested NxData
-							// rather than stored as a value.
+							// rather than stored as a value; a null element gives an empty one.
 							NxData elementObj = new NxData();
 							var elementVal = arr.GetValue(i);
 							object _tmp_nxdata_proto_obj = new NxData();
-							ProtoToNxData(elementVal, (NxData)_tmp_nxdata_proto_obj);
+							if (elementVal != null)
+								ProtoToNxData(elementVal, (NxData)_tmp_nxdata_proto_obj);
 							elementObj = (NxData)_tmp_nxdata_proto_obj;
 					nxlist.Add(elementObj);
 						}
