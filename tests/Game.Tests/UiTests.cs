@@ -49,7 +49,7 @@ namespace Game.Tests
             Assert.Equal("Saved", tips.go.transform.Find("Label").GetComponent<UILabel>().text);
 
             // A tap on an area that bubbles (as a script adds one) reaches it and then closes the tips.
-            UIWidget area = NGUITools.AddChild(LayerManager.Instance.UIRoot2D, new GameObject("area")).AddComponent<UIWidget>();
+            UIWidget area = NGUITools.AddChild(LayerManager.Instance.UIRoot2D).AddComponent<UIWidget>();
             area.transform.localPosition = new Vector3(500f, 300f, 0f);
             area.width = area.height = 40;
             int taps = 0;
